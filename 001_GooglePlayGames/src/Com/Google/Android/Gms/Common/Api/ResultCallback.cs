@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Common.Api
+{
+    /// <summary>
+    /// The constraint limits R to Result types, so onResult always receives a status-bearing value.
+    /// </summary>
+    public interface ResultCallback<R> where R : Result
+    {
+        void onResult(R arg_Result_1);
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DontDestroyOnLoadScript : MonoBehaviour {
+    private void Awake()
+    {
+        DontDestroyOnLoad(this);
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+public class EditorGUIAttribute : Attribute {
+    public bool enable;
+    public string name;
+    public EditorGUIAttribute()
+    {
+        enable = true;
+        name = string.Empty;
+    }
+}

@@ -1,0 +1,56 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FadeOutTextUI : MonoBehaviour
+{
+    Text image;
+    public float speed;
+    bool isIng;
+
+    void Awake()
+    {
+        image = GetComponent<Text>();
+    }
+
+    public void NotifyMsg(string str)
+    {
+        gameObject.SetActive(true);
+        // While a fade runs, new messages are ignored and the current text keeps fading.
+        if (!isIng)
+        {
+            image.text = str;
+            StartCoroutine(StartFade());
+        }
+        isIng = true;
+    }
+
+    /// <summary>
+    /// Restores full alpha so the next message starts opaque even if the fade was cut short.
+    /// </summary>
+    private void OnDisable()
+    {
+        isIng = false;
+        Color color = image.color;
+        color.a = 1;
+        image.color = color;
+    }
+
+    IEnumerator StartFade()
+    {
+        var color = image.color;
+        while (true)
+        {
+            // Alpha drops by speed per second; speed 2 fades from 1 to 0 in half a second.
+            color.a -= speed * Time.deltaTime;
+            image.color = color;
+            if (color.a <= 0)
+            {
+                gameObject.SetActive(false);
+                break;
+            }
+            yield return null;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to ObjectPool; projectile pools are created as this type.
+/// </summary>
+public class ProjObjectPool : ObjectPool
+{
+    
+	
+	
+}

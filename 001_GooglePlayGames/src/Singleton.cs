@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Singleton<T> where T : class, new()
+{
+    private static T instance;
+    public static T Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new T();
+            }
+
+            return instance;
+        }
+    }
+}

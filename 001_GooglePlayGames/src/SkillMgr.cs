@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder singleton.
+/// </summary>
+public class SkillMgr : Singleton<SkillMgr>
+{
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class SpriteRandomMatch : SingletonMonoBehaviour<SpriteRandomMatch> 
+{
+    public Sprite[] arr;
+    private SpriteRenderer sr;
+
+    private void Awake()
+    {
+        sr = GetComponent<SpriteRenderer>();
+    }
+
+    public void OnClicked()
+    {
+        // The int overload excludes the upper bound, so indices stay within arr.
+        var result = Random.Range(0, arr.Length);
+        sr.sprite = arr[result];
+    }
+    
+}

@@ -1,0 +1,46 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TimerTextUI : SingletonMonoBehaviour<TimerTextUI>
+{
+    public Text time;
+    float maxTime;
+    public float GetRemainder()
+    {
+        return maxTime;
+    }
+    /// <summary>
+    /// The argument is in minutes; 2 becomes 120 seconds.
+    /// </summary>
+    public void Set(float time)
+    {
+        maxTime = time * 60f;
+        // Starting by name again without Stop runs two countdowns that each subtract time.
+        StartCoroutine("UpdateTime");
+    }
+    public void Stop()
+    {
+        StopAllCoroutines();
+    }
+    IEnumerator UpdateTime()
+    {
+        while (true)
+        {
+            maxTime -= Time.deltaTime;
+            if (maxTime <= 0)
+                maxTime = 0.0f;
+            // Conversion rounds to nearest, so 119.6 seconds shows as 2 minutes while the seconds
+            // show 59.6.
+            int min = System.Convert.ToInt32(maxTime);
+            min /= 60;
+            time.text = string.Format("{0:00}:{1:00}", min, maxTime % 60);
+            
+            // The zero state is drawn once before the loop ends.
+            if (maxTime <= 0)
+                break;
+            yield return null;
+        }
+    }
+}
