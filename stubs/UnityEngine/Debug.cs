@@ -1,0 +1,41 @@
+// Stand-in for Unity's Debug and Application: the log goes to standard output; Quit stops the frame loop.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message) => Console.WriteLine(message);
+        public static void Log(object message, Object context) => Console.WriteLine(message);
+        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
+        public static void LogError(object message) => Console.WriteLine("Error: " + message);
+        public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
+        public static void LogFormat(string format, params object[] args) => Console.WriteLine(format, args);
+        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
+    }
+
+    public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxEditor, Android, IPhonePlayer, LinuxPlayer }
+    public enum SystemLanguage { Korean, English, Japanese, Chinese, ChineseSimplified, ChineseTraditional, Unknown }
+
+    public static class Application
+    {
+        public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+        /// <summary>The device language; a setting (GAME_LANGUAGE) names it here.</summary>
+        public static SystemLanguage systemLanguage = Enum.TryParse(Environment.GetEnvironmentVariable("GAME_LANGUAGE"), out SystemLanguage l) ? l : SystemLanguage.English;
+        public static bool isPlaying => true;
+        public static bool isEditor => false;
+        public static int targetFrameRate = -1;
+        public static bool runInBackground;
+        public static string version = "1.0";
+        public static string persistentDataPath => PlayerPrefs.folder;
+
+        public static void Quit()
+        {
+            if (Engine.quit) return;
+            foreach (var c in Engine.behaviours.ToArray()) if (!c.destroyed) Engine.Call(c, "OnApplicationQuit", null);
+            Engine.quit = true;
+        }
+        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+    }
+}

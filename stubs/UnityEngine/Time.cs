@@ -1,0 +1,25 @@
+// Stand-in for Unity's Time: a fixed step each frame, scaled by timeScale.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public const float step = 1f / 30f;
+        public static float timeScale = 1f;
+        public static float time { get; private set; }
+        public static float deltaTime { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float unscaledDeltaTime => step;
+        public static float realtimeSinceStartup => unscaledTime;
+        public static float timeSinceLevelLoad => time;
+        public static float fixedDeltaTime = step;
+        public static int frameCount { get; private set; }
+
+        internal static void Advance()
+        {
+            deltaTime = step * timeScale;
+            time += deltaTime;
+            unscaledTime += step;
+            frameCount++;
+        }
+    }
+}
