@@ -33,7 +33,8 @@ namespace UnityEngine
                 {
                     if (f.GetValue(c) != null) continue;
                     var t = f.FieldType;
-                    if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                    if (t == typeof(string)) f.SetValue(c, "");
+                    else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                     else if (IsValueHolder(t)) { var v = New(t); if (v != null) f.SetValue(c, v); }
                     else if ((t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) && !t.IsAbstract && !giving.Contains(t))
                     {
