@@ -16,8 +16,9 @@ public class CollectingAnimation : MonoBehaviour
     Action onCollected;
 
     // Headless: no sound and no controller, so the mode, controller and active flag go unused.
-    public void Initialize(Vector3 dest, Transform popPosition, Vector3 startScale, Vector3 endScale,
-        PLAY_SOUND_MODE playSoundMode, CollectingEffectController controller, bool active, Action onCollected)
+    public void Initialize(Vector3 dest, Transform popPosition, Vector3 startScale,
+        Vector3 endScale, PLAY_SOUND_MODE playSoundMode, CollectingEffectController controller,
+        bool active, Action onCollected)
     {
         this.dest = dest;
         this.popPosition = popPosition;

@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads: no ad network; a shown ad reports the outcome set in Advertisement.outcome.
+// Stand-in for Unity Ads: no ad network; a shown ad reports Advertisement.outcome.
 using System;
 
 namespace UnityEngine.Advertisements

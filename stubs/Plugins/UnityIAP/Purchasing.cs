@@ -158,7 +158,8 @@ namespace UnityEngine.Purchasing
         // For tests only: completes a paid purchase of the product on the initialized store.
         public static PurchaseProcessingResult Complete(string productId)
         {
-            return current.listener.ProcessPurchase(new PurchaseEventArgs(current.products.WithID(productId)));
+            Product product = current.products.WithID(productId);
+            return current.listener.ProcessPurchase(new PurchaseEventArgs(product));
         }
     }
 }
