@@ -36,7 +36,7 @@ namespace UnityEngine
                     if (t == typeof(string)) f.SetValue(c, "");
                     else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                     else if (IsValueHolder(t)) { var v = New(t); if (v != null) f.SetValue(c, v); }
-                    else if ((t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) && !t.IsAbstract && !giving.Contains(t))
+                    else if ((t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) && !t.IsAbstract && !giving.Any(g => t.IsAssignableFrom(g)))
                     {
                         var go = new GameObject(f.Name, c.gameObject.asset);
                         go.transform.SetParent(c.transform, false);
