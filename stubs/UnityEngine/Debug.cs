@@ -15,7 +15,7 @@ namespace UnityEngine
         public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
     }
 
-    public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxEditor, Android, IPhonePlayer, LinuxPlayer }
+    public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxEditor, Android, IPhonePlayer, OSXPlayer, LinuxPlayer }
     public enum SystemLanguage { Korean, English, Japanese, Chinese, ChineseSimplified, ChineseTraditional, Unknown }
 
     public static class Application

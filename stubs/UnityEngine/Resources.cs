@@ -1,6 +1,6 @@
 // Stand-in for Unity's Resources: text tables from Resources/**/*.xml, prefabs from text files
 // Resources/**/*.prefab (a line a child: "path: Component Component ..."; an empty path is the root).
-// Sprites and audio have no art here: a name with no placeholder file loads null.
+// Sprites have no art here: a blank placeholder file (name.png) loads as a Sprite; a name with none loads null.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +27,7 @@ namespace UnityEngine
         {
             var file = Path.Combine(root, path);
             if ((type == typeof(GameObject) || type == typeof(Object)) && File.Exists(file + ".prefab")) return LoadPrefab(path, file + ".prefab");
+            if (type == typeof(Sprite) && File.Exists(file + ".png")) return new Sprite { name = Path.GetFileName(path) };
             if (type == typeof(TextAsset) || type == typeof(Object))
                 foreach (var ext in new[] { ".xml", ".txt", ".json", ".bytes" })
                     if (File.Exists(file + ext)) return new TextAsset(File.ReadAllText(file + ext)) { name = Path.GetFileName(path) };
