@@ -500,7 +500,7 @@ public class BaseCharacter : MonoBehaviour
     {
         
         BuffScript buff = Singleton<ScriptMgr>.Instance.GetBuff(skill.index);
-        if (buff.target == BuffTarget.MYSELF)
+        if (buff.target == BuffTarget.ME)
         {
             Singleton<BuffFactory>.Instance.Create(buff, this, this);
         }
@@ -512,7 +512,7 @@ public class BaseCharacter : MonoBehaviour
     public virtual void LaunchBuff(int index)
     {
         BuffScript script = Singleton<ScriptMgr>.Instance.GetBuff(index);
-        if (script.target == BuffTarget.MYSELF)
+        if (script.target == BuffTarget.ME)
         {
             Singleton<BuffFactory>.Instance.Create(script, this, this);
         }
@@ -524,7 +524,7 @@ public class BaseCharacter : MonoBehaviour
 
     public virtual void LaunchBuff(BuffScript buff)
     {
-        if (buff.target == BuffTarget.MYSELF)
+        if (buff.target == BuffTarget.ME)
         {
             Singleton<BuffFactory>.Instance.Create(buff, this, this);
         }
@@ -541,7 +541,7 @@ public class BaseCharacter : MonoBehaviour
         if (this == null || isDie)
             return;
         BuffScript script = Singleton<ScriptMgr>.Instance.GetBuff(index);
-        if (script.target == BuffTarget.MYSELF)
+        if (script.target == BuffTarget.ME)
         {
             Singleton<BuffFactory>.Instance.Create(script, this, this, time, value);
         }

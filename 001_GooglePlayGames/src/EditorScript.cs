@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Numerics;
+using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// Display formatting for large numbers: the value is divided by 1000 until it is under 1000, and

@@ -24,6 +24,11 @@ public enum AdBuffType
     GOLD, ATT
 }
 
+public enum ArrowIDType
+{
+	DEFAULT
+}
+
 /// <summary>
 /// Value type: assigning or passing it copies index, so edits to a copy leave the source unchanged.
 /// </summary>
@@ -128,6 +133,16 @@ public enum ColliderType
 	BOX, SPHERE
 }
 
+public enum CommonValues
+{
+	STONE_ADD_COUNT_RESET = 10
+}
+
+public enum ConstractCommonValues
+{
+	INIT_ARROW = 2
+}
+
 /// <summary>
 /// 쿨제어 1번째 방식을 원하는 타입
 /// </summary>
@@ -208,11 +223,6 @@ public enum FadeAwakeProgress
     NONE, FADE_OUT, FADE_IN
 }
 
-public enum FadeType
-{
-    FADE_IN, FADE_OUT
-}
-
 /// <summary>
 /// Play Games achievement and leaderboard id strings, referenced by constant name.
 /// </summary>
@@ -252,9 +262,14 @@ public enum IngameSkillType
 	DOUBLE,STRIKE,ADD_ATT,AREA_ARROW
 }
 
+public enum ItemID
+{
+	SKIN_DEFAULT
+}
+
 public enum ItemParts
 {
-	WEAPON,HELMET,ARMOR,SHOES,RING,NECK
+	WEAPON,HELMET,ARMOR,SHOES,RING,NECK,ARROW
 }
 
 // Json 포멧으로 변환하기 위한 인터페이스
@@ -277,6 +292,11 @@ public enum LanguageType
 public enum NotifyType
 {
 	QUEST
+}
+
+public enum NPCID
+{
+	TALON
 }
 
 public enum ProjType
@@ -332,6 +352,12 @@ public enum SideXY {
 public enum SkilUseType
 {
 	DIRECT, AREA_SELECT
+}
+
+public static class SkillParts
+{
+	public const int BASE = 0;
+	public const int BOSS = 2;
 }
 
 public enum SkillProgressType

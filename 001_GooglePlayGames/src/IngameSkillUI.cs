@@ -90,7 +90,7 @@ public class IngameSkillUI : MonoBehaviour
             return;
         }
         
-        if (script.useType == SkilUseType.NORMAL)
+        if (script.useType == SkilUseType.DIRECT)
         {
             Use();
         }

@@ -81,7 +81,7 @@ public class SkillUI : MonoBehaviour
     void SetValue()
     {
         valueStr.text = string.Empty;
-        if (script.skillType == SkillType.ATTACK)
+        if (script.skillType == SkillType.ATT)
         {
             float att = script.att + (lv * script.add);
             valueStr.text = string.Format("{0} {1}%",

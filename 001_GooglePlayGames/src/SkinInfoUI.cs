@@ -99,7 +99,7 @@ public class SkinInfoUI : MonoBehaviour
 
 		AudioMgr.Instance.OnButtonClicked();
 
-		if (GameOption.Instance.mode == Mode.FIELD)
+		if (GameOption.Instance.mode == GameModeType.NORMAL)
 		{
 			GameOption.Instance.SetCharIndex(script.index);
 

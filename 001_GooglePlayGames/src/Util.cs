@@ -3,6 +3,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using System.Numerics;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
+using Quaternion = UnityEngine.Quaternion;
 
 
 public static class Util
