@@ -143,10 +143,10 @@ public class GameOption : SingletonMonoBehaviour<GameOption>
         // Play resumes at the highest cleared stage, or 0 when nothing is saved.
         SetStage(clear);
 
-        gold = new BigInteger(PlayerPrefs.GetString("GOLD", "0"));
-        ruby = new BigInteger(PlayerPrefs.GetString("RUBY", "0"));
-        emerald = new BigInteger(PlayerPrefs.GetString("EMERALD", "0"));
-        dia = new BigInteger(PlayerPrefs.GetString("DIA", "0"));
+        gold = BigInteger.Parse(PlayerPrefs.GetString("GOLD", "0"));
+        ruby = BigInteger.Parse(PlayerPrefs.GetString("RUBY", "0"));
+        emerald = BigInteger.Parse(PlayerPrefs.GetString("EMERALD", "0"));
+        dia = BigInteger.Parse(PlayerPrefs.GetString("DIA", "0"));
     }
 
     public void AddGold(int add)

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AdmobRewardScript : SingletonMonoBehaviour<AdmobRewardScript>
+{
+    public void Show(System.Action onReward, System.Action onFail)
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -1,0 +1,7 @@
+public class DialogData
+{
+    public DialogData(DialogType type)
+    {
+        throw new System.NotImplementedException();
+    }
+}

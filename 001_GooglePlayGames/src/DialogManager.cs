@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DialogManager : SingletonMonoBehaviour<DialogManager>
+{
+    public void Push(DialogData data)
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ItemUpgradeUI : MonoBehaviour
+{
+    public void Set(ItemInfo info)
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Npc : BaseCharacter
+{
+    public virtual void NpcInit()
+    {
+    }
+
+    protected virtual void Knockback()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Projectile : MonoBehaviour
+{
+    public void ReleaseObject()
+    {
+        throw new System.NotImplementedException();
+    }
+}
