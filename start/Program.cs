@@ -12,8 +12,11 @@ public static class Program
         Engine.Step();
         SingletonMonoBehaviour<IntroUI>.Instance.OnStart();
         int frames = (int)(seconds / Time.step);
-        for (int i = 0; i < frames && Engine.Step(); i++)
-            if (i % (int)(10f / Time.step) == 0 && i > 0) Debug.Log("-- " + (int)Time.time + " s, stage " + PlayerPrefs.GetInt("CLEAR_STAGE") + ", gold " + PlayerPrefs.GetString("GOLD"));
+        for (int i = 1; i <= frames; i++)
+        {
+            if (!Engine.Step()) return 0;
+            if (i % (int)(10f / Time.step) == 0) Debug.Log("-- " + (int)Time.time + " s, stage " + PlayerPrefs.GetInt("CLEAR_STAGE") + ", gold " + PlayerPrefs.GetString("GOLD"));
+        }
         Application.Quit();
         return 0;
     }

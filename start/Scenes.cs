@@ -1,6 +1,10 @@
-// The scenes' own objects, created as Unity would load them from the scene files.
+// The scenes' own objects, created as Unity would load them from the scene files: each object is
+// built inactive, given what the scene holds beside its fields (components its code gets from its
+// own object, sized arrays), then activated, so Awake sees it whole.
+using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -19,10 +23,21 @@ public static class Scenes
                 Add<Main>("Main");
                 Add<GSGSLoginMgr>("GSGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
-                Add<IntroUI>("IntroUI");
+                Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
                 break;
         }
     }
 
-    static T Add<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
+    /// <summary>Adds components to the object of a scene field, as the scene's editor would have.</summary>
+    public static void With<T>(Component field) where T : Component => field.gameObject.AddComponent<T>();
+
+    static T Add<T>(string name, Action<T> setup = null) where T : Component
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        var c = go.AddComponent<T>();
+        setup?.Invoke(c);
+        go.SetActive(true);
+        return c;
+    }
 }

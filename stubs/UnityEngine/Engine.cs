@@ -23,9 +23,10 @@ namespace UnityEngine
         internal static bool quit;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        /// <summary>Runs the given number of frames; false once Application.Quit has been called.</summary>
+        /// <summary>Runs the given number of frames; false when Application.Quit was called in them.</summary>
         public static bool Step(int frames = 1)
         {
+            quit = false;
             for (int f = 0; f < frames && !quit; f++)
             {
                 Time.Advance();
@@ -202,7 +203,7 @@ namespace UnityEngine
                 case WaitForSeconds _: return Time.time < c.until;
                 case WaitForSecondsRealtime _: return Time.realtimeSinceStartup < c.until;
                 case Coroutine inner: return !inner.done;
-                case WWW www: return !www.isDone;
+                case WWW www: www.Finish(); return false;
                 case CustomYieldInstruction cy: return cy.keepWaiting;
                 default: return false;
             }

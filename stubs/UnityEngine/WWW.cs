@@ -44,6 +44,10 @@ namespace UnityEngine
             catch (Exception e) { error = e.Message; }
         }
 
+        // Frames run faster than real time here, so a coroutine that waits on the request waits for
+        // its answer before the frame goes on.
+        internal void Finish() => task.Wait();
+
         public void Dispose() { }
     }
 }
