@@ -24,9 +24,36 @@ public static class Scenes
                 Add<GSGSLoginMgr>("GSGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
+                Options();
+                break;
+            case "loading":
+                Loading();
+                break;
+            case "ingame":
+                Play();
+                Modes();
+                Growth();
+                Quests();
+                Online();
+                Shop();
+                Options();
+                break;
+            case "battle":
+                Battle();
                 break;
         }
     }
+
+    // Each part of the game adds its scene objects below.
+    static void Loading() { }
+    static void Play() { }
+    static void Modes() { }
+    static void Battle() { }
+    static void Growth() { }
+    static void Quests() { }
+    static void Online() { }
+    static void Shop() { }
+    static void Options() { }
 
     /// <summary>Adds components to the object of a scene field, as the scene's editor would have.</summary>
     public static void With<T>(Component field) where T : Component => field.gameObject.AddComponent<T>();
