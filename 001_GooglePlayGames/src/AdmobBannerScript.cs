@@ -1,17 +1,32 @@
 using UnityEngine;
+using GoogleMobileAds.Api;
 
 public class AdmobBannerScript : SingletonMonoBehaviour<AdmobBannerScript>
 {
+    BannerView bannerView;
+
     public void Show()
     {
-        throw new System.NotImplementedException();
+        if (!string.IsNullOrEmpty(PlayerPrefs.GetString("DISABLE_BANNER")))
+            return;
+
+        if (bannerView == null)
+            bannerView = new BannerView(AdSize.Banner, AdPosition.Bottom);
+        bannerView.Show();
     }
+
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        if (bannerView != null)
+            bannerView.Hide();
     }
+
     public void Disable()
     {
-        throw new System.NotImplementedException();
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+            bannerView = null;
+        }
     }
 }
