@@ -50,7 +50,44 @@ public static class Scenes
     static void Modes() { }
     static void Battle() { }
     static void Growth() { }
-    static void Quests() { }
+    // Quests, attendance and dia gifts with their notifier, the tutorial, the buff buttons and the
+    // game speed button.
+    public static void Quests()
+    {
+        var icon = Add<NotifyColorChange>("QuestNotify", c => c.gameObject.AddComponent<Image>());
+        var notify = Add<NotifyMgr>("NotifyMgr", n =>
+        {
+            n.attendanceCheck.gameObject.SetActive(false);
+            n.notifys = new[] { icon };
+        });
+        Add<DiaGiftMgrUI>("DiaGiftMgrUI");
+        // Four steps: the first and third panels go on by their own clicks, the others by crafting
+        // and by buying the first upgrade.
+        Add<MainUI>("MainUI", m =>
+        {
+            var t = m.tutoMgr;
+            t.gameObject.SetActive(false);
+            t.AttendanceCheck = notify.attendanceCheck.btn;
+            t.objs = new TutoObjs[4];
+            for (int i = 0; i < 4; i++)
+            {
+                t.objs[i] = new TutoObjs { list = new GameObject[0] };
+                var panel = new GameObject("Panel" + i);
+                panel.transform.SetParent(t.transform, false);
+                panel.AddComponent<Button>();
+                panel.AddComponent<TutoPanelUI>().isNext = i % 2 == 0;
+            }
+        });
+        Add<CollTimerMgr>("CollTimerMgr");
+        Add<WindowBuffMgrUI>("WindowBuffMgrUI");
+        Add<BuffMgrUI>("BuffMgrUI", b =>
+        {
+            var auto = new GameObject("Auto");
+            auto.transform.SetParent(b.transform, false);
+            auto.AddComponent<Button>().onClick.AddListener(b.OnAutoClicked);
+        });
+        Add<BuffSpeedUI>("BuffSpeedUI", b => { b.gameObject.AddComponent<Button>(); b.gameObject.AddComponent<Image>(); });
+    }
     static void Online() { }
     static void Shop() { }
     static void Options() { }

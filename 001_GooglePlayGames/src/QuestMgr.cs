@@ -44,6 +44,13 @@ public class QuestMgr : Singleton<QuestMgr>
 	{
 		quests[(int)type].value += 1;
 		Load();
+
+		// Lights the quest notifier when the ingame scene is up.
+		NotifyMgr notify = UnityEngine.Object.FindObjectOfType<NotifyMgr>();
+		if (notify)
+		{
+			notify.Quest();
+		}
 	}
 
 	public void Subtract(QuestType type, int value)
