@@ -52,7 +52,12 @@ public static class Scenes
     static void Growth() { }
     static void Quests() { }
     static void Online() { }
-    static void Shop() { }
+    static void Shop()
+    {
+        Add<InAppPurchaser>("InAppPurchaser");
+        Add<ShopBtnUI>("ShopBtnUI");
+        Add<BannerActiveUI>("BannerPanel");
+    }
     static void Options() { }
 
     /// <summary>Adds components to the object of a scene field, as the scene's editor would have.</summary>
