@@ -24,6 +24,7 @@ public static class Scenes
                 Add<GSGSLoginMgr>("GSGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
+                Add<InAppPurchaser>("InAppPurchaser");
                 Options();
                 break;
             case "loading":
@@ -54,7 +55,6 @@ public static class Scenes
     static void Online() { }
     static void Shop()
     {
-        Add<InAppPurchaser>("InAppPurchaser");
         Add<ShopBtnUI>("ShopBtnUI");
         Add<BannerActiveUI>("BannerPanel");
     }
