@@ -24,6 +24,7 @@ public static class Scenes
                 Add<GSGSLoginMgr>("GSGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
+                Add<InAppPurchaser>("InAppPurchaser");
                 Options();
                 break;
             case "loading":
@@ -89,7 +90,11 @@ public static class Scenes
         Add<BuffSpeedUI>("BuffSpeedUI", b => { b.gameObject.AddComponent<Button>(); b.gameObject.AddComponent<Image>(); });
     }
     static void Online() { }
-    static void Shop() { }
+    static void Shop()
+    {
+        Add<ShopBtnUI>("ShopBtnUI");
+        Add<BannerActiveUI>("BannerPanel");
+    }
     static void Options() { }
 
     /// <summary>Adds components to the object of a scene field, as the scene's editor would have.</summary>
