@@ -499,7 +499,7 @@ public class BaseCharacter : MonoBehaviour
     public virtual void LaunchBuff(SkillScript skill)
     {
         
-        BuffScript buff = Singleton<ScriptMgr>.Instance.GetBuff(skill.index);
+        BuffScript buff = Singleton<ScriptMgr>.Instance.GetBuff(skill.buff);
         if (buff.target == BuffTarget.ME)
         {
             Singleton<BuffFactory>.Instance.Create(buff, this, this);
