@@ -24,6 +24,7 @@ public static class Scenes
                 Add<GSGSLoginMgr>("GSGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
+                Add<InAppPurchaser>("InAppPurchaser");
                 Options();
                 break;
             case "loading":
@@ -52,7 +53,11 @@ public static class Scenes
     static void Growth() { }
     static void Quests() { }
     static void Online() { }
-    static void Shop() { }
+    static void Shop()
+    {
+        Add<ShopBtnUI>("ShopBtnUI");
+        Add<BannerActiveUI>("BannerPanel");
+    }
     static void Options() { }
 
     /// <summary>Adds components to the object of a scene field, as the scene's editor would have.</summary>
