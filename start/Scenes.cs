@@ -24,6 +24,7 @@ public static class Scenes
                 Add<GSGSLoginMgr>("GSGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
+                Audio();
                 Add<InAppPurchaser>("InAppPurchaser");
                 Options();
                 break;
@@ -46,8 +47,75 @@ public static class Scenes
     }
 
     // Each part of the game adds its scene objects below.
-    static void Loading() { }
-    static void Play() { }
+    static void Loading() => Add<LoadingMgr>("LoadingMgr");
+
+    // The sound manager, kept across scenes, with a clip for each name the game plays.
+    static void Audio() => Add<AudioMgr>("AudioMgr", a =>
+    {
+        a.bgClips = Clips("ingame", "victory", "battle");
+        a.effectClips = Clips("buttonClicked", "coin", "damage", "die", "itemGet");
+    });
+
+    static AudioClip[] Clips(params string[] names) => Array.ConvertAll(names, n => new AudioClip { name = n });
+
+    // The stage: the player stands left, npcs come in from the right at heights 2 to 10.
+    static void Play()
+    {
+        Add<Camera>("Main Camera", c => { c.tag = "MainCamera"; c.transform.position = new Vector3(0f, 6f, -10f); c.orthographicSize = 6f; });
+        Add<StageMgr>("StageMgr", s =>
+        {
+            s.playerPoint.position = new Vector3(-6f, 6f, 0f);
+            s.npcPoint.position = new Vector3(9f, 6f, 0f);
+            s.bossPoint.position = new Vector3(9f, 6f, 0f);
+            s.boxPoint.position = new Vector3(10f, 10f, 0f);
+            s.xPosition = new Vector2(6f, 9f);
+            s.yPosition = new Vector2(2f, 10f);
+            With<Animation>(s.stageName);
+            var area = s.gameObject.AddComponent<BoxCollider2D>();
+            area.offset = new Vector2(4f, 6f);
+            area.size = new Vector2(10f, 8f);
+        });
+        Add<BackGroundScrollMgr>("BackGroundScrollMgr", b =>
+        {
+            b.array = new GameObject[Enum.GetValues(typeof(GameModeType)).Length];
+            for (int i = 0; i < b.array.Length; i++)
+            {
+                b.array[i] = new GameObject(((GameModeType)i).ToString());
+                b.array[i].transform.SetParent(b.transform);
+            }
+        });
+        Add<EffectMgr>("EffectMgr");
+        Add<ProjectileMgr>("ProjectileMgr");
+        Add<BoxSpawnMgr>("BoxSpawnMgr");
+        Edge<BoxReleaseTrigger>(-12f);
+        Edge<ColledProjRelease>(14f);
+        Add<GoldUI>("GoldUI");
+        Add<TimerText>("TimerText");
+        Add<UImgr>("UImgr", u =>
+        {
+            With<Image>(u.fade);
+            u.fade.speed = 2f;
+            u.fade.isDisable = true;
+            u.userPanel = new[] { new GameObject("UserPanel") };
+            u.userPanel[0].transform.SetParent(u.transform);
+            foreach (Component panel in new Component[] { u.exText, u.newItem, u.chaReward, u.rankReward, u.result })
+                panel.gameObject.SetActive(false);
+        });
+        Add<ReturnMainSceneUI>("ReturnMainSceneUI", r => r.gameObject.AddComponent<Button>());
+        Add<StageSelectUI>("StageSelectUI").gameObject.SetActive(false);
+        Add<VictoryUI>("VictoryUI").gameObject.SetActive(false);
+        Add<DefeatUI>("DefeatUI").gameObject.SetActive(false);
+        Add<GameMgr>("GameMgr");
+    }
+
+    // A tall trigger at the stage's edge.
+    static void Edge<T>(float x) where T : Component => Add<T>(typeof(T).Name, t =>
+    {
+        t.transform.position = new Vector3(x, 6f, 0f);
+        var c = t.gameObject.AddComponent<BoxCollider2D>();
+        c.isTrigger = true;
+        c.size = new Vector2(1f, 30f);
+    });
     static void Modes() { }
     static void Battle() { }
     static void Growth() { }
