@@ -91,7 +91,7 @@ public static class Scenes
         Edge<ColledProjRelease>(14f);
         Add<GoldUI>("GoldUI");
         Add<TimerText>("TimerText");
-        Add<UImgr>("UImgr", u =>
+        var ui = Add<UImgr>("UImgr", u =>
         {
             With<Image>(u.fade);
             u.fade.speed = 2f;
@@ -102,10 +102,18 @@ public static class Scenes
                 panel.gameObject.SetActive(false);
         });
         Add<ReturnMainSceneUI>("ReturnMainSceneUI", r => r.gameObject.AddComponent<Button>());
-        Add<StageSelectUI>("StageSelectUI").gameObject.SetActive(false);
-        Add<VictoryUI>("VictoryUI").gameObject.SetActive(false);
-        Add<DefeatUI>("DefeatUI").gameObject.SetActive(false);
+        Panel<StageSelectUI>(ui);
+        Panel<VictoryUI>(ui);
+        Panel<DefeatUI>(ui);
         Add<GameMgr>("GameMgr");
+    }
+
+    // A closed panel on the HUD's canvas.
+    static void Panel<T>(UImgr ui) where T : Component
+    {
+        var panel = Add<T>(typeof(T).Name);
+        panel.transform.SetParent(ui.canvas);
+        panel.gameObject.SetActive(false);
     }
 
     // A tall trigger at the stage's edge.

@@ -1,0 +1,106 @@
+using UnityEngine;
+using Xunit;
+
+public class PlayTests
+{
+    static GameMgr Game => SingletonMonoBehaviour<GameMgr>.Instance;
+    static GameOption Option => SingletonMonoBehaviour<GameOption>.Instance;
+
+    static void Until(System.Func<bool> done, float seconds = 60f)
+    {
+        for (float t = 0; t < seconds && !done(); t += 0.5f) World.Run(0.5f);
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void NormalStageClearsSavesItAndTheNextStageFollows()
+    {
+        World.Reset();
+        World.Start(1f);
+        Assert.NotNull(SingletonMonoBehaviour<StageMgr>.Instance.GetComponent<NormalGameMode>());
+
+        Until(() => PlayerPrefs.GetInt("CLEAR_STAGE") == 1);
+        Assert.Equal(1, Option.stage);
+        Assert.True(Option.gold > 0);
+        Assert.Empty(Game.npcList);
+
+        Until(() => Game.IsGaming() && Game.npcList.Count > 0, 10f);
+        Assert.Contains("2", SingletonMonoBehaviour<StageMgr>.Instance.stageName.text);
+    }
+
+    [Fact]
+    public void PlayerDeathFailsTheStageAndReplaysIt()
+    {
+        World.Reset();
+        World.Start(1f);
+        Until(Game.IsGaming);
+        Player player = Game.GetPlayer();
+
+        player.OnDamaged(1e6f, player.position);
+
+        Assert.True(player.isDie);
+        Assert.False(Game.IsGaming());
+        Until(() => Game.IsGaming() && !Game.GetPlayer().isDie, 10f);
+        Assert.Equal(0, Option.stage);
+        Assert.Equal(0, PlayerPrefs.GetInt("CLEAR_STAGE"));
+        Assert.Contains(Game.GetPlayer(), Game.playerList);
+    }
+
+    [Fact]
+    public void StageSelectStartsTheChosenStage()
+    {
+        World.Reset();
+        World.Start(1f);
+        Option.clear = 12;
+        var select = SingletonMonoBehaviour<UImgr>.Instance.canvas.GetComponentInChildren<StageSelectUI>(true);
+        select.gameObject.SetActive(true);
+        Assert.Equal("11", select.stageStr.text);
+
+        select.left.onClick.Invoke();
+        select.ingame.onClick.Invoke();
+
+        Assert.False(select.gameObject.activeSelf);
+        Until(Game.IsGaming, 10f);
+        Assert.Equal(5, Option.stage);
+        Assert.Contains("6", SingletonMonoBehaviour<StageMgr>.Instance.stageName.text);
+    }
+
+    [Fact]
+    public void DamageIsCutByShieldThenDefenceAndIsAtLeastOne()
+    {
+        World.Reset();
+        World.Start(1f);
+        Player player = Game.GetPlayer();
+        player.info.shield = 25;
+        player.info.def = 10;
+        float hp = player.currHp;
+
+        player.OnDamaged(200, player.position);
+        Assert.Equal(hp - 140, player.currHp);
+
+        player.OnDamaged(5, player.position);
+        Assert.Equal(hp - 141, player.currHp);
+    }
+
+    [Fact]
+    public void KilledNpcPaysGoldScaledByItsLevelAndThePlayersBonus()
+    {
+        World.Reset();
+        World.Start(1f);
+        Until(() => Game.npcList.Count > 0);
+        Player player = Game.GetPlayer();
+        player.GameReady();
+        player.info.gold = 50;
+        var npc = (Npc)Game.npcList[0];
+        npc.level = 2;
+        npc.Initialize();
+        Assert.Equal(npc.Script.hp * Singleton<ScriptMgr>.Instance.npcMultiScript[2].hp, npc.maxHp);
+        var gold = Option.gold;
+
+        npc.OnDamaged(1e6f, npc.position, player);
+        World.Run(1f);
+
+        float pay = npc.Script.gold * Singleton<ScriptMgr>.Instance.npcMultiScript[2].gold * 1.5f;
+        Assert.Equal(gold + Mathf.RoundToInt(pay), Option.gold);
+    }
+}
