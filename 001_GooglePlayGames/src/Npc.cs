@@ -57,13 +57,22 @@ public class Npc : BaseCharacter
         if (player != null && position.x - player.position.x <= attRange)
         {
             ChangeState(CharState.ATTACK);
-            InvokeRepeating("AttackTarget", attDelay * 0.5f, attDelay);
+            InvokeRepeating("Attack", attDelay * 0.5f, attDelay);
         }
+    }
+
+    /// <summary>
+    /// Hits every target; a copy of the list is walked, since a kill takes the player off it.
+    /// </summary>
+    void Attack()
+    {
+        foreach (BaseCharacter t in targetList.ToArray())
+            OnHit(t, t.position);
     }
 
     public override void AttEnd()
     {
-        CancelInvoke("AttackTarget");
+        CancelInvoke("Attack");
     }
 
     public override void OnDamagedEffect(Vector3 collPosition, float att, bool cri = false)

@@ -103,4 +103,23 @@ public class PlayTests
         float pay = npc.Script.gold * Singleton<ScriptMgr>.Instance.npcMultiScript[2].gold * 1.5f;
         Assert.Equal(gold + Mathf.RoundToInt(pay), Option.gold);
     }
+
+    [Fact]
+    public void TappedRewardBoxPaysGoldThroughTheResultPanel()
+    {
+        World.Reset();
+        World.Start(1f);
+        Box box = null;
+        Until(() => (box = Object.FindObjectOfType<Box>()) != null, 200f);
+        var gold = Option.gold;
+        int reward = 100 * (Option.stage + 1);
+
+        var tap = Camera.main.WorldToScreenPoint(box.transform.position);
+        Input.SetTouches(new Touch { position = tap, phase = TouchPhase.Began });
+        World.Run(0.1f);
+
+        Assert.False(box.gameObject.activeSelf);
+        Assert.True(SingletonMonoBehaviour<UImgr>.Instance.result.gameObject.activeSelf);
+        Assert.True(Option.gold >= gold + reward);
+    }
 }
