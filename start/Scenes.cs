@@ -68,8 +68,6 @@ public static class Scenes
             s.npcPoint.position = new Vector3(9f, 6f, 0f);
             s.bossPoint.position = new Vector3(9f, 6f, 0f);
             s.boxPoint.position = new Vector3(10f, 10f, 0f);
-            s.xPosition = new Vector2(6f, 9f);
-            s.yPosition = new Vector2(2f, 10f);
             With<Animation>(s.stageName);
             var area = s.gameObject.AddComponent<BoxCollider2D>();
             area.offset = new Vector2(4f, 6f);
@@ -124,6 +122,7 @@ public static class Scenes
         c.isTrigger = true;
         c.size = new Vector2(1f, 30f);
     });
+
     static void Modes() { }
     static void Battle() { }
     static void Growth() { }
