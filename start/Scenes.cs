@@ -126,10 +126,11 @@ public static class Scenes
     static void Modes() { }
     static void Battle() { }
     static void Growth() { }
-    // Quests, attendance and dia gifts with their notifier, the tutorial, the buff buttons and the
-    // game speed button.
+    // Quests, attendance and dia gifts with their notifier, the tutorial, and the buff, auto and
+    // speed buttons on the HUD's canvas, which the tutorial locks until it ends.
     public static void Quests()
     {
+        var canvas = SingletonMonoBehaviour<UImgr>.Instance.canvas;
         var icon = Add<NotifyColorChange>("QuestNotify", c => c.gameObject.AddComponent<Image>());
         var notify = Add<NotifyMgr>("NotifyMgr", n =>
         {
@@ -143,6 +144,7 @@ public static class Scenes
         {
             var t = m.tutoMgr;
             t.gameObject.SetActive(false);
+            t.canvas = canvas.gameObject;
             t.AttendanceCheck = notify.attendanceCheck.btn;
             t.objs = new TutoObjs[4];
             for (int i = 0; i < 4; i++)
@@ -155,14 +157,15 @@ public static class Scenes
             }
         });
         Add<CollTimerMgr>("CollTimerMgr");
-        Add<WindowBuffMgrUI>("WindowBuffMgrUI");
+        Add<WindowBuffMgrUI>("WindowBuffMgrUI").transform.SetParent(canvas);
         Add<BuffMgrUI>("BuffMgrUI", b =>
         {
             var auto = new GameObject("Auto");
             auto.transform.SetParent(b.transform, false);
             auto.AddComponent<Button>().onClick.AddListener(b.OnAutoClicked);
-        });
-        Add<BuffSpeedUI>("BuffSpeedUI", b => { b.gameObject.AddComponent<Button>(); b.gameObject.AddComponent<Image>(); });
+        }).transform.SetParent(canvas);
+        Add<BuffSpeedUI>("BuffSpeedUI", b => { b.gameObject.AddComponent<Button>(); b.gameObject.AddComponent<Image>(); })
+            .transform.SetParent(canvas);
     }
     static void Online() { }
     static void Shop()

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A buff button: launches its buff row on the current player; with auto on it launches again as
-/// soon as its cooldown ends.
+/// A buff button: launches its buff row on the current player; with auto on it launches again once
+/// its cooldown ends.
 /// </summary>
 public class BuffUI : CoolTimeUI
 {
@@ -20,10 +20,10 @@ public class BuffUI : CoolTimeUI
         base.OnClicked(isAutoClicked);
     }
 
-    public override void CoolEnd()
+    // Launched from the frame rather than from CoolEnd, so a buff with no cooldown waits a frame.
+    void Update()
     {
-        base.CoolEnd();
-        if (isAuto)
+        if (isAuto && btn.enabled)
         {
             OnClicked(true);
         }
