@@ -124,8 +124,35 @@ public static class Scenes
         c.isTrigger = true;
         c.size = new Vector2(1f, 30f);
     });
-    static void Modes() { }
-    static void Battle() { }
+    // The boss and defense stage lists and the battle entry, open on the HUD's canvas.
+    static void Modes()
+    {
+        var canvas = SingletonMonoBehaviour<UImgr>.Instance.canvas;
+        Add<BossStageMgrUI>("BossStageMgrUI").transform.SetParent(canvas);
+        Add<DefenseStageMgrUI>("DefenseStageMgrUI").transform.SetParent(canvas);
+        Add<BattleEnterUI>("BattleEnterUI").transform.SetParent(canvas);
+    }
+
+    // The battle: the player on the left, the opponent on the right turned to face left; the
+    // result panels wait closed under BattleUI.
+    static void Battle()
+    {
+        Add<StageMgr>("StageMgr", s =>
+        {
+            s.playerPoint.position = new Vector3(-6f, 6f, 0f);
+            s.npcPoint.position = new Vector3(6f, 6f, 0f);
+            s.npcPoint.rotation = Quaternion.Euler(0f, 180f, 0f);
+        });
+        Add<EffectMgr>("EffectMgr");
+        Add<ProjectileMgr>("ProjectileMgr");
+        var ui = Add<BattleUI>("BattleUI");
+        foreach (Component panel in new Component[] { Add<VictoryUI>("VictoryUI"), Add<DefeatUI>("DefeatUI") })
+        {
+            panel.transform.SetParent(ui.transform);
+            panel.gameObject.SetActive(false);
+        }
+        Add<GameMgr>("GameMgr");
+    }
     static void Growth() { }
     static void Quests() { }
     static void Online() { }

@@ -26,7 +26,7 @@ public class BattleCharacter : BaseCharacter
         BuffScript newBuff = new BuffScript(origin);
         // The buff is copied so the shared script entry is not changed. The value is att + lv ×
         // add, and lv is 0 when the PlayerPrefs key is absent.
-        int lv = PlayerPrefs.GetInt("SKILL_LV" + script.index);
+        int lv = PlayerPrefs.GetInt("SKILL_LV" + skill.index);
         newBuff.value = skill.att + lv * skill.add;
         // The buff lasts as long as the skill cooldown.
         newBuff.time = skill.coolTime;
@@ -96,7 +96,7 @@ public class BattleCharacter : BaseCharacter
         count = System.Enum.GetValues(typeof(ItemParts)).Length;
         for (int i = 0; i < count; i++)
         {
-            iteminfo.Add(new ItemInfo());
+            iteminfo.Add(new ItemInfo { parts = (ItemParts)i });
         }
         string[] arr_equip = equip.Split('|');
         for (int i = 0; i < arr_equip.Length-1; i++)

@@ -1,9 +1,12 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class NormalHpUI : MonoBehaviour
 {
+    public Image fill;
+
     public void Set(float rate)
     {
-        throw new System.NotImplementedException();
+        fill.fillAmount = rate;
     }
 }
