@@ -49,7 +49,34 @@ public static class Scenes
     static void Play() { }
     static void Modes() { }
     static void Battle() { }
-    static void Growth() { }
+    // The growth panels: crafting, merging, upgrades, stats, relics, skills, skins and equipment.
+    public static void Growth()
+    {
+        var arrows = Add<ArrowMgrUI>("ArrowMgrUI");
+        Add<InvenMakeUI>("InvenMakeUI", ui => ui.InvenMgrUIPanel = arrows.gameObject);
+        Add<AutoMakeMgrUI>("AutoMakeMgrUI");
+        Add<AutoMergeMgrUI>("AutoMergeMgrUI");
+        Add<ArrowUpgradeMgrUI>("ArrowUpgradeMgrUI");
+        Add<ArrowSCBtnMgrUI>("ArrowSCBtnMgrUI");
+        Add<UpgradeMgrUI>("UpgradeMgrUI");
+        Add<StatMgrUI>("StatMgrUI");
+        Add<RelicsMgrUI>("RelicsMgrUI");
+        Add<SkillMgrUI>("SkillMgrUI");
+        Add<IngameSkillMgrUI>("IngameSkillMgrUI");
+        Add<SkinMgrUI>("SkinMgrUI", ui => { With<Button>(ui.infoUI.goldUI); With<Button>(ui.infoUI.upUI); });
+        // One slot per ItemParts, in order; the ring and the necklace open at stages 100 and 300.
+        Add<InvenMgrUI>("InvenMgrUI", ui =>
+        {
+            ui.itemUpgradeUI.gameObject.SetActive(false);
+            foreach (ItemParts parts in Enum.GetValues(typeof(ItemParts)))
+            {
+                var slot = new GameObject(parts.ToString());
+                slot.transform.SetParent(ui.transform, false);
+                slot.AddComponent<Button>();
+                slot.AddComponent<InvenUI>().clear = parts == ItemParts.RING ? 100 : parts == ItemParts.NECK ? 300 : 0;
+            }
+        });
+    }
     static void Quests() { }
     static void Online() { }
     static void Shop() { }

@@ -92,7 +92,7 @@ public class Main : SingletonMonoBehaviour<Main>
             var mainArrow = (int)ArrowIDType.DEFAULT;
             PlayerPrefs.SetInt("EQUIP_INDEX" + (int)ItemParts.ARROW, mainArrow);
 
-            PlayerPrefs.SetInt("MAX_ADD_COUNT" , (int)CommonValues.STONE_ADD_COUNT_RESET);
+            PlayerPrefs.SetInt("CURR_ADD_COUNT" , (int)CommonValues.STONE_ADD_COUNT_RESET);
             PlayerPrefs.SetInt("ARROW_COUNT" + mainArrow, (int)ConstractCommonValues.INIT_ARROW);
             PlayerPrefs.SetString("ARROW_GET" + mainArrow, "true");
         }
