@@ -1,13 +1,16 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class GrowthTests
 {
+    // Starts the game on a store holding the given keys (a launched store unless FIRST is left out).
     static void Play(params object[] keys)
     {
         World.Reset();
+        PlayerPrefs.SetString("TUTO", "COMPLETE");
+        if (keys.Length > 0) PlayerPrefs.SetString("FIRST", "COMPLETE");
         for (int i = 0; i < keys.Length; i += 2)
             if (keys[i + 1] is int n) PlayerPrefs.SetInt((string)keys[i], n);
             else PlayerPrefs.SetString((string)keys[i], (string)keys[i + 1]);
@@ -17,16 +20,104 @@ public class GrowthTests
         GameOption.Instance.ActiveEff(false);
     }
 
+    static T[] Rows<T>(Transform parent) => parent.GetComponentsInChildren<T>(true);
+    static string Key(string key) => PlayerPrefs.GetString(key);
+    static int Lv(string key) => PlayerPrefs.GetInt(key);
+
     [Fact]
-    public void CraftSpendsChargesThatRefillOverTime()
+    public void ArrowAttackLevelCostsGoldAndAbilityRerollCostsDia()
     {
-        Play("TUTO", "COMPLETE");
-        var make = InvenMakeUI.Instance;
-        Assert.Equal((int)CommonValues.STONE_ADD_COUNT_RESET, PlayerPrefs.GetInt("CURR_ADD_COUNT"));
-        make.btn.onClick.Invoke();
-        Assert.Equal(9, PlayerPrefs.GetInt("CURR_ADD_COUNT"));
-        Assert.Equal(3, PlayerPrefs.GetInt("ARROW_COUNT0"));
-        World.Run(5.1f);
-        Assert.Equal(10, PlayerPrefs.GetInt("CURR_ADD_COUNT"));
+        Play("ARROW_GET0", "true", "GOLD", "50", "DIA", "5");
+        var level = Rows<ArrowUpgradeUI>(ArrowUpgradeMgrUI.Instance.parent)[0];
+        level.btn.onClick.Invoke();
+        level.btn.onClick.Invoke();
+        Assert.Equal(("0", 1), (Key("GOLD"), Lv("ARROW_LV0")));
+
+        var reroll = Object.FindObjectsOfType<ArrowSCBtnUI>()[0];
+        reroll.btn.onClick.Invoke();
+        int sc = Lv("ARROW_SC_INDEX0");
+        float value = PlayerPrefs.GetFloat("ARROW_SC_VALUE0");
+        var script = ScriptMgr.Instance.SpecificCapabilityScript[sc];
+        Assert.InRange(value, script.min, script.max);
+        reroll.btn.onClick.Invoke();
+        Assert.Equal(("0", value), (Key("DIA"), PlayerPrefs.GetFloat("ARROW_SC_VALUE0")));
+    }
+
+    [Fact]
+    public void UpgradesSpendTheirCurrencyAndRenewCraftingAndInventory()
+    {
+        Play("GOLD", "180", "RUBY", "35");
+        var rows = Rows<UpgradeUI>(UpgradeMgrUI.Instance.parent);
+        foreach (var type in new[] { UpgradeType.INVEN_COUNT, UpgradeType.MAKE_COUNT, UpgradeType.MAKE_TIME,
+            UpgradeType.MAKING_ARROW_STEP2, UpgradeType.MAKING_ARROW_STEP3, UpgradeType.MAKING_ARROW_STEP4 })
+        {
+            rows[(int)type].btn.onClick.Invoke();
+            Assert.Equal(1, Lv("UPGRADE_LV" + (int)type));
+        }
+        Assert.Equal(("0", "0"), (Key("GOLD"), Key("RUBY")));
+        Assert.Equal("0/11", ArrowMgrUI.Instance.invenCountStr.text);
+        Assert.Equal("0 / 11", InvenMakeUI.Instance.countStr.text);
+        Assert.Equal(4.7f, UpgradeMgr.Instance.GetValue(UpgradeType.MAKE_TIME), 3);
+
+        rows[0].btn.onClick.Invoke();
+        Assert.Equal(1, Lv("UPGRADE_LV0"));
+    }
+
+    [Fact]
+    public void SkillsLevelWithGoldAndTheNextWaitsForLevelThree()
+    {
+        Play("GOLD", "700");
+        var rows = Rows<SkillUI>(SkillMgrUI.Instance.parent);
+        var button = Object.FindObjectsOfType<IngameSkillUI>()[0].GetComponent<UnityEngine.UI.Button>();
+        Assert.False(button.enabled);
+        for (int i = 1; i <= 3; i++)
+        {
+            Assert.True(rows[1].lockObj.activeSelf);
+            rows[0].btn.onClick.Invoke();
+            Assert.Equal(i, Lv("SKILL_LV1"));
+        }
+        Assert.True(button.enabled);
+        Assert.False(rows[1].lockObj.activeSelf);
+        Assert.Equal("100", Key("GOLD"));
+        rows[0].btn.onClick.Invoke();
+        Assert.Equal(3, Lv("SKILL_LV1"));
+    }
+
+    [Fact]
+    public void SkinsAreBoughtAndLevelled()
+    {
+        Play("RUBY", "80");
+        Object.FindObjectsOfType<SkinUI>()[1].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        var info = SkinMgrUI.Instance.infoUI;
+        Assert.False(info.upUI.gameObject.activeSelf);
+        var buy = info.goldUI.GetComponent<UnityEngine.UI.Button>();
+        var up = info.upUI.GetComponent<UnityEngine.UI.Button>();
+        buy.onClick.Invoke();
+        Assert.Equal(("buyed", "50"), (Key("SKIN_BUYED1"), Key("RUBY")));
+        Assert.True(info.upUI.gameObject.activeSelf);
+        up.onClick.Invoke();
+        up.onClick.Invoke();
+        Assert.Equal(("20", 1), (Key("RUBY"), Lv("SKIN_LV1")));
+        up.onClick.Invoke();
+        Assert.Equal(("20", 1), (Key("RUBY"), Lv("SKIN_LV1")));
+    }
+
+    [Fact]
+    public void LevelsStopAtTheirCaps()
+    {
+        Play("ARROW_GET0", "true", "ARROW_LV0", 99, "SKILL_LV1", 9, "UPGRADE_LV0", 9, "SKIN_LV2", 4, "SKIN_BUYED2", "buyed", "GOLD", "100000", "DIA", "100");
+        var arrow = Rows<ArrowUpgradeUI>(ArrowUpgradeMgrUI.Instance.parent)[0];
+        var skill = Rows<SkillUI>(SkillMgrUI.Instance.parent)[0];
+        var upgrade = Rows<UpgradeUI>(UpgradeMgrUI.Instance.parent)[0];
+        SkinMgrUI.Instance.OnClicked(2);
+        var skin = SkinMgrUI.Instance.infoUI.upUI;
+        foreach (var btn in new[] { arrow.btn, skill.btn, upgrade.btn, skin.GetComponent<UnityEngine.UI.Button>() })
+        {
+            Assert.True(btn.gameObject.activeSelf);
+            btn.onClick.Invoke();
+            Assert.False(btn.gameObject.activeSelf);
+        }
+        Assert.Equal((100, 10, 10, 5), (Lv("ARROW_LV0"), Lv("SKILL_LV1"), Lv("UPGRADE_LV0"), Lv("SKIN_LV2")));
+        Assert.True(arrow.maxObj.activeSelf && skill.maxObj.activeSelf && upgrade.maxObj.activeSelf);
     }
 }
