@@ -9,20 +9,46 @@ public class GrowthTests
     static void Play(params object[] keys)
     {
         World.Reset();
-        PlayerPrefs.SetString("TUTO", "COMPLETE");
-        if (keys.Length > 0) PlayerPrefs.SetString("FIRST", "COMPLETE");
+        if (keys.Length > 0) { PlayerPrefs.SetString("FIRST", "COMPLETE"); PlayerPrefs.SetString("TUTO", "COMPLETE"); }
         for (int i = 0; i < keys.Length; i += 2)
             if (keys[i + 1] is int n) PlayerPrefs.SetInt((string)keys[i], n);
             else PlayerPrefs.SetString((string)keys[i], (string)keys[i + 1]);
         World.Start();
         if (SceneManager.GetActiveScene().name != "ingame") { SceneManager.LoadScene("ingame"); World.Run(0.1f); }
-        AudioMgr.Instance.ActiveAudio(false);
-        GameOption.Instance.ActiveEff(false);
     }
 
     static T[] Rows<T>(Transform parent) => parent.GetComponentsInChildren<T>(true);
     static string Key(string key) => PlayerPrefs.GetString(key);
     static int Lv(string key) => PlayerPrefs.GetInt(key);
+
+    [Fact]
+    public void CraftSpendsTheFirstLaunchChargesWhileTheInventoryHasRoom()
+    {
+        Play();
+        PlayerPrefs.SetString("TUTO", "COMPLETE");
+        Assert.Equal((int)CommonValues.STONE_ADD_COUNT_RESET, Lv("CURR_ADD_COUNT"));
+        for (int i = 0; i < 9; i++) InvenMakeUI.Instance.btn.onClick.Invoke();
+        Assert.Equal((2, 10), (Lv("CURR_ADD_COUNT"), Lv("ARROW_COUNT0")));
+        World.Run(5.1f);
+        Assert.Equal(3, Lv("CURR_ADD_COUNT"));
+    }
+
+    [Fact]
+    public void MergeMakesTheNextTierButNotFromTheLastOrALockedTier()
+    {
+        Play("ARROW_GET0", "true", "ARROW_COUNT0", 5, "ARROW_COUNT1", 3, "ARROW_GET4", "true", "ARROW_COUNT4", 2, "GOLD", "200");
+        var rows = Rows<ArrowUI>(ArrowMgrUI.Instance.parent);
+        rows[0].btn.onClick.Invoke();
+        Assert.Equal((3, 4, "true"), (Lv("ARROW_COUNT0"), Lv("ARROW_COUNT1"), Key("ARROW_GET1")));
+        Assert.True(UImgr.Instance.newItem.gameObject.activeSelf);
+        rows[4].btn.onClick.Invoke();
+        rows[0].switchBtn.onClick.Invoke();
+        Assert.Equal(("True", false, 2), (Key("ARROW_LOCKED0"), rows[0].btn.enabled, Lv("ARROW_COUNT4")));
+
+        Rows<UpgradeUI>(UpgradeMgrUI.Instance.parent)[(int)UpgradeType.AUTO_MERGE].btn.onClick.Invoke();
+        World.Run(10.5f);
+        Assert.Equal(new[] { 3, 0, 0, 1, 2 }, InvenMgr.Instance.arrowList);
+    }
 
     [Fact]
     public void ArrowAttackLevelCostsGoldAndAbilityRerollCostsDia()
@@ -46,21 +72,23 @@ public class GrowthTests
     [Fact]
     public void UpgradesSpendTheirCurrencyAndRenewCraftingAndInventory()
     {
-        Play("GOLD", "180", "RUBY", "35");
+        Play("ARROW_GET0", "true", "ARROW_COUNT0", 8, "CURR_ADD_COUNT", 10, "GOLD", "380", "RUBY", "35");
         var rows = Rows<UpgradeUI>(UpgradeMgrUI.Instance.parent);
-        foreach (var type in new[] { UpgradeType.INVEN_COUNT, UpgradeType.MAKE_COUNT, UpgradeType.MAKE_TIME,
+        foreach (var type in new[] { UpgradeType.INVEN_COUNT, UpgradeType.MAKE_COUNT, UpgradeType.MAKE_TIME, UpgradeType.AUTO_MAKE,
             UpgradeType.MAKING_ARROW_STEP2, UpgradeType.MAKING_ARROW_STEP3, UpgradeType.MAKING_ARROW_STEP4 })
         {
             rows[(int)type].btn.onClick.Invoke();
             Assert.Equal(1, Lv("UPGRADE_LV" + (int)type));
         }
         Assert.Equal(("0", "0"), (Key("GOLD"), Key("RUBY")));
-        Assert.Equal("0/11", ArrowMgrUI.Instance.invenCountStr.text);
-        Assert.Equal("0 / 11", InvenMakeUI.Instance.countStr.text);
-        Assert.Equal(4.7f, UpgradeMgr.Instance.GetValue(UpgradeType.MAKE_TIME), 3);
-
+        Assert.Equal("8/11", ArrowMgrUI.Instance.invenCountStr.text);
+        Assert.Equal("10 / 11", InvenMakeUI.Instance.countStr.text);
         rows[0].btn.onClick.Invoke();
         Assert.Equal(1, Lv("UPGRADE_LV0"));
+
+        // A charge after 4.7 s fills the charges; auto craft at 10 s fills the inventory.
+        World.Run(10.5f);
+        Assert.Equal((11, 8), (InvenMgr.Instance.CurrInven(), Lv("CURR_ADD_COUNT")));
     }
 
     [Fact]
