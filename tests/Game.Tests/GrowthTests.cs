@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -20,6 +21,7 @@ public class GrowthTests
     static T[] Rows<T>(Transform parent) => parent.GetComponentsInChildren<T>(true);
     static string Key(string key) => PlayerPrefs.GetString(key);
     static int Lv(string key) => PlayerPrefs.GetInt(key);
+    static void Click(Component c) => c.GetComponent<Button>().onClick.Invoke();
 
     [Fact]
     public void CraftSpendsTheFirstLaunchChargesWhileTheInventoryHasRoom()
@@ -96,7 +98,7 @@ public class GrowthTests
     {
         Play("GOLD", "700");
         var rows = Rows<SkillUI>(SkillMgrUI.Instance.parent);
-        var button = Object.FindObjectsOfType<IngameSkillUI>()[0].GetComponent<UnityEngine.UI.Button>();
+        var button = Object.FindObjectsOfType<IngameSkillUI>()[0].GetComponent<Button>();
         Assert.False(button.enabled);
         for (int i = 1; i <= 3; i++)
         {
@@ -112,40 +114,95 @@ public class GrowthTests
     }
 
     [Fact]
-    public void SkinsAreBoughtAndLevelled()
+    public void SkillsInAStageSpendManaAndCoolDown()
+    {
+        Play("SKILL_LV1", 1, "SKILL_LV2", 1, "SKILL_LV3", 1, "SKILL_LV4", 1);
+        var player = GameMgr.Instance.GetPlayer();
+        var skills = Object.FindObjectsOfType<IngameSkillUI>();
+
+        Click(skills[3]);
+        Assert.Equal((skills[3].GetSkill(), 100f), (IngameSkillMgrUI.Instance.currskill, player.currMp));
+        IngameSkillMgrUI.Instance.Use();
+        Assert.Equal((null, 60f, true), (IngameSkillMgrUI.Instance.currskill, player.currMp, skills[3].IsActive()));
+        Click(skills[1]);
+        Assert.Equal((CharState.CASTING, 30f), (player.CurrState(), player.currMp));
+        Click(skills[0]);
+        Click(skills[0]);
+        Assert.Equal((CharState.SKILL, 10f), (player.CurrState(), player.currMp));
+        Click(skills[2]);
+        Assert.Equal((10f, false), (player.currMp, skills[2].IsActive()));
+        World.Run(5.1f);
+        Assert.False(skills[0].IsActive());
+    }
+
+    [Fact]
+    public void SkinsAreBoughtLevelledAndChosen()
     {
         Play("RUBY", "80");
-        Object.FindObjectsOfType<SkinUI>()[1].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Click(Object.FindObjectsOfType<SkinUI>()[1]);
         var info = SkinMgrUI.Instance.infoUI;
         Assert.False(info.upUI.gameObject.activeSelf);
-        var buy = info.goldUI.GetComponent<UnityEngine.UI.Button>();
-        var up = info.upUI.GetComponent<UnityEngine.UI.Button>();
-        buy.onClick.Invoke();
+        Click(info.goldUI);
         Assert.Equal(("buyed", "50"), (Key("SKIN_BUYED1"), Key("RUBY")));
         Assert.True(info.upUI.gameObject.activeSelf);
-        up.onClick.Invoke();
-        up.onClick.Invoke();
+        Click(info.upUI);
+        Click(info.upUI);
         Assert.Equal(("20", 1), (Key("RUBY"), Lv("SKIN_LV1")));
-        up.onClick.Invoke();
-        Assert.Equal(("20", 1), (Key("RUBY"), Lv("SKIN_LV1")));
+
+        info.btn.onClick.Invoke();
+        World.Run(5f);
+        Assert.Equal((1, 1), (Lv("CHAR_INDEX"), GameMgr.Instance.GetPlayer().Script.index));
+    }
+
+    [Fact]
+    public void EquipmentStatsAndRelicsRaiseThePlayer()
+    {
+        Play("GOLD", "250", "RUBY", "5");
+        var player = GameMgr.Instance.GetPlayer();
+        float att = player.info.att, attPer = player.info.attPer, maxHp = player.maxHp;
+
+        var slots = Rows<InvenUI>(InvenMgrUI.Instance.transform);
+        Assert.True(slots[(int)ItemParts.RING].lockImage.enabled);
+        Click(slots[(int)ItemParts.WEAPON]);
+        var upgrade = InvenMgrUI.Instance.itemUpgradeUI;
+        upgrade.btn.onClick.Invoke();
+        upgrade.btn.onClick.Invoke();
+        Assert.Equal(("150", 1, 1), (Key("GOLD"), Lv("EQUIP_LV0"), Lv("EQUIP_INDEX0")));
+        Assert.Equal(("LV.1", att + 2), (slots[0].lvStr.text, player.info.att));
+
+        var stats = Object.FindObjectsOfType<StatUI>();
+        stats[(int)StatType.STR].btn.onClick.Invoke();
+        stats[(int)StatType.CON].btn.onClick.Invoke();
+        stats[(int)StatType.STR].btn.onClick.Invoke();
+        Assert.Equal(("50", 1, 1), (Key("GOLD"), Lv("STAT_LV0"), Lv("STAT_LV2")));
+        Assert.Equal((att + 3, maxHp + 10), (player.info.att, player.maxHp));
+
+        var relic = Rows<RelicsUI>(RelicsMgrUI.Instance.parent)[0];
+        relic.btn.onClick.Invoke();
+        relic.btn.onClick.Invoke();
+        Assert.Equal(("0", 1, attPer + 5), (Key("RUBY"), Lv("RELICE_LV0"), player.info.attPer));
+        Assert.True(UImgr.Instance.chaReward.gameObject.activeSelf);
     }
 
     [Fact]
     public void LevelsStopAtTheirCaps()
     {
-        Play("ARROW_GET0", "true", "ARROW_LV0", 99, "SKILL_LV1", 9, "UPGRADE_LV0", 9, "SKIN_LV2", 4, "SKIN_BUYED2", "buyed", "GOLD", "100000", "DIA", "100");
+        Play("ARROW_GET0", "true", "ARROW_LV0", 99, "SKILL_LV1", 9, "UPGRADE_LV0", 9, "SKIN_LV2", 4, "SKIN_BUYED2", "buyed",
+            "EQUIP_LV0", 3, "EQUIP_INDEX0", 3, "GOLD", "100000", "DIA", "100");
         var arrow = Rows<ArrowUpgradeUI>(ArrowUpgradeMgrUI.Instance.parent)[0];
         var skill = Rows<SkillUI>(SkillMgrUI.Instance.parent)[0];
         var upgrade = Rows<UpgradeUI>(UpgradeMgrUI.Instance.parent)[0];
         SkinMgrUI.Instance.OnClicked(2);
-        var skin = SkinMgrUI.Instance.infoUI.upUI;
-        foreach (var btn in new[] { arrow.btn, skill.btn, upgrade.btn, skin.GetComponent<UnityEngine.UI.Button>() })
+        var skin = SkinMgrUI.Instance.infoUI.upUI.GetComponent<Button>();
+        InvenMgrUI.Instance.OnClicked(InvenMgr.Instance.GetWeapon());
+        var item = InvenMgrUI.Instance.itemUpgradeUI;
+        foreach (var btn in new[] { arrow.btn, skill.btn, upgrade.btn, skin, item.btn })
         {
             Assert.True(btn.gameObject.activeSelf);
             btn.onClick.Invoke();
             Assert.False(btn.gameObject.activeSelf);
         }
-        Assert.Equal((100, 10, 10, 5), (Lv("ARROW_LV0"), Lv("SKILL_LV1"), Lv("UPGRADE_LV0"), Lv("SKIN_LV2")));
-        Assert.True(arrow.maxObj.activeSelf && skill.maxObj.activeSelf && upgrade.maxObj.activeSelf);
+        Assert.Equal((100, 10, 10, 5, 4), (Lv("ARROW_LV0"), Lv("SKILL_LV1"), Lv("UPGRADE_LV0"), Lv("SKIN_LV2"), Lv("EQUIP_LV0")));
+        Assert.True(arrow.maxObj.activeSelf && skill.maxObj.activeSelf && upgrade.maxObj.activeSelf && item.maxObj.activeSelf);
     }
 }
