@@ -68,8 +68,6 @@ public static class Scenes
             s.npcPoint.position = new Vector3(9f, 6f, 0f);
             s.bossPoint.position = new Vector3(9f, 6f, 0f);
             s.boxPoint.position = new Vector3(10f, 10f, 0f);
-            s.xPosition = new Vector2(6f, 9f);
-            s.yPosition = new Vector2(2f, 10f);
             With<Animation>(s.stageName);
             var area = s.gameObject.AddComponent<BoxCollider2D>();
             area.offset = new Vector2(4f, 6f);
@@ -91,7 +89,7 @@ public static class Scenes
         Edge<ColledProjRelease>(14f);
         Add<GoldUI>("GoldUI");
         Add<TimerText>("TimerText");
-        Add<UImgr>("UImgr", u =>
+        var ui = Add<UImgr>("UImgr", u =>
         {
             With<Image>(u.fade);
             u.fade.speed = 2f;
@@ -102,10 +100,18 @@ public static class Scenes
                 panel.gameObject.SetActive(false);
         });
         Add<ReturnMainSceneUI>("ReturnMainSceneUI", r => r.gameObject.AddComponent<Button>());
-        Add<StageSelectUI>("StageSelectUI").gameObject.SetActive(false);
-        Add<VictoryUI>("VictoryUI").gameObject.SetActive(false);
-        Add<DefeatUI>("DefeatUI").gameObject.SetActive(false);
+        Panel<StageSelectUI>(ui);
+        Panel<VictoryUI>(ui);
+        Panel<DefeatUI>(ui);
         Add<GameMgr>("GameMgr");
+    }
+
+    // A closed panel on the HUD's canvas.
+    static void Panel<T>(UImgr ui) where T : Component
+    {
+        var panel = Add<T>(typeof(T).Name);
+        panel.transform.SetParent(ui.canvas);
+        panel.gameObject.SetActive(false);
     }
 
     // A tall trigger at the stage's edge.
@@ -116,6 +122,7 @@ public static class Scenes
         c.isTrigger = true;
         c.size = new Vector2(1f, 30f);
     });
+
     static void Modes() { }
     static void Battle() { }
     // The growth panels: crafting, merging, upgrades, stats, relics, skills, skins and equipment.
