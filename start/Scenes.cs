@@ -126,7 +126,7 @@ public static class Scenes
     static void Modes() { }
     static void Battle() { }
     // The growth panels: crafting, merging, upgrades, stats, relics, skills, skins and equipment.
-    public static void Growth()
+    static void Growth()
     {
         var arrows = Add<ArrowMgrUI>("ArrowMgrUI");
         Add<InvenMakeUI>("InvenMakeUI", ui => ui.InvenMgrUIPanel = arrows.gameObject);

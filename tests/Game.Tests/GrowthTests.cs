@@ -1,12 +1,11 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
 public class GrowthTests
 {
-    // Starts the game on a store holding the given keys (a launched store unless FIRST is left out).
+    // Starts the game: a first launch, or a store past it and the tutorial holding the given keys.
     static void Play(params object[] keys)
     {
         World.Reset();
@@ -15,7 +14,6 @@ public class GrowthTests
             if (keys[i + 1] is int n) PlayerPrefs.SetInt((string)keys[i], n);
             else PlayerPrefs.SetString((string)keys[i], (string)keys[i + 1]);
         World.Start();
-        if (SceneManager.GetActiveScene().name != "ingame") { SceneManager.LoadScene("ingame"); World.Run(0.1f); }
     }
 
     static T[] Rows<T>(Transform parent) => parent.GetComponentsInChildren<T>(true);
@@ -188,7 +186,7 @@ public class GrowthTests
     public void LevelsStopAtTheirCaps()
     {
         Play("ARROW_GET0", "true", "ARROW_LV0", 99, "SKILL_LV1", 9, "UPGRADE_LV0", 9, "SKIN_LV2", 4, "SKIN_BUYED2", "buyed",
-            "EQUIP_LV0", 3, "EQUIP_INDEX0", 3, "GOLD", "100000", "DIA", "100");
+            "EQUIP_LV0", 3, "EQUIP_INDEX0", 3, "STAT_LV0", 99, "RELICE_LV0", 9, "GOLD", "100000", "RUBY", "86", "DIA", "100");
         var arrow = Rows<ArrowUpgradeUI>(ArrowUpgradeMgrUI.Instance.parent)[0];
         var skill = Rows<SkillUI>(SkillMgrUI.Instance.parent)[0];
         var upgrade = Rows<UpgradeUI>(UpgradeMgrUI.Instance.parent)[0];
@@ -196,13 +194,17 @@ public class GrowthTests
         var skin = SkinMgrUI.Instance.infoUI.upUI.GetComponent<Button>();
         InvenMgrUI.Instance.OnClicked(InvenMgr.Instance.GetWeapon());
         var item = InvenMgrUI.Instance.itemUpgradeUI;
-        foreach (var btn in new[] { arrow.btn, skill.btn, upgrade.btn, skin, item.btn })
+        var stat = Object.FindObjectsOfType<StatUI>()[0];
+        var relic = Rows<RelicsUI>(RelicsMgrUI.Instance.parent)[0];
+        foreach (var btn in new[] { arrow.btn, skill.btn, upgrade.btn, skin, item.btn, stat.btn, relic.btn })
         {
             Assert.True(btn.gameObject.activeSelf);
             btn.onClick.Invoke();
             Assert.False(btn.gameObject.activeSelf);
         }
-        Assert.Equal((100, 10, 10, 5, 4), (Lv("ARROW_LV0"), Lv("SKILL_LV1"), Lv("UPGRADE_LV0"), Lv("SKIN_LV2"), Lv("EQUIP_LV0")));
-        Assert.True(arrow.maxObj.activeSelf && skill.maxObj.activeSelf && upgrade.maxObj.activeSelf && item.maxObj.activeSelf);
+        Assert.Equal((100, 10, 10, 5, 4, 100, 10), (Lv("ARROW_LV0"), Lv("SKILL_LV1"), Lv("UPGRADE_LV0"), Lv("SKIN_LV2"), Lv("EQUIP_LV0"),
+            Lv("STAT_LV0"), Lv("RELICE_LV0")));
+        Assert.True(arrow.maxObj.activeSelf && skill.maxObj.activeSelf && upgrade.maxObj.activeSelf && item.maxObj.activeSelf
+            && stat.maxObj.activeSelf && relic.maxObj.activeSelf);
     }
 }
