@@ -128,7 +128,16 @@ public static class Scenes
     static void Battle() { }
     static void Growth() { }
     static void Quests() { }
-    static void Online() { }
+    // The ranking panel, closed on the HUD's canvas (opening it loads the list), and the main
+    // panel, which asks for a rank reward.
+    static void Online()
+    {
+        var ranking = new GameObject("RankingMgrUI");
+        ranking.SetActive(false);
+        ranking.AddComponent<RankingMgrUI>();
+        ranking.transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
+        Add<MainUI>("MainUI");
+    }
     static void Shop()
     {
         Add<ShopBtnUI>("ShopBtnUI");
