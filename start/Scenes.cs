@@ -137,6 +137,7 @@ public static class Scenes
         ranking.transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
         Add<MainUI>("MainUI");
     }
+
     static void Shop()
     {
         Add<ShopBtnUI>("ShopBtnUI");
