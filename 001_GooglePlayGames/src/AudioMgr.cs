@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Lives across scene loads. Clip lookups are by asset name, so every name used by the play calls
@@ -20,6 +21,7 @@ public class AudioMgr : SingletonMonoBehaviour<AudioMgr> {
 	private void Awake()
 	{
 		DontDestroyOnLoad(this);
+		SceneManager.sceneLoaded += OnSceneLoaded;
 		// Dictionary.Add throws on a repeated key, so two clips with the same name in one array
 		// stop Awake.
 		for (int i = 0; i < bgClips.Length; ++i)
@@ -33,6 +35,17 @@ public class AudioMgr : SingletonMonoBehaviour<AudioMgr> {
 			effectMap.Add (clip.name, clip);
 		}
 
+	}
+	private void OnDestroy()
+	{
+		SceneManager.sceneLoaded -= OnSceneLoaded;
+	}
+	// A scene with music of its own is named as its BGMtype (ingame, battle); others keep the music.
+	void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+	{
+		BGMtype type;
+		if (System.Enum.TryParse(scene.name, out type))
+			ChangeBG(type);
 	}
 	public bool IsAudioOn()
 	{

@@ -1,0 +1,175 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Split_Unicode;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class OptionsTests
+{
+    static void Ingame(SystemLanguage system = SystemLanguage.English)
+    {
+        World.Reset();
+        Application.systemLanguage = system;
+        World.Start();
+        SceneManager.LoadScene("ingame");
+        Engine.Step();
+    }
+
+    static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
+    static void Click(Component c) => c.GetComponent<Button>().onClick.Invoke();
+
+    static int Title() => System.Array.FindIndex(Find<TitleUI>().GetComponentsInChildren<Image>(true), i => i.gameObject.activeSelf);
+
+    [Fact]
+    public void LanguageButtonAndDropdownStoreTheLanguageAndRetranslateTexts()
+    {
+        Ingame();
+        var label = new GameObject("label").AddComponent<Text>();
+        label.text = "종료";
+        label.gameObject.AddComponent<LocalizingText>();
+        Assert.Equal("Quit", label.text);
+
+        Click(GameObject.Find("JAPANESE").GetComponent<LanguageButtonUI>());
+        Assert.Equal("終了", label.text);
+        Assert.Equal("JAPANESE", PlayerPrefs.GetString("LANGUAGE_TYPE"));
+
+        Find<LocalizingOption>().GetComponent<Dropdown>().value = (int)LanguageType.ENGLISH;
+        Assert.Equal("Quit", label.text);
+        Assert.Equal("ENGLISH", PlayerPrefs.GetString("LANGUAGE_TYPE"));
+    }
+
+    [Fact]
+    public void StoredLanguageWinsOverTheSystemOneForTitleAndTexts()
+    {
+        var system = Application.systemLanguage;
+        try
+        {
+            World.Reset();
+            Application.systemLanguage = SystemLanguage.Japanese;
+            Scenes.Create("intro");
+            Assert.Equal((int)LanguageType.JAPANESE, Title());
+
+            World.Reset();
+            PlayerPrefs.SetString("LANGUAGE_TYPE", "ENGLISH");
+            Scenes.Create("intro");
+            Assert.Equal((int)LanguageType.ENGLISH, Title());
+            Singleton<ScriptMgr>.Instance.LoadScript();
+            LanguageMgr.Instance.Init();
+            Assert.Equal("Do you want to quit?", LanguageMgr.Instance.GetLanguage("종료 하시겠습니까?"));
+
+            // A system language without rows of its own falls back to Korean.
+            World.Reset();
+            Application.systemLanguage = SystemLanguage.Chinese;
+            LanguageMgr.Instance.Init();
+            Assert.Equal(LanguageType.KOREAN, LanguageMgr.Instance.type);
+        }
+        finally { Application.systemLanguage = system; }
+    }
+
+    [Fact]
+    public void SoundButtonsAndSlidersSetTheAudioAndMusicFollowsTheScene()
+    {
+        Ingame();
+        var audio = AudioMgr.Instance;
+        Assert.Equal("ingame", audio.bgAudio.clip.name);
+        Assert.True(audio.bgAudio.isPlaying);
+
+        var sound = Find<SoundOnOffUI>();
+        Click(sound);
+        Assert.False(audio.IsAudioOn());
+        Assert.False(audio.isEffectActive);
+        Assert.True(sound.images[1].enabled && !sound.images[0].enabled);
+        Assert.Equal("False", PlayerPrefs.GetString("OPTION_SOUND"));
+
+        var audioUI = Find<AudioUI>();
+        Click(audioUI);
+        Assert.True(audio.IsAudioOn() && !audioUI.off.enabled);
+
+        Find<SetBGVolumeUI>().GetComponent<Slider>().value = 0.25f;
+        Find<SetEffVolumeUI>().GetComponent<Slider>().value = 0.5f;
+        Assert.Equal(0.25f, audio.bgAudio.volume);
+        Assert.Equal(0.5f, audio.effectAudio.volume);
+    }
+
+    [Fact]
+    public void EffectsOffLaunchNoEffectsAndStayOffAfterARestart()
+    {
+        Ingame();
+        var option = GameOption.Instance;
+        var button = Find<EffectOnOffUI>();
+        Click(button);
+        Assert.False(option.IsEffOn());
+        Assert.True(button.images[1].enabled && !button.images[0].enabled);
+        Assert.Equal("False", PlayerPrefs.GetString("OPTION_EFF"));
+
+        int effects = Object.FindObjectsOfType<Effect>().Length;
+        EffectMgr.Instance.Launch(0, button.transform);
+        Assert.Equal(effects, Object.FindObjectsOfType<Effect>().Length);
+
+        option.Init();
+        Assert.False(option.IsEffOn());
+        Click(button);
+        Assert.True(option.IsEffOn());
+    }
+
+    static void Escape()
+    {
+        Input.SetKeyDown(KeyCode.Escape);
+        Engine.Step();
+    }
+
+    static IEnumerator Press(Button button)
+    {
+        yield return null;
+        button.onClick.Invoke();
+    }
+
+    [Fact]
+    public void EscapeAsksToQuitNoKeepsPlayingYesQuits()
+    {
+        Ingame();
+        var dialog = DialogManager.Instance;
+        Escape();
+        Escape();
+        Assert.True(dialog.panel.activeSelf);
+        Assert.Equal("Quit", dialog.title.text);
+        Assert.Equal("Do you want to quit?", dialog.message.text);
+
+        // The second Escape queued nothing: no closes the only dialog, and Escape asks again.
+        dialog.no.onClick.Invoke();
+        Assert.False(dialog.panel.activeSelf);
+        Escape();
+        Assert.True(dialog.panel.activeSelf);
+
+        dialog.StartCoroutine(Press(dialog.yes));
+        Assert.False(Engine.Step(2));
+        Assert.Equal("COMPLETE", PlayerPrefs.GetString("HT_INGAME"));
+    }
+
+    [Fact]
+    public void TypingStringUITypesKoreanAndEnglishStepByStep()
+    {
+        World.Reset();
+        var go = new GameObject("typing");
+        go.SetActive(false);
+        var text = go.AddComponent<Text>();
+        // Typed in the inspector, a line break is a backslash and an n.
+        go.AddComponent<TypingStringUI>().str = "한글\\nab";
+        go.SetActive(true);
+        var seen = new List<string>();
+        for (int i = 0; i < 30; i++, Engine.Step())
+            if (seen.LastOrDefault() != text.text) seen.Add(text.text);
+        Assert.Equal(new[] { "ㅎ", "하", "한", "한ㄱ", "한그", "한글", "한글\n", "한글\na", "한글\nab" }, seen);
+    }
+
+    [Fact]
+    public void LettersCombineBackIntoSyllables()
+    {
+        var letters = new List<CHARACTER> { new CHARACTER('ㅎ', 'ㅏ', 'ㄴ'), new CHARACTER('ㄱ', 'ㅡ', 'ㄹ'), new CHARACTER('ㄲ', 'ㅐ'), new CHARACTER(1) };
+        letters[3].letter[0] = '!';
+        Assert.Equal("한글깨!", new string(UTF8.Combine_String(letters).ToArray()));
+    }
+}
