@@ -25,6 +25,8 @@ public static class Scenes
                 Add<GSGSLoginMgr>("GSGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
+                Audio();
+                Add<InAppPurchaser>("InAppPurchaser");
                 Options(true);
                 break;
             case "loading":
@@ -46,27 +48,100 @@ public static class Scenes
     }
 
     // Each part of the game adds its scene objects below.
-    static void Loading() { }
-    static void Play() { }
+    static void Loading() => Add<LoadingMgr>("LoadingMgr");
+
+    // The sound manager, kept across scenes, with a clip for each name the game plays.
+    static void Audio() => Add<AudioMgr>("AudioMgr", a =>
+    {
+        a.bgClips = Clips("ingame", "victory", "battle");
+        a.effectClips = Clips("buttonClicked", "coin", "damage", "die", "itemGet");
+    });
+
+    static AudioClip[] Clips(params string[] names) => Array.ConvertAll(names, n => new AudioClip { name = n });
+
+    // The stage: the player stands left, npcs come in from the right at heights 2 to 10.
+    static void Play()
+    {
+        Add<Camera>("Main Camera", c => { c.tag = "MainCamera"; c.transform.position = new Vector3(0f, 6f, -10f); c.orthographicSize = 6f; });
+        Add<StageMgr>("StageMgr", s =>
+        {
+            s.playerPoint.position = new Vector3(-6f, 6f, 0f);
+            s.npcPoint.position = new Vector3(9f, 6f, 0f);
+            s.bossPoint.position = new Vector3(9f, 6f, 0f);
+            s.boxPoint.position = new Vector3(10f, 10f, 0f);
+            With<Animation>(s.stageName);
+            var area = s.gameObject.AddComponent<BoxCollider2D>();
+            area.offset = new Vector2(4f, 6f);
+            area.size = new Vector2(10f, 8f);
+        });
+        Add<BackGroundScrollMgr>("BackGroundScrollMgr", b =>
+        {
+            b.array = new GameObject[Enum.GetValues(typeof(GameModeType)).Length];
+            for (int i = 0; i < b.array.Length; i++)
+            {
+                b.array[i] = new GameObject(((GameModeType)i).ToString());
+                b.array[i].transform.SetParent(b.transform);
+            }
+        });
+        Add<EffectMgr>("EffectMgr");
+        Add<ProjectileMgr>("ProjectileMgr");
+        Add<BoxSpawnMgr>("BoxSpawnMgr");
+        Edge<BoxReleaseTrigger>(-12f);
+        Edge<ColledProjRelease>(14f);
+        Add<GoldUI>("GoldUI");
+        Add<TimerText>("TimerText");
+        var ui = Add<UImgr>("UImgr", u =>
+        {
+            With<Image>(u.fade);
+            u.fade.speed = 2f;
+            u.fade.isDisable = true;
+            u.userPanel = new[] { new GameObject("UserPanel") };
+            u.userPanel[0].transform.SetParent(u.transform);
+            foreach (Component panel in new Component[] { u.exText, u.newItem, u.chaReward, u.rankReward, u.result })
+                panel.gameObject.SetActive(false);
+        });
+        Add<ReturnMainSceneUI>("ReturnMainSceneUI", r => r.gameObject.AddComponent<Button>());
+        Panel<StageSelectUI>(ui);
+        Panel<VictoryUI>(ui);
+        Panel<DefeatUI>(ui);
+        Add<GameMgr>("GameMgr");
+    }
+
+    // A closed panel on the HUD's canvas.
+    static void Panel<T>(UImgr ui) where T : Component
+    {
+        var panel = Add<T>(typeof(T).Name);
+        panel.transform.SetParent(ui.canvas);
+        panel.gameObject.SetActive(false);
+    }
+
+    // A tall trigger at the stage's edge.
+    static void Edge<T>(float x) where T : Component => Add<T>(typeof(T).Name, t =>
+    {
+        t.transform.position = new Vector3(x, 6f, 0f);
+        var c = t.gameObject.AddComponent<BoxCollider2D>();
+        c.isTrigger = true;
+        c.size = new Vector2(1f, 30f);
+    });
+
     static void Modes() { }
     static void Battle() { }
     static void Growth() { }
     static void Quests() { }
     static void Online() { }
-    static void Shop() { }
+    static void Shop()
+    {
+        Add<ShopBtnUI>("ShopBtnUI");
+        Add<BannerActiveUI>("BannerPanel");
+    }
 
-    // The intro holds the kept AudioMgr and the title; the ingame scene the option panel's controls.
+    // The intro holds the title; the ingame scene the option panel's controls.
     static void Options(bool intro = false)
     {
         Add<DialogManager>("DialogManager", d => Array.ForEach(new Component[] { d.title, d.message, d.yes, d.no }, c => c.transform.SetParent(d.panel.transform)));
         var languages = Enum.GetNames(typeof(LanguageType));
         if (intro)
         {
-            Add<AudioMgr>("AudioMgr", a =>
-            {
-                a.bgClips = Clips("ingame", "victory", "battle");
-                a.effectClips = Clips("buttonClicked", "die", "damage", "coin", "itemGet");
-            });
             Add<TitleUI>("TitleUI", t => Array.ForEach(languages, l => Child<Image>(t, l)));
             return;
         }
@@ -83,8 +158,6 @@ public static class Scenes
         foreach (var l in languages)
             Add<LanguageButtonUI>(l, b => { With<Button>(b); b.GetComponent<Button>().onClick.AddListener(() => b.Change(l)); });
     }
-
-    static AudioClip[] Clips(params string[] names) => Array.ConvertAll(names, n => new AudioClip { name = n });
 
     static T Child<T>(Component parent, string name) where T : Component
     {

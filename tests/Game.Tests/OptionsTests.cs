@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Split_Unicode;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -14,8 +13,6 @@ public class OptionsTests
         World.Reset();
         Application.systemLanguage = system;
         World.Start();
-        SceneManager.LoadScene("ingame");
-        Engine.Step();
     }
 
     static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
