@@ -8,10 +8,10 @@ using Xunit;
 
 public class OptionsTests
 {
-    static void Ingame(SystemLanguage system = SystemLanguage.English)
+    static void Ingame()
     {
         World.Reset();
-        Application.systemLanguage = system;
+        Application.systemLanguage = SystemLanguage.English;
         World.Start();
     }
 
