@@ -7,8 +7,6 @@ using UnityEngine;
 /// </summary>
 public class Player : BaseCharacter
 {
-    const float MAX_MP = 100f;
-
     Queue<ArrowProjInfo> arrows = new Queue<ArrowProjInfo>();
 
     protected override void Awake()
@@ -23,7 +21,6 @@ public class Player : BaseCharacter
     {
         arrows.Clear();
         base.Initialize();
-        maxMp = MAX_MP;
         Singleton<RelicsMgr>.Instance.EquipApply(this);
         Singleton<InvenMgr>.Instance.EquipApply(this);
         Singleton<StatMgr>.Instance.EquipApply(this);
