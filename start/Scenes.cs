@@ -2,6 +2,7 @@
 // built inactive, given what the scene holds beside its fields (components its code gets from its
 // own object, sized arrays), then activated, so Awake sees it whole.
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -26,7 +27,7 @@ public static class Scenes
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
                 Audio();
                 Add<InAppPurchaser>("InAppPurchaser");
-                Options();
+                Options(true);
                 break;
             case "loading":
                 Loading();
@@ -152,15 +153,83 @@ public static class Scenes
         }
         Add<GameMgr>("GameMgr");
     }
-    static void Growth() { }
+
+    // The growth panels: crafting, merging, upgrades, stats, relics, skills, skins and equipment.
+    static void Growth()
+    {
+        var arrows = Add<ArrowMgrUI>("ArrowMgrUI");
+        Add<InvenMakeUI>("InvenMakeUI", ui => ui.InvenMgrUIPanel = arrows.gameObject);
+        Add<AutoMakeMgrUI>("AutoMakeMgrUI");
+        Add<AutoMergeMgrUI>("AutoMergeMgrUI");
+        Add<ArrowUpgradeMgrUI>("ArrowUpgradeMgrUI");
+        Add<ArrowSCBtnMgrUI>("ArrowSCBtnMgrUI");
+        Add<UpgradeMgrUI>("UpgradeMgrUI");
+        Add<StatMgrUI>("StatMgrUI");
+        Add<RelicsMgrUI>("RelicsMgrUI");
+        Add<SkillMgrUI>("SkillMgrUI");
+        Add<IngameSkillMgrUI>("IngameSkillMgrUI");
+        Add<SkinMgrUI>("SkinMgrUI", ui => { With<Button>(ui.infoUI.goldUI); With<Button>(ui.infoUI.upUI); });
+        // One slot per ItemParts, in order; the ring and the necklace open at stages 100 and 300.
+        Add<InvenMgrUI>("InvenMgrUI", ui =>
+        {
+            ui.itemUpgradeUI.gameObject.SetActive(false);
+            foreach (ItemParts parts in Enum.GetValues(typeof(ItemParts)))
+            {
+                var slot = new GameObject(parts.ToString());
+                slot.transform.SetParent(ui.transform, false);
+                slot.AddComponent<Button>();
+                slot.AddComponent<InvenUI>().clear = parts == ItemParts.RING ? 100 : parts == ItemParts.NECK ? 300 : 0;
+            }
+        });
+    }
     static void Quests() { }
-    static void Online() { }
+    // The ranking panel, closed on the HUD's canvas (opening it loads the list), and the main
+    // panel, which asks for a rank reward.
+    static void Online()
+    {
+        var ranking = new GameObject("RankingMgrUI");
+        ranking.SetActive(false);
+        ranking.AddComponent<RankingMgrUI>();
+        ranking.transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
+        Add<MainUI>("MainUI");
+    }
+
     static void Shop()
     {
         Add<ShopBtnUI>("ShopBtnUI");
         Add<BannerActiveUI>("BannerPanel");
     }
-    static void Options() { }
+
+    // The intro holds the title; the ingame scene the option panel's controls.
+    static void Options(bool intro = false)
+    {
+        Add<DialogManager>("DialogManager", d => Array.ForEach(new Component[] { d.title, d.message, d.yes, d.no }, c => c.transform.SetParent(d.panel.transform)));
+        var languages = Enum.GetNames(typeof(LanguageType));
+        if (intro)
+        {
+            Add<TitleUI>("TitleUI", t => Array.ForEach(languages, l => Child<Image>(t, l)));
+            return;
+        }
+        Add<SoundOnOffUI>("SoundOnOffUI", s => { With<Button>(s); s.images = new[] { Child<Image>(s, "on"), Child<Image>(s, "off") }; });
+        Add<AudioUI>("AudioUI", a => With<Button>(a));
+        Add<EffectOnOffUI>("EffectOnOffUI", e => { With<Button>(e); e.images = new[] { Child<Image>(e, "on"), Child<Image>(e, "off") }; });
+        Add<SetBGVolumeUI>("SetBGVolumeUI", s => With<Slider>(s));
+        Add<SetEffVolumeUI>("SetEffVolumeUI", s => With<Slider>(s));
+        Add<LocalizingOption>("LocalizingOption", o =>
+        {
+            With<Dropdown>(o);
+            typeof(LocalizingOption).GetField("isDropdown", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, true);
+        });
+        foreach (var l in languages)
+            Add<LanguageButtonUI>(l, b => { With<Button>(b); b.GetComponent<Button>().onClick.AddListener(() => b.Change(l)); });
+    }
+
+    static T Child<T>(Component parent, string name) where T : Component
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go.AddComponent<T>();
+    }
 
     /// <summary>Adds components to the object of a scene field, as the scene's editor would have.</summary>
     public static void With<T>(Component field) where T : Component => field.gameObject.AddComponent<T>();
