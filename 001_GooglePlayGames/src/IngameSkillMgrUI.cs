@@ -30,6 +30,13 @@ public class IngameSkillMgrUI : SingletonMonoBehaviour<IngameSkillMgrUI>
         }
     }
 
+    void Update()
+    {
+        // An area skill waits for the player's tap on the field.
+        if (currskill != null && Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
+            Use();
+    }
+
     /// <summary>
     /// Index is script index - 1, matching how buttons were created.
     /// </summary>

@@ -120,7 +120,8 @@ public class GrowthTests
 
         Click(skills[3]);
         Assert.Equal((skills[3].GetSkill(), 100f), (IngameSkillMgrUI.Instance.currskill, player.currMp));
-        IngameSkillMgrUI.Instance.Use();
+        Input.SetTouches(new Touch { phase = TouchPhase.Began });
+        World.Run(0.1f);
         Assert.Equal((null, 60f, true), (IngameSkillMgrUI.Instance.currskill, player.currMp, skills[3].IsActive()));
         Click(skills[1]);
         Assert.Equal((CharState.CASTING, 30f), (player.CurrState(), player.currMp));
