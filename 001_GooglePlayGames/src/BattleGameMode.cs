@@ -94,7 +94,7 @@ public class BattleGameMode : BaseGameMode
     /// <summary>
     /// Arrows still flying can kill the opponent after the player fell; that is no win.
     /// </summary>
-    public override void NpcDie(BaseCharacter npc)
+    public override void NpcDie(BaseCharacter dead)
     {
         if (isGaming)
             SingletonMonoBehaviour<GameMgr>.Instance.StageClear();
