@@ -125,7 +125,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void TutorialLocksTheHudStepsThroughItsPanelsAndQuittingMarksItDone()
+    public void TutorialLocksTheHudUntilItsStepsAreDoneAndIsNotShownAgain()
     {
         Launch(true);
         var tuto = Object.FindObjectOfType<TutoMgr>();
@@ -134,18 +134,32 @@ public class QuestTests
         Assert.True(tuto.AttendanceCheck.enabled);
 
         var panels = tuto.GetComponentsInChildren<TutoPanelUI>(true);
+        void Tap(int i) { for (int k = 0; k < 2; k++) panels[i].GetComponent<Button>().onClick.Invoke(); }
         tuto.start.onClick.Invoke();
         Assert.True(panels[0].gameObject.activeSelf);
-        panels[0].GetComponent<Button>().onClick.Invoke();
-        panels[0].GetComponent<Button>().onClick.Invoke();
-        Assert.False(panels[0].gameObject.activeSelf);
+        Tap(0);
         Assert.True(panels[1].gameObject.activeSelf);
-
-        Application.Quit();
+        InvenMakeUI.Instance.btn.onClick.Invoke();
+        Assert.True(panels[2].gameObject.activeSelf);
+        var gold = Option.gold;
+        Tap(2);
+        Assert.Equal(gold + 300, Option.gold);
+        UpgradeMgrUI.Instance.parent.GetComponentsInChildren<UpgradeUI>()[0].btn.onClick.Invoke();
+        Assert.False(tuto.gameObject.activeSelf);
+        Assert.True(speed.enabled);
         Assert.Equal("COMPLETE", PlayerPrefs.GetString("TUTO"));
+
         Relaunch();
         Assert.Null(Object.FindObjectOfType<TutoMgr>());
-        Assert.True(Object.FindObjectOfType<BuffSpeedUI>().GetComponent<Button>().enabled);
+    }
+
+    [Fact]
+    public void QuittingMidTutorialMarksItDone()
+    {
+        Launch(true);
+        Object.FindObjectOfType<TutoMgr>().start.onClick.Invoke();
+        Application.Quit();
+        Assert.Equal("COMPLETE", PlayerPrefs.GetString("TUTO"));
     }
 
     [Fact]
