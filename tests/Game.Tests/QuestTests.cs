@@ -37,7 +37,6 @@ public class QuestTests
     public void CraftingFillsTheQuestWhoseAdClaimDoublesEveryCompletedCycle()
     {
         Launch();
-        Advertisement.outcome = ShowResult.Finished;
         var quest = Scripts.questScript[(int)QuestType.MAKING];
         var icon = Notify.notifys[(int)NotifyType.QUEST].GetComponent<Image>();
         for (int i = 0; i < 2 * quest.value + 5; i++)
@@ -47,6 +46,11 @@ public class QuestTests
 
         var row = Notify.quest.parent.GetComponentsInChildren<QuestUI>()[(int)QuestType.MAKING];
         var gold = Option.gold;
+        Advertisement.outcome = ShowResult.Skipped;
+        row.adbtn.onClick.Invoke();
+        Assert.Equal(gold, Option.gold);
+        Assert.True(SingletonMonoBehaviour<UImgr>.Instance.exText.gameObject.activeSelf);
+        Advertisement.outcome = ShowResult.Finished;
         row.adbtn.onClick.Invoke();
         Assert.Equal(gold + 2 * 2 * quest.reward, Option.gold);
         Assert.Equal(5, Singleton<QuestMgr>.Instance.GetValue(QuestType.MAKING));
