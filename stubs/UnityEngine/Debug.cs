@@ -7,12 +7,8 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.WriteLine(message);
         public static void Log(object message, Object context) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
-        public static void LogFormat(string format, params object[] args) => Console.WriteLine(format, args);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
     }
 
     public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxEditor, Android, IPhonePlayer, OSXPlayer, LinuxPlayer }
@@ -24,11 +20,6 @@ namespace UnityEngine
         /// <summary>The device language; a setting (GAME_LANGUAGE) names it here.</summary>
         public static SystemLanguage systemLanguage = Enum.TryParse(Environment.GetEnvironmentVariable("GAME_LANGUAGE"), out SystemLanguage l) ? l : SystemLanguage.English;
         public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static int targetFrameRate = -1;
-        public static bool runInBackground;
-        public static string version = "1.0";
-        public static string persistentDataPath => PlayerPrefs.folder;
 
         public static void Quit()
         {

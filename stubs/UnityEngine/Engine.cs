@@ -201,7 +201,6 @@ namespace UnityEngine
             switch (c.wait)
             {
                 case WaitForSeconds _: return Time.time < c.until;
-                case WaitForSecondsRealtime _: return Time.realtimeSinceStartup < c.until;
                 case Coroutine inner: return !inner.done;
                 case WWW www: www.Finish(); return false;
                 case CustomYieldInstruction cy: return cy.keepWaiting;
@@ -222,7 +221,6 @@ namespace UnityEngine
                 var y = top.Current;
                 c.wait = y;
                 if (y is WaitForSeconds w) c.until = Time.time + w.seconds;
-                else if (y is WaitForSecondsRealtime wr) c.until = Time.realtimeSinceStartup + wr.seconds;
                 else if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { c.stack.Push(nested); continue; }
                 return;
             }

@@ -31,7 +31,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool isStatic { get; set; }
 
         public void SetActive(bool value)
         {
@@ -65,15 +64,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Hierarchy(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parent)
-            {
-                var c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default;
-        }
 
         internal IEnumerable<GameObject> Hierarchy(bool includeInactive)
         {
@@ -83,12 +73,6 @@ namespace UnityEngine
                 foreach (var g in child.gameObject.Hierarchy(includeInactive)) yield return g;
         }
 
-        public bool CompareTag(string t) => tag == t;
-        public void SendMessage(string method, object value = null) => Engine.Call(this, method, value);
-        public void BroadcastMessage(string method, object value = null)
-        {
-            foreach (var g in Hierarchy(false).ToArray()) Engine.Call(g, method, value);
-        }
 
         public static GameObject Find(string path)
         {
@@ -103,9 +87,6 @@ namespace UnityEngine
                 if (!go.destroyed && go.activeInHierarchy && go.name == path) return go;
             return null;
         }
-        public static GameObject FindWithTag(string t) => Engine.objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.tag == t);
-        public static GameObject FindGameObjectWithTag(string t) => FindWithTag(t);
-        public static GameObject[] FindGameObjectsWithTag(string t) => Engine.objects.Where(g => !g.destroyed && g.activeInHierarchy && g.tag == t).ToArray();
     }
 
     public class Component : Object
@@ -121,10 +102,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
-        public void SendMessage(string method, object value = null) => gameObject.SendMessage(method, value);
-        public void BroadcastMessage(string method, object value = null) => gameObject.BroadcastMessage(method, value);
     }
 
     public class Behaviour : Component

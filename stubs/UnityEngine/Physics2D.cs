@@ -7,19 +7,15 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum ForceMode2D { Force, Impulse }
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public float gravityScale = 1f, mass = 1f, angularVelocity, drag;
         public bool isKinematic, simulated = true, freezeRotation;
-        public RigidbodyType2D bodyType;
         public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
         public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
-        public void MovePosition(Vector2 p) => transform.position = p;
         public void WakeUp() { }
-        public void Sleep() => velocity = Vector2.zero;
     }
 
     public class Collider2D : Behaviour
@@ -27,7 +23,6 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 offset;
         internal Vector2 Center => (Vector2)transform.position + Vector2.Scale(offset, transform.lossyScale);
-        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
     }
     public class BoxCollider2D : Collider2D
     {
@@ -46,7 +41,6 @@ namespace UnityEngine
         public Collider2D otherCollider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
     }
 
     public static class Physics2D
@@ -58,7 +52,7 @@ namespace UnityEngine
         {
             foreach (var go in Engine.objects.ToArray())
                 foreach (var rb in go.GetComponents<Rigidbody2D>())
-                    if (rb.simulated && go.activeInHierarchy && !rb.isKinematic && rb.bodyType == RigidbodyType2D.Dynamic)
+                    if (rb.simulated && go.activeInHierarchy && !rb.isKinematic)
                     {
                         rb.velocity += gravity * rb.gravityScale * dt;
                         rb.transform.position += (Vector3)(rb.velocity * dt);

@@ -84,6 +84,5 @@ namespace UnityEngine
             return null;
         }
 
-        public static void UnloadUnusedAssets() { }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public bool isLoaded => true;
     }
 
     public static class SceneManager
@@ -20,7 +19,6 @@ namespace UnityEngine.SceneManagement
         public static Scene GetActiveScene() => active;
         public static void LoadScene(string sceneName) => Engine.sceneToLoad = sceneName;
         public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName);
-        public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return new AsyncOperation(); }
 
         internal static void Loaded(string name)
         {

@@ -17,7 +17,6 @@ namespace UnityEngine
             if (localUser.authenticated) reports.Add((board, score));
             callback?.Invoke(localUser.authenticated);
         }
-        public static void ShowLeaderboardUI() => Debug.Log("Leaderboard UI");
     }
 }
 

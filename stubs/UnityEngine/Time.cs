@@ -7,10 +7,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime => step;
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time;
         public static float fixedDeltaTime = step;
         public static int frameCount { get; private set; }
 
@@ -18,7 +14,6 @@ namespace UnityEngine
         {
             deltaTime = step * timeScale;
             time += deltaTime;
-            unscaledTime += step;
             frameCount++;
         }
     }

@@ -14,7 +14,7 @@ namespace UnityEngine
         public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
     }
 
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
         readonly Task task;
@@ -48,6 +48,5 @@ namespace UnityEngine
         // its answer before the frame goes on.
         internal void Finish() => task.Wait();
 
-        public void Dispose() { }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
@@ -9,6 +10,16 @@ public class OnlineTests
     static GameOption Option => SingletonMonoBehaviour<GameOption>.Instance;
     static UImgr UI => SingletonMonoBehaviour<UImgr>.Instance;
     static RankingMgrUI Ranking => UI.canvas.Find("RankingMgrUI").GetComponent<RankingMgrUI>();
+    const string Url = "http://game-server.example/";
+    static readonly HttpClient http = new HttpClient();
+
+    // Posts a form to the server as the game's pages do, through the proxy setting.
+    static string Post(string page, params string[] fields)
+    {
+        var form = new List<KeyValuePair<string, string>>();
+        for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+        return http.PostAsync(Url + page, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+    }
 
     // A new store whose player starts the game (its profile goes up) and wins the given battles.
     static string Player(int wins)
@@ -60,10 +71,9 @@ public class OnlineTests
     public void RankRewardIsPaidOnce()
     {
         string me = Player(0);
-        var http = new HttpClient();
-        var rows = http.GetStringAsync(ServerTests.Url + "arrow2/loadRanking.php").Result.Split('\n');
+        var rows = http.GetStringAsync(Url + "arrow2/loadRanking.php").Result.Split('\n');
         int place = System.Array.FindIndex(rows, r => r.StartsWith(me + ","));
-        ServerTests.Post("admin/rankReward", "dia", string.Join("|", Enumerable.Range(0, place + 1).Select(i => i == place ? 70 : 0)));
+        Post("admin/rankReward", "dia", string.Join("|", Enumerable.Range(0, place + 1).Select(i => i == place ? 70 : 0)));
         var dia = Option.dia;
 
         SingletonMonoBehaviour<Main>.Instance.LoadMain();
