@@ -136,7 +136,7 @@ public class ModeTests
         npc.OnDamaged(1e6f, npc.position);
 
         var victory = ui.GetComponentInChildren<VictoryUI>();
-        Assert.Equal("1승", victory.victoryStr.text);
+        Assert.Equal("1W", victory.victoryStr.text);
         Assert.Equal(1, Ranking().Find(r => r.id == ui.myIDStr.text).win);
         victory.btn.onClick.Invoke();
         Until(() => Playing(GameModeType.NORMAL), 10f);

@@ -1,6 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using Split_Unicode;
 using UnityEngine;
 using UnityEngine.UI;
@@ -36,6 +39,29 @@ public class OptionsTests
         Find<LocalizingOption>().GetComponent<Dropdown>().value = (int)LanguageType.ENGLISH;
         Assert.Equal("Quit", label.text);
         Assert.Equal("ENGLISH", PlayerPrefs.GetString("LANGUAGE_TYPE"));
+    }
+
+    static string Source([CallerFilePath] string test = "") => Path.Combine(Path.GetDirectoryName(test), "../../001_GooglePlayGames/src");
+    static bool Korean(string s) => Regex.IsMatch(s, "[가-힣]");
+
+    [Fact]
+    public void EveryKoreanKeyTheCodeAndTheTablesLookUpHasATranslatedRow()
+    {
+        Ingame();
+        var s = Singleton<ScriptMgr>.Instance;
+        var keys = Directory.GetFiles(Source(), "*.cs").SelectMany(f => Regex.Matches(File.ReadAllText(f), "GetLanguage\\(\"([^\"]+)\"\\)").Select(m => m.Groups[1].Value)).ToList();
+        keys.AddRange(s.questScript.Select(q => q.name).Concat(s.DiaGiftScript.Select(d => d.ex)));
+        keys.AddRange(s.GetSkillScript(0).Skip(1).SelectMany(k => new[] { k.name, k.explain, k.howto }));
+        keys.AddRange(s.RelicsScript.SelectMany(r => new[] { r.name, r.ex }).Concat(s.StatScript.SelectMany(r => new[] { r.name, r.ex })));
+        keys.AddRange(s.RelicsScript.SelectMany(r => r.list).Concat(s.StatScript.SelectMany(r => r.list)).Concat(s.charScript.SelectMany(c => c.abilityList))
+            .SelectMany(a => new[] { Util.GetAbilityName(a.type), Util.GetAbilitySuffix(a.type) }));
+        keys.AddRange(s.UpgradeScript.SelectMany(u => new[] { u.name, Util.GetUpgradeSuffix((UpgradeType)u.index) }));
+        keys.AddRange(s.stageScript.Concat(s.bossStageScript).Concat(s.defenseStageScript).Select(t => t.name));
+        keys.AddRange(s.SpecificCapabilityScript.SelectMany(c => new[] { c.ex, c.suffix }));
+        foreach (ItemParts p in System.Enum.GetValues(typeof(ItemParts)))
+            keys.AddRange(s.GetItem(p).list.Select(i => i.name).Append(Util.GetItemUpgradeTitle(p)));
+        System.Func<List<LanguageScript>, string, bool> row = (rows, k) => rows.Exists(r => r.korean == k && !Korean(r.english) && !Korean(r.japanese));
+        Assert.Empty(keys.Where(k => Korean(k) && !row(s.LanguageScript, k)).Concat(s.ArrowScript.Select(a => a.name).Where(k => !row(s.LanguageArrowScript, k))));
     }
 
     [Fact]
