@@ -8,6 +8,7 @@ using UnityEngine;
 public class Player : BaseCharacter
 {
     Queue<ArrowProjInfo> arrows = new Queue<ArrowProjInfo>();
+    float shield; // the ADD_DEF_PER ability of the tier being shot
 
     protected override void Awake()
     {
@@ -20,14 +21,27 @@ public class Player : BaseCharacter
     public override void Initialize()
     {
         arrows.Clear();
+        shield = 0;
         base.Initialize();
         Singleton<RelicsMgr>.Instance.EquipApply(this);
         Singleton<InvenMgr>.Instance.EquipApply(this);
         Singleton<StatMgr>.Instance.EquipApply(this);
+        // The skin's abilities at its level, as BattleCharacter.SetSkin applies them.
+        List<AbilityScript> upstates = script.abilityList;
+        for (int i = 0; i < upstates.Count; ++i)
+            Singleton<ItemUpstateMgr>.Instance.UpState(this, upstates[i].type, upstates[i].value + PlayerPrefs.GetInt("SKIN_LV" + scriptIndex) * upstates[i].add, 1);
         SetInitHpMp();
         targetList = SingletonMonoBehaviour<GameMgr>.Instance.npcList;
         teamList = SingletonMonoBehaviour<GameMgr>.Instance.playerList;
         SingletonMonoBehaviour<GameMgr>.Instance.AddPlayer(this);
+    }
+
+    /// <summary>
+    /// The buff skill's value grows with its level, as in BattleCharacter.LaunchBuff(SkillScript).
+    /// </summary>
+    public override void LaunchBuff(SkillScript skill)
+    {
+        LaunchBuff(skill.buff, skill.coolTime, skill.att + PlayerPrefs.GetInt("SKILL_LV" + skill.index) * skill.add);
     }
 
     public override void GameStart()
@@ -85,6 +99,11 @@ public class Player : BaseCharacter
             return;
 
         ArrowScript arrow = Singleton<ScriptMgr>.Instance.ArrowScript[arrows.Dequeue().index];
+        // While a tier with ADD_DEF_PER is shot, its value cuts the damage taken in %, as a shield.
+        SpecificCapabilityInfo scInfo = Singleton<InvenMgr>.Instance.specificCapabilityInfoList[arrow.index];
+        AddShield(-shield);
+        shield = scInfo.index >= 0 && Singleton<ScriptMgr>.Instance.SpecificCapabilityScript[scInfo.index].type == SpecificCapabilityType.ADD_DEF_PER ? scInfo.value : 0;
+        AddShield(shield);
         LaunchProjectile(arrow, currSkill);
     }
 

@@ -15,8 +15,18 @@ public class ProjectileMgr : SingletonMonoBehaviour<ProjectileMgr>
         ProjectileScript script = Singleton<ScriptMgr>.Instance.projectileScript[projIndex];
 
         float att = owner.info.att;
+        SpecificCapabilityInfo scInfo = new SpecificCapabilityInfo();
         if (arrow != null)
+        {
             att += arrow.att + PlayerPrefs.GetInt("ARROW_LV" + arrow.index) * arrow.add;
+            scInfo = Singleton<InvenMgr>.Instance.specificCapabilityInfoList[arrow.index];
+        }
+        // The arrow tier's ability: a blank row (no buff, no proj) when none is rolled.
+        SpecificCapabilityScript sc = scInfo.index >= 0 ? Singleton<ScriptMgr>.Instance.SpecificCapabilityScript[scInfo.index] : new SpecificCapabilityScript();
+        if (sc.type == SpecificCapabilityType.ATT_PER)
+            att += att * scInfo.value * 0.01f;
+        if (sc.proj >= 0)
+            LaunchProjectile(skill, sc.proj, pos, owner);
         float percent = skill.att;
         if (owner is Player)
             percent += PlayerPrefs.GetInt("SKILL_LV" + skill.index) * skill.add;
@@ -38,7 +48,7 @@ public class ProjectileMgr : SingletonMonoBehaviour<ProjectileMgr>
             {
                 dir = (target.GetDestPosition(start) - start).normalized;
             }
-            pool.GetObject().GetComponent<Projectile>().Init(script, owner, att, start, dir);
+            pool.GetObject().GetComponent<Projectile>().Init(script, owner, att, start, dir, sc.buff, scInfo.value);
         }
 
         if (script.effect >= 0)

@@ -131,6 +131,7 @@ public class TutoMgr : SingletonMonoBehaviour<TutoMgr>
 
     void Complete()
     {
+        isComplete = true;
         PlayerPrefs.SetString("TUTO", "COMPLETE");
         PlayerPrefs.Save();
     }

@@ -154,6 +154,25 @@ public class GrowthTests
     }
 
     [Fact]
+    public void ALevelledSkinRaisesThePlayerByWhatItsPanelShows()
+    {
+        Play("CHAR_INDEX", 1, "SKIN_BUYED1", "buyed", "SKIN_LV1", 2);
+        Assert.EndsWith(" : 7%", SkinMgrUI.Instance.infoUI.valueStr.text.Trim());
+        Assert.Equal(2 + 7f, GameMgr.Instance.GetPlayer().info.attPer); // the necklace's 2 and the skin's 7
+    }
+
+    [Fact]
+    public void TheBuffSkillGivesWhatItsLevelShows()
+    {
+        Play("SKILL_LV3", 2);
+        var player = GameMgr.Instance.GetPlayer();
+        float per = player.info.attPer;
+        Assert.EndsWith(" 24%", Rows<SkillUI>(SkillMgrUI.Instance.parent)[2].valueStr.text);
+        Click(Object.FindObjectsOfType<IngameSkillUI>()[2]);
+        Assert.Equal(per + 24, player.info.attPer);
+    }
+
+    [Fact]
     public void EquipmentStatsAndRelicsRaiseThePlayer()
     {
         Play("GOLD", "250", "RUBY", "5");
