@@ -4,6 +4,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -28,6 +29,10 @@ public static class Scenes
                 Audio();
                 Add<InAppPurchaser>("InAppPurchaser");
                 Options(true);
+                break;
+            case "main":
+                Options(true);
+                Add<Button>("Start", b => b.onClick.AddListener(SingletonMonoBehaviour<Main>.Instance.OnStart));
                 break;
             case "loading":
                 Loading();
@@ -100,20 +105,27 @@ public static class Scenes
             foreach (Component panel in new Component[] { u.exText, u.newItem, u.chaReward, u.rankReward, u.result })
                 panel.gameObject.SetActive(false);
         });
-        Add<ReturnMainSceneUI>("ReturnMainSceneUI", r => r.gameObject.AddComponent<Button>());
-        Panel<StageSelectUI>(ui);
-        Panel<VictoryUI>(ui);
-        Panel<DefeatUI>(ui);
-        Add<GameMgr>("GameMgr");
+        Add<ReturnMainSceneUI>("ReturnMainSceneUI", r => r.gameObject.AddComponent<Button>()).transform.SetParent(ui.canvas);
+        Panel<StageSelectUI>();
+        var game = Add<GameMgr>("GameMgr");
+        Hud("GiveUp", game.GiveUp);
+        Hud("ReturnMain", game.ReturnMain);
     }
 
-    // A closed panel on the HUD's canvas.
-    static void Panel<T>(UImgr ui) where T : Component
+    // A closed panel on the HUD's canvas, and the HUD's buttons that open and close it.
+    static void Panel<T>() where T : Component
     {
-        var panel = Add<T>(typeof(T).Name);
-        panel.transform.SetParent(ui.canvas);
-        panel.gameObject.SetActive(false);
+        var panel = new GameObject(typeof(T).Name);
+        panel.SetActive(false);
+        panel.AddComponent<T>();
+        panel.transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
+        Hud("Open" + panel.name, () => panel.SetActive(true));
+        Hud("Close" + panel.name, () => panel.SetActive(false));
     }
+
+    // A button on the HUD's canvas.
+    static void Hud(string name, UnityAction click) =>
+        Add<Button>(name, b => b.onClick.AddListener(click)).transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
 
     // A tall trigger at the stage's edge.
     static void Edge<T>(float x) where T : Component => Add<T>(typeof(T).Name, t =>
@@ -124,13 +136,12 @@ public static class Scenes
         c.size = new Vector2(1f, 30f);
     });
 
-    // The boss and defense stage lists and the battle entry, open on the HUD's canvas.
+    // The boss and defense stage lists, closed, and the battle entry on the HUD's canvas.
     static void Modes()
     {
-        var canvas = SingletonMonoBehaviour<UImgr>.Instance.canvas;
-        Add<BossStageMgrUI>("BossStageMgrUI").transform.SetParent(canvas);
-        Add<DefenseStageMgrUI>("DefenseStageMgrUI").transform.SetParent(canvas);
-        Add<BattleEnterUI>("BattleEnterUI").transform.SetParent(canvas);
+        Panel<BossStageMgrUI>();
+        Panel<DefenseStageMgrUI>();
+        Add<BattleEnterUI>("BattleEnterUI").transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
     }
 
     // The battle: the player on the left, the opponent on the right turned to face left; the
@@ -154,33 +165,37 @@ public static class Scenes
         Add<GameMgr>("GameMgr");
     }
 
-    // The growth panels: crafting, merging, upgrades, stats, relics, skills, skins and equipment.
+    // The growth panels on the HUD's canvas: crafting, merging, upgrades, stats, relics, skills,
+    // skins and equipment.
     static void Growth()
     {
+        var canvas = SingletonMonoBehaviour<UImgr>.Instance.canvas;
         var arrows = Add<ArrowMgrUI>("ArrowMgrUI");
-        Add<InvenMakeUI>("InvenMakeUI", ui => ui.InvenMgrUIPanel = arrows.gameObject);
-        Add<AutoMakeMgrUI>("AutoMakeMgrUI");
-        Add<AutoMergeMgrUI>("AutoMergeMgrUI");
-        Add<ArrowUpgradeMgrUI>("ArrowUpgradeMgrUI");
-        Add<ArrowSCBtnMgrUI>("ArrowSCBtnMgrUI");
-        Add<UpgradeMgrUI>("UpgradeMgrUI");
-        Add<StatMgrUI>("StatMgrUI");
-        Add<RelicsMgrUI>("RelicsMgrUI");
-        Add<SkillMgrUI>("SkillMgrUI");
-        Add<IngameSkillMgrUI>("IngameSkillMgrUI");
-        Add<SkinMgrUI>("SkinMgrUI", ui => { With<Button>(ui.infoUI.goldUI); With<Button>(ui.infoUI.upUI); });
-        // One slot per ItemParts, in order; the ring and the necklace open at stages 100 and 300.
+        arrows.transform.SetParent(canvas);
+        Add<InvenMakeUI>("InvenMakeUI", ui => ui.InvenMgrUIPanel = arrows.gameObject).transform.SetParent(canvas);
+        Add<AutoMakeMgrUI>("AutoMakeMgrUI").transform.SetParent(canvas);
+        Add<AutoMergeMgrUI>("AutoMergeMgrUI").transform.SetParent(canvas);
+        Add<ArrowUpgradeMgrUI>("ArrowUpgradeMgrUI").transform.SetParent(canvas);
+        Add<ArrowSCBtnMgrUI>("ArrowSCBtnMgrUI").transform.SetParent(canvas);
+        Add<UpgradeMgrUI>("UpgradeMgrUI").transform.SetParent(canvas);
+        Add<StatMgrUI>("StatMgrUI").transform.SetParent(canvas);
+        Add<RelicsMgrUI>("RelicsMgrUI").transform.SetParent(canvas);
+        Add<SkillMgrUI>("SkillMgrUI").transform.SetParent(canvas);
+        Add<IngameSkillMgrUI>("IngameSkillMgrUI").transform.SetParent(canvas);
+        Add<SkinMgrUI>("SkinMgrUI", ui => { With<Button>(ui.infoUI.goldUI); With<Button>(ui.infoUI.upUI); }).transform.SetParent(canvas);
+        // One slot per equipment part, in ItemParts order, each awake with its button before the
+        // panel checks it; the ring and the necklace open at stages 100 and 300.
         Add<InvenMgrUI>("InvenMgrUI", ui =>
         {
             ui.itemUpgradeUI.gameObject.SetActive(false);
-            foreach (ItemParts parts in Enum.GetValues(typeof(ItemParts)))
+            for (var parts = ItemParts.WEAPON; parts < ItemParts.ARROW; parts++)
             {
                 var slot = new GameObject(parts.ToString());
-                slot.transform.SetParent(ui.transform, false);
                 slot.AddComponent<Button>();
                 slot.AddComponent<InvenUI>().clear = parts == ItemParts.RING ? 100 : parts == ItemParts.NECK ? 300 : 0;
+                slot.transform.SetParent(ui.transform, false);
             }
-        });
+        }).transform.SetParent(canvas);
     }
     // Quests, attendance and dia gifts with their notifier, and the buff, auto and speed buttons
     // on the HUD's canvas, which the tutorial locks until it ends.
@@ -214,6 +229,7 @@ public static class Scenes
         t.gameObject.SetActive(false);
         t.canvas = SingletonMonoBehaviour<UImgr>.Instance.canvas.gameObject;
         t.AttendanceCheck = SingletonMonoBehaviour<NotifyMgr>.Instance.attendanceCheck.btn;
+        t.step2 = SingletonMonoBehaviour<InvenMakeUI>.Instance.btn;
         t.objs = new TutoObjs[4];
         for (int i = 0; i < 4; i++)
         {
@@ -228,20 +244,23 @@ public static class Scenes
     // panel, which asks for a rank reward.
     static void Online()
     {
-        var ranking = new GameObject("RankingMgrUI");
-        ranking.SetActive(false);
-        ranking.AddComponent<RankingMgrUI>();
-        ranking.transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
+        Panel<RankingMgrUI>();
         Add<MainUI>("MainUI", Tutorial);
     }
 
+    // The shop on the HUD's canvas, with a buy button for each product (adskip's on its own object).
     static void Shop()
     {
-        Add<ShopBtnUI>("ShopBtnUI");
+        Add<ShopBtnUI>("ShopBtnUI", s =>
+        {
+            foreach (var id in new[] { InAppPurchaser.dia1, InAppPurchaser.dia2, InAppPurchaser.dia3, InAppPurchaser.dia4 })
+                Child<Button>(s, id).onClick.AddListener(() => s.BuyProductID(id));
+            s.adskip.AddComponent<Button>().onClick.AddListener(() => s.BuyProductID(InAppPurchaser.adskip));
+        }).transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
         Add<BannerActiveUI>("BannerPanel");
     }
 
-    // The intro holds the title; the ingame scene the option panel's controls.
+    // The intro and the main screen hold the title; the ingame scene the option panel's controls.
     static void Options(bool intro = false)
     {
         Add<DialogManager>("DialogManager", d => Array.ForEach(new Component[] { d.title, d.message, d.yes, d.no }, c => c.transform.SetParent(d.panel.transform)));

@@ -16,7 +16,7 @@ public class InvenMgrUI : SingletonMonoBehaviour<InvenMgrUI>
 		invens = GetComponentsInChildren<InvenUI>();
 
 		ItemInfo[] equips = Singleton<InvenMgr>.Instance.equips;
-		for (int i = 0; i < equips.Length; i++)
+		for (int i = 0; i < invens.Length; i++)
 		{
 			invens[i].Init(equips[i], i);
 		}
@@ -39,7 +39,7 @@ public class InvenMgrUI : SingletonMonoBehaviour<InvenMgrUI>
 	public void Upgrade()
 	{
 		ItemInfo[] equips = Singleton<InvenMgr>.Instance.equips;
-		for (int i = 0; i < equips.Length; i++)
+		for (int i = 0; i < invens.Length; i++)
 		{
 			invens[i].Renew(equips[i]);
 		}

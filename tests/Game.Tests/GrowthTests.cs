@@ -161,7 +161,9 @@ public class GrowthTests
         float att = player.info.att, attPer = player.info.attPer, maxHp = player.maxHp;
 
         var slots = Rows<InvenUI>(InvenMgrUI.Instance.transform);
+        Assert.Equal((int)ItemParts.ARROW, slots.Length);
         Assert.True(slots[(int)ItemParts.RING].lockImage.enabled);
+        Assert.False(slots[(int)ItemParts.RING].GetComponent<Button>().enabled);
         Click(slots[(int)ItemParts.WEAPON]);
         var upgrade = InvenMgrUI.Instance.itemUpgradeUI;
         upgrade.btn.onClick.Invoke();

@@ -26,7 +26,7 @@ public class OnlineTests
         string first = Player(1);
         string me = Player(2);
 
-        Ranking.gameObject.SetActive(true);
+        World.Press("OpenRankingMgrUI");
         World.Run(0.1f);
 
         var list = GetRankingList.Instance.GetReadyList();
@@ -49,7 +49,7 @@ public class OnlineTests
         typeof(GetRankingList).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance)
             .SetValue(GetRankingList.Instance, "http://game-server.example/arrow2/none.php");
 
-        Ranking.gameObject.SetActive(true);
+        World.Press("OpenRankingMgrUI");
         World.Run(0.1f);
 
         Assert.True(UI.exText.gameObject.activeSelf);

@@ -52,8 +52,8 @@ public class PlayTests
         World.Reset();
         World.Start(1f);
         Option.clear = 12;
-        var select = SingletonMonoBehaviour<UImgr>.Instance.canvas.GetComponentInChildren<StageSelectUI>(true);
-        select.gameObject.SetActive(true);
+        World.Press("OpenStageSelectUI");
+        var select = Object.FindObjectOfType<StageSelectUI>();
         Assert.Equal("11", select.stageStr.text);
 
         select.left.onClick.Invoke();

@@ -134,7 +134,9 @@ public class QuestTests
         Launch(true);
         var tuto = Object.FindObjectOfType<TutoMgr>();
         var speed = Object.FindObjectOfType<BuffSpeedUI>().GetComponent<Button>();
-        Assert.False(speed.enabled);
+        var craft = InvenMakeUI.Instance.btn;
+        var upgrade = UpgradeMgrUI.Instance.parent.GetComponentsInChildren<UpgradeUI>()[0].btn;
+        Assert.False(speed.enabled || craft.enabled || upgrade.enabled);
         Assert.True(tuto.AttendanceCheck.enabled);
 
         var panels = tuto.GetComponentsInChildren<TutoPanelUI>(true);
@@ -143,12 +145,13 @@ public class QuestTests
         Assert.True(panels[0].gameObject.activeSelf);
         Tap(0);
         Assert.True(panels[1].gameObject.activeSelf);
-        InvenMakeUI.Instance.btn.onClick.Invoke();
+        Assert.True(craft.enabled && !upgrade.enabled && !speed.enabled);
+        craft.onClick.Invoke();
         Assert.True(panels[2].gameObject.activeSelf);
         var gold = Option.gold;
         Tap(2);
         Assert.Equal(gold + 300, Option.gold);
-        UpgradeMgrUI.Instance.parent.GetComponentsInChildren<UpgradeUI>()[0].btn.onClick.Invoke();
+        upgrade.onClick.Invoke();
         Assert.False(tuto.gameObject.activeSelf);
         Assert.True(speed.enabled);
         Assert.Equal("COMPLETE", PlayerPrefs.GetString("TUTO"));
