@@ -96,7 +96,9 @@ public class BattleCharacter : BaseCharacter
         count = System.Enum.GetValues(typeof(ItemParts)).Length;
         for (int i = 0; i < count; i++)
         {
-            iteminfo.Add(new ItemInfo { parts = (ItemParts)i });
+            ItemInfo info = new ItemInfo();
+            info.parts = (ItemParts)i;
+            iteminfo.Add(info);
         }
         string[] arr_equip = equip.Split('|');
         for (int i = 0; i < arr_equip.Length-1; i++)

@@ -39,8 +39,19 @@ public class BattleGameMode : BaseGameMode
     void SetNpc(List<RankingListInfo> list)
     {
         string id = SingletonMonoBehaviour<GSGSLoginMgr>.Instance.GetNameGPGS();
-        myInfo = list.Find(r => r.id == id) ?? new RankingListInfo { id = id };
+        myInfo = list.Find(r => r.id == id);
+        if (myInfo == null)
+        {
+            myInfo = new RankingListInfo();
+            myInfo.id = id;
+        }
         List<RankingListInfo> others = list.FindAll(r => r.id != id);
+        // With no other player in the ranking there is no opponent, and the battle is lost.
+        if (others.Count == 0)
+        {
+            Failed();
+            return;
+        }
         RankingListInfo info = others[Util.Rand(0, others.Count)];
 
         GameMgr game = SingletonMonoBehaviour<GameMgr>.Instance;
@@ -77,6 +88,9 @@ public class BattleGameMode : BaseGameMode
 
     public override void GameStart()
     {
+        // Without an opponent SetNpc has already ended the battle.
+        if (npc == null)
+            return;
         base.GameStart();
         StartCoroutine(Attack(my));
         StartCoroutine(Attack(npc));

@@ -16,6 +16,7 @@ public class BossUI : MonoBehaviour
     StageScript script;
     DateTime lockEnd;
     bool active = true;
+    bool open = true;
 
     void Awake()
     {
@@ -23,12 +24,18 @@ public class BossUI : MonoBehaviour
         {
             OnClicked();
         });
+        LanguageMgr.OnChangeLanguage += ChangeLanguage;
+    }
+
+    void ChangeLanguage()
+    {
+        nameStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(script.name);
     }
 
     public void Init(StageScript _script)
     {
         script = _script;
-        nameStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(script.name);
+        ChangeLanguage();
         Check();
     }
 
@@ -56,7 +63,12 @@ public class BossUI : MonoBehaviour
     {
         TimeSpan left = lockEnd - DateTime.Now;
         bool locked = left.TotalSeconds > 0;
-        btn.enabled = active && !locked;
+        // Written only when it changes, so the tutorial's lock on the button holds.
+        if (open != (active && !locked))
+        {
+            open = active && !locked;
+            btn.enabled = open;
+        }
         timeStr.text = locked ? left.TotalSeconds.ToString("N0") + SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("초") : string.Empty;
     }
 

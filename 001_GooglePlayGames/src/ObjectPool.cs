@@ -66,6 +66,7 @@ public class ObjectPool
             return;
 
         obj.SetActive(false);
+        obj.transform.SetParent(parent);
         if (!_available.Contains(obj))
             _available.Add(obj);
     }

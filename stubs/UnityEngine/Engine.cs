@@ -216,7 +216,7 @@ namespace UnityEngine
                 var top = c.stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
-                catch (Exception e) { Debug.LogException(e); more = false; c.stack.Clear(); }
+                catch (Exception e) { Debug.LogException(e); c.stack.Clear(); break; }
                 if (c.done) return;
                 if (!more) { c.stack.Pop(); continue; }
                 var y = top.Current;

@@ -143,6 +143,41 @@ public class ModeTests
     }
 
     [Fact]
+    public void HitTextsReleasedInABattleAreAliveBackInNormalPlay()
+    {
+        EnterBattle();
+        Until(Game.IsGaming, 5f);
+        World.Run(3f);
+        Game.npcList[0].OnDamaged(1e6f, Vector3.zero);
+        // The hit texts run out and go back to their pool while the victory panel shows.
+        World.Run(2f);
+        SingletonMonoBehaviour<BattleUI>.Instance.GetComponentInChildren<VictoryUI>().btn.onClick.Invoke();
+
+        string log = ShopTests.Log(() => Until(() => PlayerPrefs.GetInt("CLEAR_STAGE") == 1));
+
+        Assert.DoesNotContain("Exception", log);
+    }
+
+    [Fact]
+    public void BattleWithNoOtherPlayerEndsInDefeatAndPlayGoesOn()
+    {
+        World.Reset();
+        World.Start(1f);
+        // A failed ranking request lists no player at all.
+        typeof(GetRankingList).GetField("url", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(GetRankingList.Instance, "http://game-server.example/arrow2/none.php");
+
+        UnityEngine.Object.FindObjectOfType<BattleEnterUI>().btn.onClick.Invoke();
+        Until(() => UnityEngine.Object.FindObjectOfType<DefeatUI>() != null, 10f);
+
+        Assert.Empty(Game.npcList);
+        World.Run(4f);
+        Assert.False(Game.IsGaming());
+        UnityEngine.Object.FindObjectOfType<DefeatUI>().btn.onClick.Invoke();
+        Until(() => Playing(GameModeType.NORMAL), 10f);
+    }
+
+    [Fact]
     public void OpponentBuiltFromAPlayersRankingRowEqualsThatPlayer()
     {
         EnterBattle();

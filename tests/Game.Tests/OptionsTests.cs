@@ -31,6 +31,7 @@ public class OptionsTests
 
         Click(GameObject.Find("JAPANESE").GetComponent<LanguageButtonUI>());
         Assert.Equal("終了", label.text);
+        Assert.Equal("オーガ", BossStageMgrUI.Instance.GetComponentInChildren<BossUI>(true).nameStr.text);
         Assert.Equal("JAPANESE", PlayerPrefs.GetString("LANGUAGE_TYPE"));
 
         Find<LocalizingOption>().GetComponent<Dropdown>().value = (int)LanguageType.ENGLISH;

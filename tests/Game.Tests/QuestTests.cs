@@ -135,6 +135,7 @@ public class QuestTests
         var tuto = Object.FindObjectOfType<TutoMgr>();
         var speed = Object.FindObjectOfType<BuffSpeedUI>().GetComponent<Button>();
         Assert.False(speed.enabled);
+        Assert.False(BossStageMgrUI.Instance.GetComponentInChildren<BossUI>().btn.enabled);
         Assert.True(tuto.AttendanceCheck.enabled);
 
         var panels = tuto.GetComponentsInChildren<TutoPanelUI>(true);

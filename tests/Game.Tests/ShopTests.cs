@@ -21,7 +21,7 @@ public class ShopTests
         SingletonMonoBehaviour<AudioMgr>.Instance.ActiveAudio(false);
     }
 
-    static string Log(Action action)
+    public static string Log(Action action)
     {
         var output = new StringWriter();
         var console = Console.Out;
