@@ -136,7 +136,8 @@ public class QuestTests
         var speed = Object.FindObjectOfType<BuffSpeedUI>().GetComponent<Button>();
         var craft = InvenMakeUI.Instance.btn;
         var upgrade = UpgradeMgrUI.Instance.parent.GetComponentsInChildren<UpgradeUI>()[0].btn;
-        Assert.False(speed.enabled || craft.enabled || upgrade.enabled);
+        var boss = SingletonMonoBehaviour<UImgr>.Instance.canvas.Find("OpenBossStageMgrUI").GetComponent<Button>();
+        Assert.False(speed.enabled || craft.enabled || upgrade.enabled || boss.enabled);
         Assert.True(tuto.AttendanceCheck.enabled);
 
         var panels = tuto.GetComponentsInChildren<TutoPanelUI>(true);
