@@ -31,7 +31,7 @@ public class QuestUI : MonoBehaviour
     public void Init(int _id, QuestScript _script)
     {
         script = _script;
-        title.text = script.name;
+        title.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(script.name);
         id = _id;
         questImage.sprite = Singleton<ScriptMgr>.Instance.GetSprite(script.questImage, SpritesType.QUEST);
         Array.ForEach(rewardImages, r => r.sprite = Util.GetRewardImage(script.type));

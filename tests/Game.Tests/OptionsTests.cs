@@ -31,6 +31,7 @@ public class OptionsTests
         label.text = "종료";
         label.gameObject.AddComponent<LocalizingText>();
         Assert.Equal("Quit", label.text);
+        Assert.All(Object.FindObjectsOfType<QuestUI>(), q => Assert.False(Korean(q.title.text), q.title.text));
 
         Click(GameObject.Find("JAPANESE").GetComponent<LanguageButtonUI>());
         Assert.Equal("終了", label.text);
