@@ -20,9 +20,10 @@ public class ReturnMainSceneUI : MonoBehaviour
 	{
 		AudioMgr.Instance.OnButtonClicked();
 
-		// Pooled objects are released and "main" is recorded before going through the loading
-		// scene.
+		// Pooled objects are released, normal play is set as in GameMgr.ReturnMain, and "main" is
+		// recorded before going through the loading scene.
 		ObjectPoolMgr.Instance.ReleaseAll();
+		GameOption.Instance.mode = GameModeType.NORMAL;
 		GameOption.Instance.SetLoad("main");
 		SceneManager.LoadScene("loading");
 	}

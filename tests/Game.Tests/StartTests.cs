@@ -35,10 +35,13 @@ public class StartTests
     }
 
     [Fact]
-    public void ReturnLeadsToTheMainScreenWhoseButtonLeadsBackIntoPlay()
+    public void ReturnFromABossLeadsToTheMainScreenWhoseButtonLeadsBackIntoNormalPlay()
     {
         World.Reset();
         World.Start();
+        World.Press("OpenBossStageMgrUI");
+        UnityEngine.Object.FindObjectOfType<BossUI>().btn.onClick.Invoke();
+        World.Run(5f);
         World.Press("ReturnMainSceneUI");
         World.Run(0.1f);
         Assert.Equal("main", SceneManager.GetActiveScene().name);
@@ -48,6 +51,7 @@ public class StartTests
         World.Run(5f);
         Assert.Equal("ingame", SceneManager.GetActiveScene().name);
         Assert.True(SingletonMonoBehaviour<GameMgr>.Instance.IsGaming());
+        Assert.Equal(GameModeType.NORMAL, SingletonMonoBehaviour<GameOption>.Instance.mode);
     }
 
     [Fact]
