@@ -112,12 +112,14 @@ public static class Scenes
         Hud("ReturnMain", game.ReturnMain);
     }
 
-    // A closed panel on the HUD's canvas, and the HUD's buttons that open and close it.
-    static void Panel<T>() where T : Component
+    // A closed panel on the HUD's canvas, given what the scene holds under it, and the HUD's
+    // buttons that open and close it.
+    static void Panel<T>(Action<T> fill = null) where T : Component
     {
         var panel = new GameObject(typeof(T).Name);
         panel.SetActive(false);
-        panel.AddComponent<T>();
+        var t = panel.AddComponent<T>();
+        if (fill != null) fill(t);
         panel.transform.SetParent(SingletonMonoBehaviour<UImgr>.Instance.canvas);
         Hud("Open" + panel.name, () => panel.SetActive(true));
         Hud("Close" + panel.name, () => panel.SetActive(false));
@@ -183,9 +185,10 @@ public static class Scenes
         Add<SkillMgrUI>("SkillMgrUI").transform.SetParent(canvas);
         Add<IngameSkillMgrUI>("IngameSkillMgrUI").transform.SetParent(canvas);
         Add<SkinMgrUI>("SkinMgrUI", ui => { With<Button>(ui.infoUI.goldUI); With<Button>(ui.infoUI.upUI); }).transform.SetParent(canvas);
-        // One slot per equipment part, in ItemParts order, each awake with its button before the
-        // panel checks it; the ring and the necklace open at stages 100 and 300.
-        Add<InvenMgrUI>("InvenMgrUI", ui =>
+        // The equipment panel, closed: one slot per equipment part, in ItemParts order, each awake
+        // with its button before the panel checks it; the ring and the necklace open at stages 100
+        // and 300.
+        Panel<InvenMgrUI>(ui =>
         {
             ui.itemUpgradeUI.gameObject.SetActive(false);
             for (var parts = ItemParts.WEAPON; parts < ItemParts.ARROW; parts++)
@@ -195,7 +198,7 @@ public static class Scenes
                 slot.AddComponent<InvenUI>().clear = parts == ItemParts.RING ? 100 : parts == ItemParts.NECK ? 300 : 0;
                 slot.transform.SetParent(ui.transform, false);
             }
-        }).transform.SetParent(canvas);
+        });
     }
     // Quests, attendance and dia gifts with their notifier, and the buff, auto and speed buttons
     // on the HUD's canvas, which the tutorial locks until it ends.

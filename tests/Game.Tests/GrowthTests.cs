@@ -179,6 +179,7 @@ public class GrowthTests
         var player = GameMgr.Instance.GetPlayer();
         float att = player.info.att, attPer = player.info.attPer, maxHp = player.maxHp;
 
+        World.Press("OpenInvenMgrUI");
         var slots = Rows<InvenUI>(InvenMgrUI.Instance.transform);
         Assert.Equal((int)ItemParts.ARROW, slots.Length);
         Assert.True(slots[(int)ItemParts.RING].lockImage.enabled);
@@ -214,6 +215,7 @@ public class GrowthTests
         var upgrade = Rows<UpgradeUI>(UpgradeMgrUI.Instance.parent)[0];
         SkinMgrUI.Instance.OnClicked(2);
         var skin = SkinMgrUI.Instance.infoUI.upUI.GetComponent<Button>();
+        World.Press("OpenInvenMgrUI");
         InvenMgrUI.Instance.OnClicked(InvenMgr.Instance.GetWeapon());
         var item = InvenMgrUI.Instance.itemUpgradeUI;
         var stat = Object.FindObjectsOfType<StatUI>()[0];

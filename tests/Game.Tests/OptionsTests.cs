@@ -33,6 +33,7 @@ public class OptionsTests
         Assert.Equal("Quit", label.text);
         Assert.All(Object.FindObjectsOfType<QuestUI>(), q => Assert.False(Korean(q.title.text), q.title.text));
 
+        World.Press("OpenBossStageMgrUI");
         Click(GameObject.Find("JAPANESE").GetComponent<LanguageButtonUI>());
         Assert.Equal("終了", label.text);
         Assert.Equal("オーガ", BossStageMgrUI.Instance.GetComponentInChildren<BossUI>(true).nameStr.text);

@@ -160,6 +160,8 @@ public class QuestTests
         buff.onClick.Invoke();
         InvenMakeUI.Instance.btn.onClick.Invoke();
         Assert.False(buff.enabled);
+        World.Press("OpenInvenMgrUI");
+        Assert.False(InvenMgrUI.Instance.transform.Find("RING").GetComponent<Button>().enabled);
 
         Relaunch();
         Assert.Null(Object.FindObjectOfType<TutoMgr>());
