@@ -16,12 +16,18 @@ public class DiaGiftUI : MonoBehaviour
     private void Awake()
     {
         btn.onClick.AddListener(() => OnClicked());
+        LanguageMgr.OnChangeLanguage += ChangeLanguage;
+    }
+
+    void ChangeLanguage()
+    {
+        exStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(script.ex);
     }
 
     public void Init(DiaGiftScript _script)
     {
         script = _script;
-        exStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(script.ex);
+        ChangeLanguage();
         diaStr.text = script.dia.ToString();
     }
 

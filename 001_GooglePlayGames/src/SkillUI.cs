@@ -50,6 +50,7 @@ public class SkillUI : MonoBehaviour
         mpStr.text = string.Format("{0} {1}" , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("필요 마나") , script.mp);
         
         SetValue();
+        CheckLv();
     }
 
     public void Init(SkillScript _script)

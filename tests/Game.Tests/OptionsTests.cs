@@ -34,8 +34,11 @@ public class OptionsTests
         Assert.All(Object.FindObjectsOfType<QuestUI>(), q => Assert.False(Korean(q.title.text), q.title.text));
 
         World.Press("OpenBossStageMgrUI");
+        var rows = new[] { Find<DiaGiftUI>().exStr, System.Array.Find(Object.FindObjectsOfType<SkillUI>(), s => s.lockObj.activeSelf).lockStr };
+        var english = rows.Select(t => t.text).ToArray();
         Click(GameObject.Find("JAPANESE").GetComponent<LanguageButtonUI>());
         Assert.Equal("終了", label.text);
+        Assert.All(rows, t => Assert.DoesNotContain(t.text, english));
         Assert.Equal("オーガ", BossStageMgrUI.Instance.GetComponentInChildren<BossUI>(true).nameStr.text);
         Assert.Equal("JAPANESE", PlayerPrefs.GetString("LANGUAGE_TYPE"));
 
