@@ -6,20 +6,18 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void Log(object message, Object context) => Console.WriteLine(message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
     }
 
-    public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxEditor, Android, IPhonePlayer, OSXPlayer, LinuxPlayer }
-    public enum SystemLanguage { Korean, English, Japanese, Chinese, ChineseSimplified, ChineseTraditional, Unknown }
+    public enum RuntimePlatform { IPhonePlayer, OSXPlayer, LinuxPlayer }
+    public enum SystemLanguage { Korean, English, Japanese, Chinese }
 
     public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         /// <summary>The device language; a setting (GAME_LANGUAGE) names it here.</summary>
         public static SystemLanguage systemLanguage = Enum.TryParse(Environment.GetEnvironmentVariable("GAME_LANGUAGE"), out SystemLanguage l) ? l : SystemLanguage.English;
-        public static bool isPlaying => true;
 
         public static void Quit()
         {

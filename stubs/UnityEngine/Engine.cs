@@ -38,10 +38,9 @@ namespace UnityEngine
                     if (p.action != null) p.action();
                     else if (p.owner) Call(p.owner, p.method, null);
                 }
-                Resume(false);
+                Resume();
                 Physics2D.Simulate(Time.deltaTime);
                 foreach (var b in Live()) if (started.Contains(b) && Runs(b)) Call(b, "LateUpdate", null);
-                Resume(true);
                 EndOfFrame();
             }
             return !quit;
@@ -185,12 +184,11 @@ namespace UnityEngine
             foreach (var c in coroutines.Where(x => match(x)).ToArray()) { c.done = true; coroutines.Remove(c); }
         }
 
-        static void Resume(bool endOfFrame)
+        static void Resume()
         {
             foreach (var c in coroutines.ToArray())
             {
                 if (c.done || !coroutines.Contains(c)) continue;
-                if ((c.wait is WaitForEndOfFrame) != endOfFrame) continue;
                 if (Waiting(c)) continue;
                 Advance(c);
             }
@@ -203,7 +201,6 @@ namespace UnityEngine
                 case WaitForSeconds _: return Time.time < c.until;
                 case Coroutine inner: return !inner.done;
                 case WWW www: www.Finish(); return false;
-                case CustomYieldInstruction cy: return cy.keepWaiting;
                 default: return false;
             }
         }
@@ -221,7 +218,7 @@ namespace UnityEngine
                 var y = top.Current;
                 c.wait = y;
                 if (y is WaitForSeconds w) c.until = Time.time + w.seconds;
-                else if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { c.stack.Push(nested); continue; }
+                else if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
                 return;
             }
             c.done = true;

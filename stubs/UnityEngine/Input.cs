@@ -8,9 +8,9 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
+        public int fingerId { get; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
+        public Vector2 deltaPosition { get; }
         public TouchPhase phase { get; set; }
     }
 
@@ -33,8 +33,8 @@ namespace UnityEngine
             touchList = touches;
             touchFrame = Time.frameCount + 1;
         }
-        /// <summary>The pointer's place in pixels; it stays where it is set.</summary>
-        public static Vector3 mousePosition { get; set; }
+        /// <summary>The pointer's place in pixels; there is no pointer here.</summary>
+        public static Vector3 mousePosition { get; }
 
         public static bool GetKeyDown(KeyCode key) => keyFrame == Time.frameCount && keys.Contains(key);
         public static Touch[] touches => touchFrame == Time.frameCount ? (Touch[])touchList.Clone() : new Touch[0];

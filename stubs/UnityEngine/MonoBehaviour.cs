@@ -7,19 +7,12 @@ using System.Reflection;
 namespace UnityEngine
 {
     public class YieldInstruction { }
-    public class CustomYieldInstruction : IEnumerator
-    {
-        public virtual bool keepWaiting => false;
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
-    }
+    public class CustomYieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -44,8 +37,6 @@ namespace UnityEngine
             return Engine.Start(this, routine, methodName);
         }
         public void StopCoroutine(string methodName) => Engine.Stop(c => c.owner == this && c.method == methodName);
-        public void StopCoroutine(IEnumerator routine) => Engine.Stop(c => c.owner == this && c.root == routine);
-        public void StopCoroutine(Coroutine routine) => Engine.Stop(c => c == routine);
         public void StopAllCoroutines() => Engine.Stop(c => c.owner == this);
 
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);

@@ -11,11 +11,10 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float gravityScale = 1f, mass = 1f, angularVelocity, drag;
-        public bool isKinematic, simulated = true, freezeRotation;
+        public float gravityScale = 1f, mass = 1f;
+        public bool isKinematic, simulated = true;
         public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
         public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
-        public void WakeUp() { }
     }
 
     public class Collider2D : Behaviour
@@ -35,13 +34,7 @@ namespace UnityEngine
         internal float Radius => radius * Mathf.Max(Mathf.Abs(transform.lossyScale.x), Mathf.Abs(transform.lossyScale.y));
     }
 
-    public class Collision2D
-    {
-        public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
-        public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-    }
+    public class Collision2D { }
 
     public static class Physics2D
     {
@@ -75,8 +68,8 @@ namespace UnityEngine
                     }
                     else
                     {
-                        Engine.Call(a.gameObject, "OnCollisionEnter2D", new Collision2D { collider = b, otherCollider = a });
-                        if (b) Engine.Call(b.gameObject, "OnCollisionEnter2D", new Collision2D { collider = a, otherCollider = b });
+                        Engine.Call(a.gameObject, "OnCollisionEnter2D", new Collision2D());
+                        if (b) Engine.Call(b.gameObject, "OnCollisionEnter2D", new Collision2D());
                     }
                 }
             touching = now;

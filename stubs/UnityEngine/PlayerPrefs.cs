@@ -30,7 +30,6 @@ namespace UnityEngine
             => Store.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
         public static string GetString(string key, string defaultValue = "")
             => Store.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
-        public static void DeleteKey(string key) => Store.Remove(key);
         public static void DeleteAll() => Store.Clear();
         public static void Save()
         {

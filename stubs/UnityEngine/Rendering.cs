@@ -45,7 +45,6 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        public bool isPlaying { get; private set; }
-        public bool Play() => isPlaying = true;
+        public bool Play() => true;
     }
 }

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
@@ -18,7 +18,6 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => active;
         public static void LoadScene(string sceneName) => Engine.sceneToLoad = sceneName;
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName);
 
         internal static void Loaded(string name)
         {

@@ -25,7 +25,6 @@ namespace UnityEngine.SocialPlatforms
     public class LocalUser
     {
         public string userName { get; set; } = Environment.GetEnvironmentVariable("GAME_PLAYER") ?? "Player";
-        public string id => userName;
         public bool authenticated { get; private set; }
         public void Authenticate(Action<bool> callback)
         {

@@ -18,17 +18,13 @@ namespace UnityEngine
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
         readonly Task task;
-        public string url { get; }
         public string text { get; private set; } = "";
         public string error { get; private set; }
         public byte[] bytes { get; private set; } = new byte[0];
-        public bool isDone => task.IsCompleted;
-        public override bool keepWaiting => !isDone;
 
         public WWW(string url) : this(url, (WWWForm)null) { }
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             task = Send(form == null ? client.GetAsync(url) : client.PostAsync(url, new FormUrlEncodedContent(form.fields)));
         }
 

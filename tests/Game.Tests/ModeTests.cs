@@ -165,6 +165,7 @@ public class ModeTests
         var npc = Game.npcList[0];
 
         npc.OnDamaged(1e6f, npc.position);
+        World.Run(0.1f);
 
         var victory = ui.GetComponentInChildren<VictoryUI>();
         Assert.Equal("1W", victory.victoryStr.text);
