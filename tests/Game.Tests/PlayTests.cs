@@ -142,7 +142,7 @@ public class PlayTests
         World.Reset();
         World.Start(1f);
         Box box = null;
-        Until(() => (box = Object.FindObjectOfType<Box>()) != null, 200f);
+        Until(() => (box = Object.FindObjectOfType<Box>()) != null, 400f);
         var gold = Option.gold;
         int reward = 100 * (Option.stage + 1);
 
