@@ -28,6 +28,11 @@ public class ArrowSCBtnUI : MonoBehaviour
 		LanguageMgr.OnChangeLanguage += ChangeLanguage;
 	}
 
+	void OnDestroy()
+	{
+		LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+	}
+
 	void ChangeLanguage()
 	{
 		nameStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguageArrow(script.name);

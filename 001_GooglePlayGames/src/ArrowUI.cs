@@ -38,6 +38,11 @@ public class ArrowUI : MonoBehaviour
 		LanguageMgr.OnChangeLanguage += ChangeLanguage;
 	}
 
+	void OnDestroy()
+	{
+		LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+	}
+
 	void ChangeLanguage()
 	{
 		nameStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguageArrow(script.name);

@@ -44,6 +44,11 @@ public class AttColliderMgr : MonoBehaviour
         BaseCharacter hitted = coll.GetComponent<BaseCharacter>();
         if (hitted)
         {
+            // Characters of the same type are skipped.
+            if (owner.charType == hitted.charType)
+            {
+                return;
+            }
             if (hitted.isDie)
             {
                 return;

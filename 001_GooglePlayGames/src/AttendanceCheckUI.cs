@@ -18,6 +18,11 @@ public class AttendanceCheckUI : MonoBehaviour
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
     }
 
+    private void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+    }
+
     void ChangeLanguage()
     {
         // Days are shown from one, so index 0 displays as 1 followed by the localized day label.

@@ -143,7 +143,7 @@ public class BaseCharacter : MonoBehaviour
 
         // Poison skips avoid, shield and defence, and always deals at least 1. It has no killer,
         // so OnKill is never called for a poison death.
-        if(att <= 0)
+        if(att < 1)
         {
             att = 1;
         }

@@ -27,6 +27,11 @@ public class BossUI : MonoBehaviour
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
     }
 
+    void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+    }
+
     void ChangeLanguage()
     {
         nameStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(script.name);

@@ -25,10 +25,10 @@ public class ColorFadeUI : MonoBehaviour
 
     private void Update()
     {
-        // time grows by speed per second. Lerp clamps at 1, where the colour equals changeColor
-        // exactly and the two ends swap, so the colour goes back and forth.
+        // time grows by speed per second. Lerp clamps at 1, where the colour has reached
+        // changeColor and the two ends swap, so the colour goes back and forth.
         image.color = Color.Lerp(dest, changeColor, time += speed * Time.deltaTime);
-        if (object.Equals(image.color , changeColor))
+        if (time >= 1f)
         {
             Swap();
         }

@@ -38,7 +38,9 @@ public class CoolTimeUI : MonoBehaviour
     public void Cool(float f)
     {
         // 최대 쿨시간에서 현재 쿨시간을 빼서 비율을 얻는다.
-        image.fillAmount = (buff.cooltime - f) / buff.cooltime;
+        // With no cooldown of its own, the buff cools for its duration, as in OnClicked.
+        float cool = buff.cooltime > 0 ? buff.cooltime : buff.time;
+        image.fillAmount = (cool - f) / cool;
     }
 
     void ActiveCollImage()

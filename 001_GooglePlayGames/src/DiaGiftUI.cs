@@ -19,6 +19,11 @@ public class DiaGiftUI : MonoBehaviour
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
     }
 
+    private void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+    }
+
     void ChangeLanguage()
     {
         exStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(script.ex);

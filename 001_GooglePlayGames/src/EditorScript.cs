@@ -369,8 +369,10 @@ public class BuffScript
     {
         index = source.index; // 아이디
         name = source.name; // 이름
+        image = source.image; // 버프 이미지
         type = source.type; // 버프 종류
         time = source.time; // 버프 지속시간
+        cooltime = source.cooltime;
         target = source.target; // 버프효과 대상
         effect = source.effect; // 버프 이펙트
         value = source.value; // 버프 효과 수치

@@ -100,14 +100,14 @@ public class CloudEtc
 
         // 스킬 로드
         List<SkillScript> skills = Singleton<ScriptMgr>.Instance.GetSkillScript(0);
-        for (int i = 1; i < skills.Count; ++i)
+        for (int i = 1; i < skills.Count && i <= skillLvs.Count; ++i)
         {
             PlayerPrefs.SetInt("SKILL_LV" + i, skillLvs[i - 1]);
         }
 
         // 화살 로드
         List<ArrowScript> arrows = Singleton<ScriptMgr>.Instance.ArrowScript;
-        for (int i = 0; i < arrows.Count; ++i)
+        for (int i = 0; i < arrows.Count && i < arrowLvs.Count; ++i)
         {
             PlayerPrefs.SetInt("ARROW_LV" + i, arrowLvs[i]);
             PlayerPrefs.SetString("ARROW_GET" + i, arrowGets[i]);
@@ -115,7 +115,7 @@ public class CloudEtc
 
         // 보스스테이지
         List<StageScript> stages = Singleton<ScriptMgr>.Instance.bossStageScript;
-        for (int i = 0; i < stages.Count; ++i)
+        for (int i = 0; i < stages.Count && i < bossStages.Count; ++i)
         {
             PlayerPrefs.SetString("BOSS_STAGE" + i, bossStages[i]);
             PlayerPrefs.SetString("BOSS_CLEAR" + i, bossClears[i]);
@@ -123,7 +123,7 @@ public class CloudEtc
 
         // 디펜스 스테이지
         stages = Singleton<ScriptMgr>.Instance.defenseStageScript;
-        for (int i = 0; i < stages.Count; ++i)
+        for (int i = 0; i < stages.Count && i < defenseStages.Count; ++i)
         {
             PlayerPrefs.SetString("DEFENSE_STAGE" + i, defenseStages[i]);
             PlayerPrefs.SetString("DEFENSE_CLEAR" + i, defenseClears[i]);
@@ -131,7 +131,7 @@ public class CloudEtc
 
         // 스킨
         List<CharScript> chars = Singleton<ScriptMgr>.Instance.charScript;
-        for (int i = 0; i < chars.Count; ++i)
+        for (int i = 0; i < chars.Count && i < skins.Count; ++i)
         {
             PlayerPrefs.SetString("SKIN_BUYED" + i, skins[i]);
             PlayerPrefs.SetInt("SKIN_LV" + i, skinLvs[i]);
@@ -143,7 +143,7 @@ public class CloudEtc
 
         // 다이아 선물
         List<DiaGiftScript> diagift = Singleton<ScriptMgr>.Instance.DiaGiftScript;
-        for (int i = 0; i < diagift.Count; ++i)
+        for (int i = 0; i < diagift.Count && i < diagifts.Count; ++i)
         {
             PlayerPrefs.SetString("DIA_GIFT" + i, diagifts[i]);
         }

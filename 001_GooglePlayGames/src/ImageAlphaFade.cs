@@ -36,11 +36,11 @@ public class ImageAlphaFade : MonoBehaviour
         Color c = sp.color;
         while (true)
         {
-            c.a += speed * Time.deltaTime * multi;
+            c.a = Mathf.Clamp(c.a + speed * Time.deltaTime * multi, 0f, max);
             sp.color = c;
 
             // At either bound the fade reverses when isRepeat is set, and otherwise stops, with
-            // alpha possibly slightly past the bound.
+            // alpha held at the bound.
             if (c.a <= 0f || c.a >= max)
             {
                 if (!isRepeat)

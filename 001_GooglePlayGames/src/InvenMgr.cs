@@ -40,13 +40,13 @@ public class InvenMgr : Singleton<InvenMgr>
 	public ItemInfo[] equips;
 
 	/// <summary>
-	/// Writes every current value to PlayerPrefs. The lists must already hold one entry per arrow
-	/// tier, so Init has to run first.
+	/// Writes every current value to PlayerPrefs. Lists shorter than the arrow table, as in a save
+	/// made before the table grew, write only the tiers they hold.
 	/// </summary>
 	public void Load()
 	{
 		List<ArrowScript> scs = Singleton<ScriptMgr>.Instance.ArrowScript;
-		for(int i=0; i<scs.Count; i++)
+		for(int i=0; i<scs.Count && i<specificCapabilityInfoList.Count; i++)
 		{
 			SpecificCapabilityInfo info = specificCapabilityInfoList[i];
 			PlayerPrefs.SetInt("ARROW_SC_INDEX" + i, info.index);
@@ -61,7 +61,7 @@ public class InvenMgr : Singleton<InvenMgr>
 
 		int count = Singleton<ScriptMgr>.Instance.ArrowScript.Count;
 		//arrowList
-		for (int i = 0; i < count; i++)
+		for (int i = 0; i < count && i < arrowList.Count; i++)
 		{
 			PlayerPrefs.SetInt("ARROW_COUNT" + i, arrowList[i]);
 		}
@@ -108,8 +108,8 @@ public class InvenMgr : Singleton<InvenMgr>
 
 	public ArrowScript GetLastArrow()
 	{
-		// Highest tier that holds at least one arrow.
-		int index = arrowList.FindLastIndex(a => a > 0);
+		// Highest tier that holds at least one arrow, or the first tier when none does.
+		int index = Math.Max(arrowList.FindLastIndex(a => a > 0), 0);
 
 		ArrowScript script = Singleton<ScriptMgr>.Instance.ArrowScript[index];
 		return script;
@@ -190,6 +190,7 @@ public class InvenMgr : Singleton<InvenMgr>
 
 		PlayerPrefs.SetInt("ARROW_COUNT" + index, arrowList[index]);		//1개가 되는데 현재 질이 3개면 2개만 빼니 1개가 남잖아
 		PlayerPrefs.SetInt("ARROW_COUNT" + (index + 1), arrowList[index + 1]);
+		PlayerPrefs.Save();
 
 		// The new-item popup shows only the first time a tier is reached.
 		bool isGet = System.Convert.ToBoolean(PlayerPrefs.GetString("ARROW_GET" + (index + 1), "false"));

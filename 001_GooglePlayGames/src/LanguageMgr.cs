@@ -48,7 +48,6 @@ public class LanguageMgr : SingletonMonoBehaviour<LanguageMgr>
                     break;
             }
         }
-        ChangeType(this.type);
         this.languageMap.Clear();
         List<LanguageScript> list = ScriptMgr.Instance.LanguageScript;
         for(int i = 0; i < list.Count; i++)
@@ -67,6 +66,7 @@ public class LanguageMgr : SingletonMonoBehaviour<LanguageMgr>
                 languageArrowMap.Add(list[i].korean, list[i]);
             }
         }
+        ChangeType(this.type);
     }
 	public void ChangeType(LanguageType _type)
 	{

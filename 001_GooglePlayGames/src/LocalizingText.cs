@@ -12,6 +12,10 @@ public class LocalizingText : MonoBehaviour
         str.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(original);
         LanguageMgr.OnChangeLanguage += new LanguageMgr.OnChangeType(ChangeLanguage);
     }
+    void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= new LanguageMgr.OnChangeType(ChangeLanguage);
+    }
     void OnEnable()
     {
         str.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(original);

@@ -6,6 +6,7 @@ public class MoveAnimationUI : MonoBehaviour
 	public Vector3 move;
 	public float time;
 	float revertTime;
+	float revertSpeed;
 	bool isTimer;
 
 	Vector3 origin;
@@ -18,6 +19,7 @@ public class MoveAnimationUI : MonoBehaviour
 		// A time of 0 or less moves forever with no timer.
 		isTimer = time > 0;
 		revertTime = time;
+		revertSpeed = speed;
 		origin = transform.localPosition;
 	}
 
@@ -52,6 +54,7 @@ public class MoveAnimationUI : MonoBehaviour
 	void OnDisable()
 	{
 		time = revertTime;
+		speed = revertSpeed;
 
 		transform.localPosition = origin;
 	}

@@ -12,6 +12,11 @@ public class NewItemUI : MonoBehaviour
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
     }
 
+    private void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+    }
+
     void ChangeLanguage()
     {
         // Retranslates from the displayed text itself, since _name is not kept.

@@ -43,8 +43,12 @@ public class QuestUI : MonoBehaviour
     {
         btn.onClick.AddListener(() => OnClicked());
         adbtn.onClick.AddListener(() => OnClickedAD());
-        // The static event handler is never removed here, so destroyed rows stay subscribed.
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
+    }
+
+    private void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
     }
 
     private void ChangeLanguage()

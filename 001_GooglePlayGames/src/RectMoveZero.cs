@@ -72,7 +72,7 @@ public class RectMoveZero : MonoBehaviour
         {
             rect.anchoredPosition = Vector3.Lerp(rect.anchoredPosition, origin, speed * Time.deltaTime);
 
-            if (origin.Equals(rect.anchoredPosition))
+            if (Vector3.Distance(origin, rect.anchoredPosition) <= 0.1f)
             {
                 break;
             }

@@ -38,6 +38,11 @@ public class RelicsUI : MonoBehaviour
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
     }
 
+    private void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+    }
+
     void ChangeLanguage()
     {
         string levelstr = string.Format("<color=#ff0000>LV.{0}</color>", lv);
@@ -80,10 +85,11 @@ public class RelicsUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Every stat row writes to the same label, so only the last stat in the list remains visible.
+    /// Each stat in the list takes its own line of the label.
     /// </summary>
     void SetValue()
     {
+        valueStr.text = string.Empty;
         for (int i = 0; i < script.list.Count; i++)
         {
             var item = script.list[i];
@@ -92,7 +98,7 @@ public class RelicsUI : MonoBehaviour
             var value = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(n);
             float newab = item.value + ((lv - 1) * item.value);
             var s = Util.GetAbilitySuffix(item.type);
-            valueStr.text = string.Format("{0} : {1}{2}{3}", value, Util.GetAbilityPrefix(item.type), newab , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(s));
+            valueStr.text += (i > 0 ? "\n" : "") + string.Format("{0} : {1}{2}{3}", value, Util.GetAbilityPrefix(item.type), newab , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(s));
         }
 
         CheckMax();

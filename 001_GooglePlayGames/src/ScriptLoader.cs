@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Xml;
@@ -96,8 +97,8 @@ public class XmlSerialize
     }
 
     /// <summary>
-    /// Parses str according to the field's type. int and float parsing use the current culture, so
-    /// table numbers must follow its format. Enum.Parse accepts a case-sensitive member name or its
+    /// Parses str according to the field's type. int and float parsing use the invariant culture,
+    /// whatever the device's culture. Enum.Parse accepts a case-sensitive member name or its
     /// number. Any other type, including List fields, is left unchanged.
     /// </summary>
     public void SetField(string str, FieldInfo field, object script)
@@ -106,12 +107,12 @@ public class XmlSerialize
 
         if (typeof(float).Equals(type))
         {
-            float value = float.Parse(str);
+            float value = float.Parse(str, CultureInfo.InvariantCulture);
             field.SetValue(script, value);
         }
         else if (typeof(int).Equals(type))
         {
-            int value = int.Parse(str);
+            int value = int.Parse(str, CultureInfo.InvariantCulture);
             field.SetValue(script, value);
         }
         else if (typeof(string).Equals(type))

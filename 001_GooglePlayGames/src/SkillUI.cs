@@ -40,6 +40,11 @@ public class SkillUI : MonoBehaviour
         btn.onClick.AddListener(() => OnClicked());
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
     }
+
+    private void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+    }
     
     void ChangeLanguage()
     {

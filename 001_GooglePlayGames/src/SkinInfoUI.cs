@@ -41,6 +41,11 @@ public class SkinInfoUI : MonoBehaviour
 		Set(GameOption.Instance.charIndex);
 	}
 
+	private void OnDestroy()
+	{
+		LanguageMgr.OnChangeLanguage -= ChangeLanguage;
+	}
+
 	/// <summary>
 	/// upUI calls this after a spend attempt. When b is false, nothing changes.
 	/// </summary>
@@ -91,8 +96,8 @@ public class SkinInfoUI : MonoBehaviour
 
 	private void OnClicked()
 	{
-		// Picking the character already in use does nothing.
-		if (script.index == GameOption.Instance.charIndex)
+		// Picking the character already in use, or one not bought yet, does nothing.
+		if (script.index == GameOption.Instance.charIndex || !isBuyed)
 		{
 			return;
 		}

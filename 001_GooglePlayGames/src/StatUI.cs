@@ -28,9 +28,11 @@ public class StatUI : MonoBehaviour
             OnClicked();
         });
 
-        // The handler is added here and never removed, so it stays registered after this object is
-        // destroyed.
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
+    }
+    void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
     }
     void ChangeLanguage()
     {

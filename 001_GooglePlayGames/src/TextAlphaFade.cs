@@ -19,14 +19,14 @@ public class TextAlphaFade : SingletonMonoBehaviour<TextAlphaFade>
     }
     private void OnEnable()
     {
-        if (isAwake)
-        {
-            StartCoroutine("StartFade");
-        }
         // Alpha is reset to full each time it is enabled, so the fade always starts from opaque.
         Color color = image.color;
         color.a = 1;
         image.color = color;
+        if (isAwake)
+        {
+            StartCoroutine("StartFade");
+        }
     }
     public void Fade(bool active)
     {
@@ -54,10 +54,9 @@ public class TextAlphaFade : SingletonMonoBehaviour<TextAlphaFade>
         Color color = image.color;
         while (true)
         {
-            color.a -= speed * Time.deltaTime;
+            color.a = Mathf.Clamp01(color.a - speed * Time.deltaTime);
             image.color = color;
-            // At either end the direction flips; alpha can overshoot slightly past 0 or 1 before
-            // turning back.
+            // At either end the direction flips; alpha stops at 0 or 1 before turning back.
             if (color.a <= 0f || color.a >= 1f)
             {
                 if (repeat)

@@ -93,6 +93,11 @@ public class TimerCalculator : Singleton<TimerCalculator>
             {
                 second = 0;
                 minute++;
+                if (minute > 59f)
+                {
+                    minute = 0f;
+                    hour++;
+                }
             }
         }
 

@@ -49,11 +49,16 @@ public class TimerText : SingletonMonoBehaviour<TimerText>
             currTime = Time.time;
             second2 = 0;
             second++;
-            // Seconds roll over at 60; the second check below handles minute rollover.
+            // Seconds roll over at 60, and minutes roll over into hours the same way.
             if (second > 59.0f)
             {
                 second = 0;
                 minute++;
+                if (minute > 59f)
+                {
+                    minute = 0f;
+                    hour++;
+                }
             }
         }
 

@@ -31,11 +31,10 @@ public class TimerTextUI : SingletonMonoBehaviour<TimerTextUI>
             maxTime -= Time.deltaTime;
             if (maxTime <= 0)
                 maxTime = 0.0f;
-            // Conversion rounds to nearest, so 119.6 seconds shows as 2 minutes while the seconds
-            // show 59.6.
+            // Conversion rounds to nearest, so 119.6 seconds shows as 02:00.
             int min = System.Convert.ToInt32(maxTime);
             min /= 60;
-            time.text = string.Format("{0:00}:{1:00}", min, maxTime % 60);
+            time.text = string.Format("{0:00}:{1:00}", min, System.Convert.ToInt32(maxTime) % 60);
             
             // The zero state is drawn once before the loop ends.
             if (maxTime <= 0)

@@ -27,8 +27,11 @@ public class UpgradeUI : MonoBehaviour
             OnClicked();
         });
 
-        // Registered with no matching removal, so it stays subscribed after destruction.
         LanguageMgr.OnChangeLanguage += ChangeLanguage;
+    }
+    void OnDestroy()
+    {
+        LanguageMgr.OnChangeLanguage -= ChangeLanguage;
     }
     void ChangeLanguage()
     {

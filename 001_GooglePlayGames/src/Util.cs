@@ -329,8 +329,8 @@ public static class Util
         {
             return false;
         }
-        float randomResult = UnityEngine.Random.Range(0, 100);
-        if (randomResult <= value)
+        float randomResult = UnityEngine.Random.Range(0f, 100f);
+        if (randomResult < value)
         {
             return true;
         }

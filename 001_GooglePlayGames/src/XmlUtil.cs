@@ -1,13 +1,14 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public static class XmlUtil
 {
     public static int IntParser(string str)
     {
         int value = 0;
-        value = int.Parse(str);
+        value = int.Parse(str, CultureInfo.InvariantCulture);
         return value;
     }
     public static Vector3 Vec3Parser(string str)
@@ -31,9 +32,9 @@ public static class XmlUtil
         string[] sArray = str.Split(',');
 
         Vector3 result = new Vector3(
-            float.Parse(sArray[0]),
-            float.Parse(sArray[1]),
-            float.Parse(sArray[2]));
+            float.Parse(sArray[0], CultureInfo.InvariantCulture),
+            float.Parse(sArray[1], CultureInfo.InvariantCulture),
+            float.Parse(sArray[2], CultureInfo.InvariantCulture));
 
         return result;
     }
@@ -51,8 +52,8 @@ public static class XmlUtil
         string[] sArray = str.Split(',');
 
         Vector3 result = new Vector2(
-            float.Parse(sArray[0]),
-            float.Parse(sArray[1]));
+            float.Parse(sArray[0], CultureInfo.InvariantCulture),
+            float.Parse(sArray[1], CultureInfo.InvariantCulture));
 
         return result;
     }
@@ -72,7 +73,7 @@ public static class XmlUtil
         Color result = Color.black;
         for (int i = 0; i < sArray.Length; i++)
         {
-            result[i] = float.Parse(sArray[i]);
+            result[i] = float.Parse(sArray[i], CultureInfo.InvariantCulture);
         }
         return result;
     }

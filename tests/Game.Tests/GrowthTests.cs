@@ -141,6 +141,8 @@ public class GrowthTests
         Click(Object.FindObjectsOfType<SkinUI>()[1]);
         var info = SkinMgrUI.Instance.infoUI;
         Assert.False(info.upUI.gameObject.activeSelf);
+        info.btn.onClick.Invoke();
+        Assert.Equal(0, Lv("CHAR_INDEX"));
         Click(info.goldUI);
         Assert.Equal(("buyed", "50"), (Key("SKIN_BUYED1"), Key("RUBY")));
         Assert.True(info.upUI.gameObject.activeSelf);

@@ -120,5 +120,13 @@ public class OnlineTests
         Assert.Equal(save, GoogleCloudSaveLoadMgr.Instance.Save());
         World.Run(0.3f);
         Assert.Equal(3, Option.stage);
+
+        var older = JsonUtility.FromJson<CloudValueClass>(save);
+        older.inven.arrowList.RemoveAt(older.inven.arrowList.Count - 1);
+        older.etc.arrowLvs.RemoveAt(older.etc.arrowLvs.Count - 1);
+        Player(0);
+        GoogleCloudSaveLoadMgr.Instance.Load(JsonUtility.ToJson(older));
+        World.Run(0.3f);
+        Assert.Equal(3, Option.stage);
     }
 }

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Split_Unicode;
@@ -45,6 +46,11 @@ public class OptionsTests
         Find<LocalizingOption>().GetComponent<Dropdown>().value = (int)LanguageType.ENGLISH;
         Assert.Equal("Quit", label.text);
         Assert.Equal("ENGLISH", PlayerPrefs.GetString("LANGUAGE_TYPE"));
+
+        World.Press("ReturnMainSceneUI");
+        World.Run(0.1f);
+        var handlers = ((System.Delegate)typeof(LanguageMgr).GetField("OnChangeLanguage", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).GetInvocationList();
+        Assert.All(handlers, h => Assert.True(!(h.Target is Object row) || row, h.Method.DeclaringType.Name));
     }
 
     static string Source([CallerFilePath] string test = "") => Path.Combine(Path.GetDirectoryName(test), "../../001_GooglePlayGames/src");

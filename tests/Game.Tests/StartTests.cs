@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -58,7 +59,12 @@ public class StartTests
     public void TablesLoadIntoScriptMgr()
     {
         var scripts = Singleton<ScriptMgr>.Instance;
-        scripts.LoadScript();
+        var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        culture.NumberFormat.NumberDecimalSeparator = ",";
+        culture.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = culture;
+        try { scripts.LoadScript(); } finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+        Assert.Equal(0.6f, scripts.npcScript[1].spd);
 
         Assert.Equal(Enum.GetValues(typeof(UpgradeType)).Length, scripts.UpgradeScript.Count);
         Assert.NotEmpty(scripts.stageScript);
