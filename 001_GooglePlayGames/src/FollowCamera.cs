@@ -56,6 +56,7 @@ public class FollowCamera : SingletonMonoBehaviour<FollowCamera>
 			}
 			yield return null;
 		}
+		shake = Vector3.zero;
 		isShake = false;
 	}
 }
