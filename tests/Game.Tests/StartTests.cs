@@ -59,11 +59,12 @@ public class StartTests
     public void TablesLoadIntoScriptMgr()
     {
         var scripts = Singleton<ScriptMgr>.Instance;
+        var before = CultureInfo.CurrentCulture;
         var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
         culture.NumberFormat.NumberDecimalSeparator = ",";
         culture.NumberFormat.NumberGroupSeparator = ".";
         CultureInfo.CurrentCulture = culture;
-        try { scripts.LoadScript(); } finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+        try { scripts.LoadScript(); } finally { CultureInfo.CurrentCulture = before; }
         Assert.Equal(0.6f, scripts.npcScript[1].spd);
 
         Assert.Equal(Enum.GetValues(typeof(UpgradeType)).Length, scripts.UpgradeScript.Count);
