@@ -53,7 +53,7 @@ public class OptionsTests
         Assert.All(handlers, h => Assert.True(!(h.Target is Object row) || row, h.Method.DeclaringType.Name));
     }
 
-    static string Source([CallerFilePath] string test = "") => Path.Combine(Path.GetDirectoryName(test), "../../001_GooglePlayGames/src");
+    static string Source([CallerFilePath] string test = "") => Path.Combine(Path.GetDirectoryName(test), "../../Assets/Scripts");
     static bool Korean(string s) => Regex.IsMatch(s, "[가-힣]");
 
     [Fact]
