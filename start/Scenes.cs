@@ -23,7 +23,7 @@ public static class Scenes
         {
             case "intro":
                 Add<Main>("Main");
-                Add<GSGSLoginMgr>("GSGSLoginMgr");
+                Add<GPGSLoginMgr>("GPGSLoginMgr");
                 Add<IdAccountUI>("IdAccountUI");
                 Add<IntroUI>("IntroUI", ui => With<Image>(ui.fade));
                 Audio();

@@ -38,7 +38,7 @@ public class BattleGameMode : BaseGameMode
     /// </summary>
     void SetNpc(List<RankingListInfo> list)
     {
-        string id = SingletonMonoBehaviour<GSGSLoginMgr>.Instance.GetNameGPGS();
+        string id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         myInfo = list.Find(r => r.id == id);
         if (myInfo == null)
         {

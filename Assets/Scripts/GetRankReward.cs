@@ -19,7 +19,7 @@ public class GetRankReward : SingletonMonoBehaviour<GetRankReward>
     {
         WWWForm form = new WWWForm();
         string id = string.Empty;
-        id = SingletonMonoBehaviour<GSGSLoginMgr>.Instance.GetNameGPGS();
+        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         WWW sendData = new WWW(url, form);
         yield return sendData;

@@ -12,7 +12,7 @@ public class IdAccountUI : SingletonMonoBehaviour<IdAccountUI>
     {
         WWWForm form = new WWWForm();
         string id = string.Empty;
-        id = SingletonMonoBehaviour<GSGSLoginMgr>.Instance.GetNameGPGS();
+        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         WWW sendData = new WWW(url, form);
         yield return sendData;

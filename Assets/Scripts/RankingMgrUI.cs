@@ -63,7 +63,7 @@ public class RankingMgrUI : MonoBehaviour
 		}
 
 		string myname = string.Empty;
-		myname = GSGSLoginMgr.Instance.GetNameGPGS();
+		myname = GPGSLoginMgr.Instance.GetNameGPGS();
 
 		// The player's own rank is searched across the whole list, not only the shown rows, by
 		// matching the GPGS name.

@@ -49,7 +49,7 @@ public class UpdateDB : SingletonMonoBehaviour<UpdateDB>
     {
         WWWForm form = new WWWForm();
         string id = string.Empty;
-        id = SingletonMonoBehaviour<GSGSLoginMgr>.Instance.GetNameGPGS();
+        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         form.AddField("stat", stat);
         form.AddField("equip", equip);
@@ -76,7 +76,7 @@ public class UpdateDB : SingletonMonoBehaviour<UpdateDB>
     {
         WWWForm form = new WWWForm();
         string id = string.Empty;
-        id = SingletonMonoBehaviour<GSGSLoginMgr>.Instance.GetNameGPGS();
+        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         
         WWW sendData = new WWW(scoreUrl, form);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Google Play sign-in. The player signs in when the intro scene starts; a failed sign-in quits.
 /// </summary>
-public class GSGSLoginMgr : SingletonMonoBehaviour<GSGSLoginMgr>
+public class GPGSLoginMgr : SingletonMonoBehaviour<GPGSLoginMgr>
 {
     void Awake()
     {
