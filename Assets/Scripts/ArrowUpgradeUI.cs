@@ -70,7 +70,7 @@ public class ArrowUpgradeUI : MonoBehaviour
 		SingletonMonoBehaviour<GameOption>.Instance.AddGold(-gold);
 
 		SingletonMonoBehaviour<AudioMgr>.Instance.EffectPlay("itemGet");
-		SingletonMonoBehaviour<EffectMgr>.Instance.Launch(6, btn.transform);
+		SingletonMonoBehaviour<EffectMgr>.Instance.Launch(EffDefine.BTN_CLICKED, btn.transform);
 
 		lv++;
 		lvStr.text = string.Format("LV.{0}", lv);

@@ -360,7 +360,7 @@ public class BaseCharacter : MonoBehaviour
 
         //맞았을때 이펙트.
         Vector3 dest = position + Random.insideUnitSphere * 0.1f;
-        SingletonMonoBehaviour<EffectMgr>.Instance.Launch(1, dest);
+        SingletonMonoBehaviour<EffectMgr>.Instance.Launch(EffDefine.HIT, dest);
 
         SingletonMonoBehaviour<EffectMgr>.Instance.LaunchAttText(WorldCanvas, att.ToString("N0"), Color.yellow, cri); //다메지 뷰.
         ChangeColor(damageColor);

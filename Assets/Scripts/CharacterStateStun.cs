@@ -17,7 +17,7 @@ public class CharacterStateStun : State {
 
         owner.rb.velocity = Vector2.zero;
         time = (float)ar[0];
-        SingletonMonoBehaviour<EffectMgr>.Instance.Launch(2, owner, time);
+        SingletonMonoBehaviour<EffectMgr>.Instance.Launch(EffDefine.STUN, owner, time);
     }
 
 

@@ -64,7 +64,7 @@ public class EffectMgr : SingletonMonoBehaviour<EffectMgr>
             return;
         }
         // Damage text always uses pool slot 0.
-        var index = 0;
+        var index = EffDefine.ATT_TEXT;
         var effect = CreateEffect(index);
         var script = Singleton<ScriptMgr>.Instance.GetEffect(index);
         effect.Initialize(parent);
@@ -145,8 +145,7 @@ public class EffectMgr : SingletonMonoBehaviour<EffectMgr>
         {
             return;
         }
-        var index = 4;
-        var effect = CreateEffect(index);
+        var effect = CreateEffect(EffDefine.GOLD_REWARD);
         // Parented to the UI canvas so it draws over the UI, then moved onto the target's
         // position.
         effect.Initialize(SingletonMonoBehaviour<UImgr>.Instance.canvas);
@@ -176,7 +175,7 @@ public class EffectMgr : SingletonMonoBehaviour<EffectMgr>
             return;
         }
         // Item-get always uses pool slot 13.
-        var effect = CreateEffect(13);
+        var effect = CreateEffect(EffDefine.ITEM_GET);
         effect.Initialize(position);
         effect.gameObject.SetActive(true);
         var itemAni = effect.GetComponentInChildren<ItemGetAniUI>();

@@ -55,7 +55,7 @@ public class ItemUpgradeUI : MonoBehaviour
 		SingletonMonoBehaviour<GameOption>.Instance.AddGold(-gold);
 
 		SingletonMonoBehaviour<AudioMgr>.Instance.EffectPlay("itemGet");
-		SingletonMonoBehaviour<EffectMgr>.Instance.Launch(6, btn.transform);
+		SingletonMonoBehaviour<EffectMgr>.Instance.Launch(EffDefine.BTN_CLICKED, btn.transform);
 
 		Singleton<InvenMgr>.Instance.Upgrade(info.parts);
 		SingletonMonoBehaviour<InvenMgrUI>.Instance.Upgrade();

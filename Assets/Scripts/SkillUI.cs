@@ -153,7 +153,7 @@ public class SkillUI : MonoBehaviour
         SingletonMonoBehaviour<GameOption>.Instance.AddGold(-gold);
 
         SingletonMonoBehaviour<AudioMgr>.Instance.EffectPlay("itemGet");
-        SingletonMonoBehaviour<EffectMgr>.Instance.Launch(6, btn.transform);
+        SingletonMonoBehaviour<EffectMgr>.Instance.Launch(EffDefine.BTN_CLICKED, btn.transform);
 
         SingletonMonoBehaviour<AudioMgr>.Instance.OnButtonClicked();
         lv++;

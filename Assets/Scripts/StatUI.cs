@@ -86,7 +86,7 @@ public class StatUI : MonoBehaviour
         StatMgr.Instance.Upgrade(script.index);
         SetValue();
         AudioMgr.Instance.EffectPlay("itemGet");
-        EffectMgr.Instance.Launch(6, btn.transform);
+        EffectMgr.Instance.Launch(EffDefine.BTN_CLICKED, btn.transform);
     }
     public void CheckMax()
     {

@@ -73,7 +73,7 @@ public class UpgradeUI : MonoBehaviour
         if (!Util.UseGoldRewardType(gold, script.reward))
             return;
         AudioMgr.Instance.EffectPlay("itemGet");
-        EffectMgr.Instance.Launch(6, btn.transform);
+        EffectMgr.Instance.Launch(EffDefine.BTN_CLICKED, btn.transform);
 
         // The local level is raised before saving so the display and price below use the new
         // level.
