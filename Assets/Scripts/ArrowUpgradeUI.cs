@@ -89,7 +89,7 @@ public class ArrowUpgradeUI : MonoBehaviour
 	{
 		int lv = PlayerPrefs.GetInt("ARROW_LV" + script.index);
 		// At level 100 the buy button hides and the max marker shows instead.
-		bool b = lv >= 100;
+		bool b = lv >= Define.MAX_ARROW_LV;
 		maxObj.SetActive(b);
 		btn.gameObject.SetActive(!b);
 	}

@@ -24,7 +24,7 @@ public class BattleEnterUI : MonoBehaviour
     {
         int enter = GameOption.Instance.battleEnter;
         // The displayed maximum is fixed at 5 and is not read from GameOption.
-        countStr.text = string.Format("{0} / {1}", enter, 5);      
+        countStr.text = string.Format("{0} / {1}", enter, Define.MAX_BATTLE_ENTER);      
     }
 
     void OnClicked()

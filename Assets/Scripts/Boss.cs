@@ -19,7 +19,7 @@ public class Boss : Npc
 
         // Bosses always read skill group 2. script.skill selects the one timed or hp-checked skill
         // inside that group.
-        List<SkillScript> skillList = Singleton<ScriptMgr>.Instance.GetSkillScript(2);
+        List<SkillScript> skillList = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BOSS);
         if (script.isSkilled)
         {
             var s = skillList[script.skill];

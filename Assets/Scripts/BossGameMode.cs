@@ -92,7 +92,7 @@ public class BossGameMode : BaseGameMode
         PlayerPrefs.SetString("BOSS_CLEAR" + stage, "CLEAR");
         // The lock ends thirty minutes from local now, e.g. a clear at 14:00 stores 14:30.
         // ToString uses the current culture, so readers must parse with the same one.
-        System.DateTime EndTime = System.DateTime.Now.AddMinutes(30);
+        System.DateTime EndTime = System.DateTime.Now.AddMinutes(Define.STAGE_BOSS_TERM);
         
         string key = "BOSS_STAGE" + stage;
         

@@ -79,7 +79,7 @@ public class DefenseGameMode : BaseGameMode
 
     private IEnumerator Timer()
     {
-        float max = 30;
+        float max = Define.MAX_DEFENSE_TIME;
         float time = max;
 
         while (true) {
@@ -122,7 +122,7 @@ public class DefenseGameMode : BaseGameMode
 
 
         PlayerPrefs.SetString("DEFENSE_CLEAR" + stage, "CLEAR");
-        System.DateTime EndTime = System.DateTime.Now.AddMinutes(30);
+        System.DateTime EndTime = System.DateTime.Now.AddMinutes(Define.STAGE_DEFENSE_TERM);
         
         string key = "DEFENSE_STAGE" + stage;
         

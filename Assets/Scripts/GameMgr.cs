@@ -115,7 +115,7 @@ public class GameMgr : SingletonMonoBehaviour<GameMgr>
             p.GameReady();
         });
         // Characters get 5 s in the ready state before the next wave starts.
-        Invoke("GameReady", 5.0f);
+        Invoke("GameReady", Define.NEXT_STAGE_TERM);
 
         player.RegenMp();
     }

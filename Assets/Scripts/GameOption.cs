@@ -109,9 +109,9 @@ public class GameOption : SingletonMonoBehaviour<GameOption>
     {
         battleEnter += add;
         // Caps entries at 5. With 4 stored, adding 3 gives 5, not 7.
-        if (battleEnter >= 5)
+        if (battleEnter >= Define.MAX_BATTLE_ENTER)
         {
-            battleEnter = 5;
+            battleEnter = Define.MAX_BATTLE_ENTER;
         }
         PlayerPrefs.SetInt("BATTLE_ENTER", battleEnter);
         PlayerPrefs.Save();
@@ -137,7 +137,7 @@ public class GameOption : SingletonMonoBehaviour<GameOption>
         // defaults to on.
         isEff = Convert.ToBoolean(PlayerPrefs.GetString("OPTION_EFF", "true"));
         // A first run starts with the full 5 entries.
-        battleEnter = PlayerPrefs.GetInt("BATTLE_ENTER", 5);
+        battleEnter = PlayerPrefs.GetInt("BATTLE_ENTER", Define.MAX_BATTLE_ENTER);
         // Regains one battle entry every 10 minutes, up to the cap.
         InvokeRepeating("AddBattleEnter", 600, 600);
         // Play resumes at the highest cleared stage, or 0 when nothing is saved.

@@ -43,7 +43,7 @@ public class CloudEtc
         tutomode = PlayerPrefs.GetString("TUTO");
 
         // 스킬저장
-        List<SkillScript> skills = Singleton<ScriptMgr>.Instance.GetSkillScript(0);
+        List<SkillScript> skills = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BASE);
         for (int i = 1; i < skills.Count; ++i)
         {
             skillLvs.Add(PlayerPrefs.GetInt("SKILL_LV" + i));
@@ -99,7 +99,7 @@ public class CloudEtc
             PlayerPrefs.SetString("TUTO", "COMPLETE");
 
         // 스킬 로드
-        List<SkillScript> skills = Singleton<ScriptMgr>.Instance.GetSkillScript(0);
+        List<SkillScript> skills = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BASE);
         for (int i = 1; i < skills.Count && i <= skillLvs.Count; ++i)
         {
             PlayerPrefs.SetInt("SKILL_LV" + i, skillLvs[i - 1]);

@@ -17,7 +17,7 @@ public class IngameSkillMgrUI : SingletonMonoBehaviour<IngameSkillMgrUI>
 
     private void Awake()
     {
-        List<SkillScript> script = Singleton<ScriptMgr>.Instance.GetSkillScript(0);
+        List<SkillScript> script = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BASE);
         for (int i = 1; i < script.Count; i++)
         {
             int level = PlayerPrefs.GetInt("SKILL_LV" + i);

@@ -12,7 +12,7 @@ public class SkillMgrUI : SingletonMonoBehaviour<SkillMgrUI>
 
     private void Awake()
     {
-        List<SkillScript> script = Singleton<ScriptMgr>.Instance.GetSkillScript(0);
+        List<SkillScript> script = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BASE);
         for (int i = 1; i < script.Count; i++)
         {
             GameObject obj = SingletonMonoBehaviour<Resource>.Instance.Instantiate("UI/SkillBtn");

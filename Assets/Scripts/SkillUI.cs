@@ -117,16 +117,16 @@ public class SkillUI : MonoBehaviour
         if (script.index > 1)
         {
             int level = PlayerPrefs.GetInt("SKILL_LV" + (script.index - 1));
-            if (level >= 3)
+            if (level >= Define.MAX_SKILL_LOCK_LV)
             {
                 lockObj.SetActive(false);
             }
             else
             {
                 lockObj.SetActive(true);
-                List<SkillScript> list = Singleton<ScriptMgr>.Instance.GetSkillScript(0);
+                List<SkillScript> list = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BASE);
                 SkillScript pre = list[script.index - 1];
-                string ss = string.Format("{0} {1}{2}" , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(pre.name) , 3, SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("레벨"));
+                string ss = string.Format("{0} {1}{2}" , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(pre.name) , Define.MAX_SKILL_LOCK_LV, SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("레벨"));
                 lockStr.text = ss;
             }
         }
@@ -137,7 +137,7 @@ public class SkillUI : MonoBehaviour
     /// </summary>
     void CheckMax()
     {
-        bool show = lv >= 10;
+        bool show = lv >= Define.MAX_SKILL_LV;
         maxObj.SetActive(show);
 
         btn.gameObject.SetActive(!show);

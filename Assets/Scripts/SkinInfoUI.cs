@@ -55,7 +55,7 @@ public class SkinInfoUI : MonoBehaviour
 		{
 			return;
 		}
-		bool l = lv >= 5;
+		bool l = lv >= Define.MAX_SKIN_LV;
 		if (l)
 		{
 			return;
@@ -70,7 +70,7 @@ public class SkinInfoUI : MonoBehaviour
 
 		SetValue();
 
-		l = lv >= 5;
+		l = lv >= Define.MAX_SKIN_LV;
 
 		// At level 5 the upgrade button stays hidden.
 		this.upUI.gameObject.SetActive(!l);
@@ -179,7 +179,7 @@ public class SkinInfoUI : MonoBehaviour
 		lv = PlayerPrefs.GetInt("SKIN_LV" + this.script.index);
 		this.lvStr.text = string.Format("LV.{0}", lv);
 
-		bool b = lv >= 5;
+		bool b = lv >= Define.MAX_SKIN_LV;
 		// The upgrade button shows only when the skin is bought and below level 5.
 		this.upUI.gameObject.SetActive(isBuyed && !b);
 		this.upUI.Set(skinScript.reward, skinScript.gold, OnUpgrade);

@@ -52,13 +52,13 @@ public class StageSelectUI : MonoBehaviour
 		// gives 13, so curr is 10 and the label shows 11.
 		clear = GameOption.Instance.clear + 1;
 
-		curr = clear / 5;
-		curr *= 5;
+		curr = clear / Define.STAGE_SELECT_TERM;
+		curr *= Define.STAGE_SELECT_TERM;
 		stageStr.text = (curr+1).ToString();
 
 		left.gameObject.SetActive(curr > 1);
 		// Right shows only while the next block of 5 is still within clear.
-		right.gameObject.SetActive(curr+5 <= clear);
+		right.gameObject.SetActive(curr+Define.STAGE_SELECT_TERM <= clear);
 
 		left100.gameObject.SetActive(curr >= 100);
 		right100.gameObject.SetActive(curr < clear && !(curr+100 > clear));
@@ -86,7 +86,7 @@ public class StageSelectUI : MonoBehaviour
 		AudioMgr.Instance.OnButtonClicked();
 
 		left.gameObject.SetActive(curr > 1);
-		right.gameObject.SetActive(curr+5 <= clear);
+		right.gameObject.SetActive(curr+Define.STAGE_SELECT_TERM <= clear);
 
 		left100.gameObject.SetActive(curr >= 100);
 		right100.gameObject.SetActive(curr < clear && !(curr+100 > clear));
@@ -104,20 +104,20 @@ public class StageSelectUI : MonoBehaviour
 
 	private void OnLeft(int unit)
 	{
-		curr -= 5 * unit;
+		curr -= Define.STAGE_SELECT_TERM * unit;
 		SetStage(curr);
 		CheckNextBtn();
 	}
 
 	private void OnRight(int unit)
 	{
-		curr += 5 * unit;
+		curr += Define.STAGE_SELECT_TERM * unit;
 
 		// Snaps curr down to a multiple of 5. Values below 5 are left unchanged.
-		int i = curr/5;
+		int i = curr/Define.STAGE_SELECT_TERM;
 		if (i != 0)
 		{
-			i *= 5;
+			i *= Define.STAGE_SELECT_TERM;
 			curr = i;
 		}
 
