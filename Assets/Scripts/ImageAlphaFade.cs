@@ -17,8 +17,8 @@ public class ImageAlphaFade : MonoBehaviour
     {
         sp = GetComponent<Image>();
         // FADE_OUT starts from the current alpha and goes down. FADE_IN starts at 0 and goes up.
-        initA = (int)type ==  0 ? sp.color.a : 0f;
-        multi = (int)type ==  0 ? -1 : +1;
+        initA = type == FadeType.FADE_OUT ? sp.color.a : 0f;
+        multi = type == FadeType.FADE_OUT ? -1 : +1;
         // The upper bound becomes the alpha set on the image, replacing the max field.
         max = sp.color.a;
     }

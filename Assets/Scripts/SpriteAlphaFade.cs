@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Compared as ints elsewhere, where 0 means fade out.
+/// The direction of an alpha fade: FADE_OUT lowers alpha to 0, FADE_IN raises it.
 /// </summary>
 public enum FadeType
 {
@@ -26,8 +26,8 @@ public class SpriteAlphaFade : MonoBehaviour
     {
         sp = GetComponent<SpriteRenderer>();
         // FADE_OUT starts from the sprite's current alpha and FADE_IN from 0.
-        initA = (int)type ==  0 ? sp.color.a : 0f;
-        multi = (int)type ==  0 ? -1 : +1;
+        initA = type == FadeType.FADE_OUT ? sp.color.a : 0f;
+        multi = type == FadeType.FADE_OUT ? -1 : +1;
     }
     private void OnEnable()
     {
