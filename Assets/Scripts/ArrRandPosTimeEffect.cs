@@ -27,7 +27,7 @@ public class ArrRandPosTimeEffect : MonoBehaviour
             for (int i = 0; i < effects.Length; i++)
             {
                 GameObject move = effects[i];
-                move.gameObject.SetActive(true);
+                move.SetActive(true);
                 Vector3 position = Vector3.zero;
                 position.x = Util.Rand(min.x, max.x);
                 position.y = Util.Rand(min.y, max.y);

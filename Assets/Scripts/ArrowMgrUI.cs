@@ -22,8 +22,7 @@ public class ArrowMgrUI : SingletonMonoBehaviour<ArrowMgrUI>
             uis.Add(arrowUI);
 
             // Each tier's button shows only once "ARROW_GET" + i has been saved as true.
-            var b = Convert.ToBoolean(PlayerPrefs.GetString("ARROW_GET" + i, "false"));
-            arrowUI.gameObject.SetActive(b);
+            arrowUI.gameObject.SetActive(Convert.ToBoolean(PlayerPrefs.GetString("ARROW_GET" + i, "false")));
         }
     }
 
@@ -43,8 +42,7 @@ public class ArrowMgrUI : SingletonMonoBehaviour<ArrowMgrUI>
         for (int i = 0; i < uis.Count; i++)
         {
             var ui = uis[i];
-            var b = Convert.ToBoolean(PlayerPrefs.GetString("ARROW_GET" + i, "false"));
-            ui.gameObject.SetActive(b);
+            ui.gameObject.SetActive(Convert.ToBoolean(PlayerPrefs.GetString("ARROW_GET" + i, "false")));
         }
 
         Set();

@@ -33,8 +33,7 @@ public class ArrowSCBtnMgrUI : MonoBehaviour
 		for (int i = 0; i < uis.Count; i++)
 		{
 			// List position must equal the tier index for the key to match.
-			int index = i;
-			string key = "ARROW_GET" + index;
+			string key = "ARROW_GET" + i;
 			string value = PlayerPrefs.GetString(key);
 			bool isGet = !string.IsNullOrEmpty(value);
 			uis[i].gameObject.SetActive(isGet);

@@ -29,9 +29,8 @@ public class ArrowUpgradeMgrUI : SingletonMonoBehaviour<ArrowUpgradeMgrUI>
 	{
 		for(int i=0; i<uis.Count; i++)
 		{
-			int index = i;
 			// Keys by list position, so tier indices must equal their position in ArrowScript.
-			bool isGet = System.Convert.ToBoolean(PlayerPrefs.GetString("ARROW_GET" + index, "false"));
+			bool isGet = System.Convert.ToBoolean(PlayerPrefs.GetString("ARROW_GET" + i, "false"));
 			uis[i].gameObject.SetActive(isGet);
 		}
 	}

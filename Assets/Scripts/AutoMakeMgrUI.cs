@@ -12,9 +12,7 @@ public class AutoMakeMgrUI : SingletonMonoBehaviour<AutoMakeMgrUI>
     {
         image.fillAmount = 0;
         int lv = Singleton<UpgradeMgr>.Instance.GetLv(UpgradeType.AUTO_MAKE);
-        // This local hides the field, so the field is only set inside Active.
-        bool isActive = lv > 0;
-        if (isActive)
+        if (lv > 0)
             Active();
     }
 
@@ -43,8 +41,7 @@ public class AutoMakeMgrUI : SingletonMonoBehaviour<AutoMakeMgrUI>
                 // Makes one item per frame until Make returns false.
                 while(true)
                 {
-                    var b = InvenMakeUI.Instance.Make();
-                    if (!b) break;
+                    if (!InvenMakeUI.Instance.Make()) break;
                     yield return null;
                 }
             }

@@ -13,9 +13,7 @@ public class AutoMergeMgrUI : SingletonMonoBehaviour<AutoMergeMgrUI>
     {
         image.fillAmount = 0;
         int lv = Singleton<UpgradeMgr>.Instance.GetLv(UpgradeType.AUTO_MERGE);
-        // This local hides the field; only Active sets the field.
-        bool isActive = lv > 0;
-        if (isActive)
+        if (lv > 0)
             Active();
     }
 

@@ -86,8 +86,7 @@ public class BattleCharacter : BaseCharacter
         for (int i = 0; i < arr_stat.Length-1; i++)
         {
             StatInfo info = statinfo[i];
-            int id = int.Parse(arr_stat[i]);
-            info.lv = id;
+            info.lv = int.Parse(arr_stat[i]);
         }
         Singleton<StatMgr>.Instance.EquipApply(statinfo, this);
 
@@ -104,8 +103,7 @@ public class BattleCharacter : BaseCharacter
         for (int i = 0; i < arr_equip.Length-1; i++)
         {
             ItemInfo info = iteminfo[i];
-            int id = int.Parse(arr_equip[i]);
-            info.lv = id;
+            info.lv = int.Parse(arr_equip[i]);
         }
         Singleton<InvenMgr>.Instance.EquipApply(iteminfo, this);
 
@@ -120,8 +118,7 @@ public class BattleCharacter : BaseCharacter
         for (int i = 0; i < arr_relics.Length-1; ++i)
         {
             RelicsInfo info = relicsinfo[i];
-            int id = int.Parse(arr_relics[i]);
-            info.lv = id;
+            info.lv = int.Parse(arr_relics[i]);
         }
         Singleton<RelicsMgr>.Instance.EquipApply(relicsinfo, this);
     }

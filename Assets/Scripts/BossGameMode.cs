@@ -33,11 +33,9 @@ public class BossGameMode : BaseGameMode
 
         SingletonMonoBehaviour<AudioMgr>.Instance.EffectPlay("coin");
 
-        int rubyCnt = script.ruby;
-        SingletonMonoBehaviour<GameOption>.Instance.AddRuby(rubyCnt);
+        SingletonMonoBehaviour<GameOption>.Instance.AddRuby(script.ruby);
         SingletonMonoBehaviour<UImgr>.Instance.GetGold();
-        int emeraldCnt = script.emerald;
-        SingletonMonoBehaviour<GameOption>.Instance.AddEmerald(emeraldCnt);
+        SingletonMonoBehaviour<GameOption>.Instance.AddEmerald(script.emerald);
 
 
         Clear();

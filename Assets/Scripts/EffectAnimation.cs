@@ -64,8 +64,7 @@ public class EffectAnimation : MonoBehaviour
 
         if (isRandXZ)
         {
-            var m = new Vector3();
-            m = move;
+            var m = move;
             // Runs after isDest, so it replaces the x and z of the aimed direction and keeps only
             // y.
             var x = Util.Rand(-randXZ.x, randXZ.x);

@@ -278,9 +278,8 @@ public class GoogleCloudSaveLoadMgr : Singleton<GoogleCloudSaveLoadMgr>
     {
         CloudValueClass clearInfo = new CloudValueClass();
         clearInfo.Save();
-        string temp = JsonUtility.ToJson(clearInfo);
 
-        return temp;
+        return JsonUtility.ToJson(clearInfo);
     }
 
     public void Test()
@@ -313,12 +312,9 @@ public class GoogleCloudSaveLoadMgr : Singleton<GoogleCloudSaveLoadMgr>
         UpgradeMgr upgrade = Singleton<UpgradeMgr>.Instance;
         upgrade = tempClass.upgrade;
         upgrade.Load();
-        CloudGameOption option = tempClass.option;
-        option.Load();
-        CloudInApp inapp = tempClass.inapp;
-        inapp.Load();
-        CloudEtc etc = tempClass.etc;
-        etc.Load();
+        tempClass.option.Load();
+        tempClass.inapp.Load();
+        tempClass.etc.Load();
 
         SingletonMonoBehaviour<Main>.Instance.LoadMain();
     }

@@ -90,8 +90,7 @@ public class InvenMgr : Singleton<InvenMgr>
 		equips = new ItemInfo[Enum.GetValues(typeof(ItemParts)).Length];
 		for (int i = 0; i < equips.Length; i++)
 		{
-			ItemInfo info = new ItemInfo();
-			equips[i] = info;
+			equips[i] = new ItemInfo();
 			equips[i].parts = (ItemParts)i;
 			equips[i].index = PlayerPrefs.GetInt("EQUIP_INDEX" + i);
 			equips[i].lv = PlayerPrefs.GetInt("EQUIP_LV" + i);
@@ -101,8 +100,7 @@ public class InvenMgr : Singleton<InvenMgr>
 		int count = Singleton<ScriptMgr>.Instance.ArrowScript.Count;
 		for (int i = 0; i < count; i++)
 		{
-			int c = PlayerPrefs.GetInt("ARROW_COUNT" + i);
-			arrowList.Add(c);
+			arrowList.Add(PlayerPrefs.GetInt("ARROW_COUNT" + i));
 		}
 	}
 
@@ -111,8 +109,7 @@ public class InvenMgr : Singleton<InvenMgr>
 		// Highest tier that holds at least one arrow, or the first tier when none does.
 		int index = Math.Max(arrowList.FindLastIndex(a => a > 0), 0);
 
-		ArrowScript script = Singleton<ScriptMgr>.Instance.ArrowScript[index];
-		return script;
+		return Singleton<ScriptMgr>.Instance.ArrowScript[index];
 	}
 
 	/// <summary>

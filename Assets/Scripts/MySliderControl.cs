@@ -25,9 +25,8 @@ public class MySliderControl : MonoBehaviour
     {
         mySlider.value = v;
         if (perText != null) {
-            float a = v * 100.0f;
-            var b = (int)a;
-            perText.text = b+"%";
+            float percent = v * 100.0f;
+            perText.text = (int)percent + "%";
         }
     }
     public Text perText;

@@ -15,8 +15,7 @@ public class NotifyMgr : SingletonMonoBehaviour<NotifyMgr>
 
 		// A missing or empty stored time shows the attendance panel.
 		string s = PlayerPrefs.GetString("ATTENDANCE_CHECK");
-		bool b = string.IsNullOrEmpty(s);
-		if (b)
+		if (string.IsNullOrEmpty(s))
 		{
 			attendanceCheck.gameObject.SetActive(true);
 

@@ -52,8 +52,7 @@ public class QuestMgrUI : SingletonMonoBehaviour<QuestMgrUI>
     /// </summary>
     public void CheckNotify()
     {
-        bool value = uis.Exists(u => u.IsComplete());
-        if (value)
+        if (uis.Exists(u => u.IsComplete()))
         {
             SingletonMonoBehaviour<NotifyMgr>.Instance.Active(NotifyType.QUEST);
         }

@@ -33,9 +33,8 @@ public class RelicsMgr : Singleton<RelicsMgr>
     {
         for (int i = 0; i < invens.Length; i++)
         {
-            var n = i;
-            RelicsInfo info = invens[n];
-            PlayerPrefs.SetInt("RELICE_LV" + n, info.lv);
+            RelicsInfo info = invens[i];
+            PlayerPrefs.SetInt("RELICE_LV" + i, info.lv);
         }
         PlayerPrefs.Save();
     }
@@ -49,10 +48,9 @@ public class RelicsMgr : Singleton<RelicsMgr>
         invens = new RelicsInfo[arrLen];
         for (int i = 0; i < invens.Length; i++)
         {
-            var n = i;
             RelicsInfo info = new RelicsInfo();
-            info.index = n;
-            info.lv = PlayerPrefs.GetInt("RELICE_LV" + n, 0);
+            info.index = i;
+            info.lv = PlayerPrefs.GetInt("RELICE_LV" + i, 0);
             invens[i] = info;
         }
     }
@@ -68,8 +66,7 @@ public class RelicsMgr : Singleton<RelicsMgr>
         RelicsInfo info = invens[index];
         RelicsScript script = Singleton<ScriptMgr>.Instance.RelicsScript[index];
 
-        float ab = script.list[0].value + ((info.lv - 1) * script.list[0].value);
-        return ab;
+        return script.list[0].value + ((info.lv - 1) * script.list[0].value);
     }
 
     /// <summary>

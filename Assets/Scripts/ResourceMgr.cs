@@ -6,7 +6,6 @@ public class ResourceMgr : SingletonMonoBehaviour<ResourceMgr>
         {
             // The path is relative to a Resources folder. A missing prefab loads null, and
             // Instantiate then throws.
-            var obj = Instantiate(Resources.Load(prefabName) as GameObject);
-            return obj;
+            return Instantiate(Resources.Load(prefabName) as GameObject);
         }
     }

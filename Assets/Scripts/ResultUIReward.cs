@@ -18,26 +18,22 @@ public class ResultUIReward : MonoBehaviour
 		this.sbGold.Length = 0;
 		if (gold > 0)
 		{
-			string s = string.Format("골드 {0}", gold.ToCalcValue());
-			this.sbGold.AppendLine(s);
+			this.sbGold.AppendLine(string.Format("골드 {0}", gold.ToCalcValue()));
 			GameOption.Instance.AddGold(gold);
 		}
 		if (ruby > 0)
 		{
-			string s2 = string.Format("루비 {0}", ruby.ToCalcValue());
-			this.sbGold.AppendLine(s2);
+			this.sbGold.AppendLine(string.Format("루비 {0}", ruby.ToCalcValue()));
 			GameOption.Instance.AddRuby(ruby);
 		}
 		if (emerald > 0)
 		{
-			string s3 = string.Format("에메랄드 {0}", emerald.ToCalcValue());
-			this.sbGold.AppendLine(s3);
+			this.sbGold.AppendLine(string.Format("에메랄드 {0}", emerald.ToCalcValue()));
 			GameOption.Instance.AddEmerald(emerald);
 		}
 		if (dia > 0)
 		{
-			string s4 = string.Format("다이아 {0}", dia.ToCalcValue());
-			this.sbGold.AppendLine(s4);
+			this.sbGold.AppendLine(string.Format("다이아 {0}", dia.ToCalcValue()));
 			GameOption.Instance.AddDia(dia);
 		}
 

@@ -214,8 +214,7 @@ public class ScriptMgr : Singleton<ScriptMgr> {
 	public EffectScript GetEffect(int index) {
 
 		if (!effectScript.Exists((EffectScript script) => { return script.index == index; })) {
-			string s = index.ToString();
-			Debug.LogError("[GetEffect] Find Not script index : " + s);
+			Debug.LogError("[GetEffect] Find Not script index : " + index);
 			return new EffectScript();
 		}
 		return effectScript.Find((EffectScript script) => { return script.index == index; });
@@ -225,8 +224,7 @@ public class ScriptMgr : Singleton<ScriptMgr> {
 	public BuffScript GetBuff(int index) {
 
 		if (!buffScript.Exists((BuffScript script) => { return script.index == index; })) {
-			string s = index.ToString();
-			Debug.LogError("[GetBuff] Find Not script index : " + s);
+			Debug.LogError("[GetBuff] Find Not script index : " + index);
 			return new BuffScript();
 		}
 		return buffScript.Find((BuffScript script) => { return script.index == index; });
@@ -242,8 +240,7 @@ public class ScriptMgr : Singleton<ScriptMgr> {
 		List<SkillScript> script = new List<SkillScript>();
 
 		if (!skillMap.TryGetValue(index, out script)) {
-			string s = index.ToString();
-			Debug.LogError("[GetSkillScript] Find Not script index : " + s);
+			Debug.LogError("[GetSkillScript] Find Not script index : " + index);
 		}
 
 		return script;

@@ -126,8 +126,7 @@ public class SkillUI : MonoBehaviour
                 lockObj.SetActive(true);
                 List<SkillScript> list = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BASE);
                 SkillScript pre = list[script.index - 1];
-                string ss = string.Format("{0} {1}{2}" , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(pre.name) , Define.MAX_SKILL_LOCK_LV, SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("레벨"));
-                lockStr.text = ss;
+                lockStr.text = string.Format("{0} {1}{2}" , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(pre.name) , Define.MAX_SKILL_LOCK_LV, SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("레벨"));
             }
         }
     }

@@ -110,8 +110,7 @@ public class SkinInfoUI : MonoBehaviour
 
 			GameMgr.Instance.IngameInfoClear();
 
-			var stage = GameOption.Instance.stage;
-			GameOption.Instance.SetStage(stage);
+			GameOption.Instance.SetStage(GameOption.Instance.stage);
 
 			// Restart runs inside the fade-in callback, after pooled objects are released.
 			UImgr.Instance.FadeIn(() => {
@@ -155,8 +154,7 @@ public class SkinInfoUI : MonoBehaviour
 			float f = item.value + lv * item.add;
 			string prefix = Util.GetAbilityPrefix(item.type);
 			string s2 = Util.GetAbilitySuffix(item.type);
-			string s = string.Format("{0} : {1}{2}{3}", s1, prefix, f, LanguageMgr.Instance.GetLanguage(s2));
-			sbValue.AppendLine(s);
+			sbValue.AppendLine(string.Format("{0} : {1}{2}{3}", s1, prefix, f, LanguageMgr.Instance.GetLanguage(s2)));
 		}
 
 		valueStr.text = sbValue.ToString();

@@ -13,8 +13,7 @@ public class SpriteRandomMatch : SingletonMonoBehaviour<SpriteRandomMatch>
     public void OnClicked()
     {
         // The int overload excludes the upper bound, so indices stay within arr.
-        var result = Random.Range(0, arr.Length);
-        sr.sprite = arr[result];
+        sr.sprite = arr[Random.Range(0, arr.Length)];
     }
     
 }

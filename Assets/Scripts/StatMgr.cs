@@ -41,10 +41,7 @@ public class StatMgr : Singleton<StatMgr>
 	{
 		for (int i = 0; i < stats.Length; i++)
 		{
-			var index = i;
-			var temp = stats[index];
-
-			PlayerPrefs.SetInt("STAT_LV" + index, temp.lv);
+			PlayerPrefs.SetInt("STAT_LV" + i, stats[i].lv);
 		}
 
 		PlayerPrefs.Save();
@@ -79,9 +76,7 @@ public class StatMgr : Singleton<StatMgr>
 			for (int p = 0; p < list.Count; p++)
 			{
 				// stats[i] and StatScript row i match by position, and i is read as StatType.
-				float v = GetValue((StatType)i);
-				float f = v;
-				ItemUpstateMgr.Instance.UpState(charinfo, list[p].type, f, 1);
+				ItemUpstateMgr.Instance.UpState(charinfo, list[p].type, GetValue((StatType)i), 1);
 			}
 		}
 	}
@@ -98,8 +93,7 @@ public class StatMgr : Singleton<StatMgr>
 				// Every ability in a row uses the first ability's value and add. For example,
 				// value 5, add 1 and lv 4 gives 9.
 				float v = s.list[0].value + stat.lv * s.list[0].add;
-				float f = v;
-				ItemUpstateMgr.Instance.UpState(charinfo, list[p].type, f, 1);
+				ItemUpstateMgr.Instance.UpState(charinfo, list[p].type, v, 1);
 			}
 		}
 	}
@@ -109,9 +103,8 @@ public class StatMgr : Singleton<StatMgr>
 		int i = (int)type;
 		var stat = stats[i];
 		StatScript s = ScriptMgr.Instance.StatScript[i];
-		float v = s.list[0].value + stat.lv * s.list[0].add;
 
-		return v;
+		return s.list[0].value + stat.lv * s.list[0].add;
 	}
 
 	public void Upgrade(int index)
@@ -129,8 +122,7 @@ public class StatMgr : Singleton<StatMgr>
 		for (int i = 0; i < list.Count; i++)
 		{
 			// Only each ability's per-level add is applied to the player, not a recomputed total.
-			var f = list[i].add;
-			ItemUpstateMgr.Instance.UpState(player, list[i].type, f, 1);
+			ItemUpstateMgr.Instance.UpState(player, list[i].type, list[i].add, 1);
 
 			switch (list[i].type)
 			{

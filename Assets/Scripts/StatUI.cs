@@ -62,8 +62,6 @@ public class StatUI : MonoBehaviour
         for (int i = 0; i < script.list.Count; ++i)
         {
             AbilityScript info = script.list[i];
-            string key = Util.GetAbilityName(info.type);
-            string locale = LanguageMgr.Instance.GetLanguage(key);
 
             // Each ability value is base plus a fixed step per level: value 2, add 0.5, lv 4 gives
             // 4.

@@ -48,8 +48,7 @@ public class UpdateDB : SingletonMonoBehaviour<UpdateDB>
     IEnumerator StartRefreshDB()
     {
         WWWForm form = new WWWForm();
-        string id = string.Empty;
-        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
+        string id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         form.AddField("stat", stat);
         form.AddField("equip", equip);
@@ -75,8 +74,7 @@ public class UpdateDB : SingletonMonoBehaviour<UpdateDB>
     IEnumerator StartRefreshScore()
     {
         WWWForm form = new WWWForm();
-        string id = string.Empty;
-        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
+        string id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         
         WWW sendData = new WWW(scoreUrl, form);

@@ -63,8 +63,7 @@ public class UpgradeMgr : Singleton<UpgradeMgr>
         int index = (int)type;
         UpgradeInfo info = invens[index];
         UpgradeScript script = ScriptMgr.Instance.UpgradeScript[index];
-        float value = script.first + script.value * info.lv;
-        return value;
+        return script.first + script.value * info.lv;
     }
     /// <summary>
     /// Rolls from the rarest step down and returns the first that succeeds: 3, 2, 1, or 0 if none

@@ -91,9 +91,8 @@ public class UpgradeUI : MonoBehaviour
         gold = script.gold + System.Convert.ToInt32(script.gold * lv * script.multi);
         goldStr.text = gold.ToCalcValue();
 
-        UpgradeType upType = (UpgradeType)script.index;
         // Some upgrades change other panels, which are refreshed here right away.
-        switch (upType)
+        switch ((UpgradeType)script.index)
         {
             case UpgradeType.MAKE_COUNT:
             case UpgradeType.MAKE_TIME:

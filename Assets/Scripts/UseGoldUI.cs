@@ -31,9 +31,7 @@ public class UseGoldUI : MonoBehaviour
 	/// </summary>
 	private void OnClicked()
 	{
-		bool b = Util.UseGoldRewardType(gold, type);
-
-		func(b);
+		func(Util.UseGoldRewardType(gold, type));
 	}
 
 	/// <summary>

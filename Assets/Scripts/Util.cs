@@ -200,8 +200,7 @@ public static class Util
     }
     public static string GetAbilityPrefix(AbilityType type)
     {
-        string prefix = string.Empty;
-        return prefix;
+        return string.Empty;
     }
 	public static string GetAbilitySuffix(AbilityType type)
 	{
@@ -338,13 +337,11 @@ public static class Util
     }
     public static float Rand(float min, float max)
     {
-        float randomResult = UnityEngine.Random.Range(min, max);
-        return randomResult;
+        return UnityEngine.Random.Range(min, max);
     }
     public static int Rand(int min, int max)
     {
-        int randomResult = UnityEngine.Random.Range(min, max);
-        return randomResult;
+        return UnityEngine.Random.Range(min, max);
     }
 	public static Color ChangeAlpha(Color color, float alpha)
 	{

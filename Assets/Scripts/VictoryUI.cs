@@ -25,8 +25,7 @@ public class VictoryUI : MonoBehaviour
     {
         SingletonMonoBehaviour<AudioMgr>.Instance.OnButtonClicked();
         SingletonMonoBehaviour<GameOption>.Instance.mode = GameModeType.NORMAL;
-        int prevstage = SingletonMonoBehaviour<GameOption>.Instance.prevStage;
-        SingletonMonoBehaviour<GameOption>.Instance.SetStage(prevstage);
+        SingletonMonoBehaviour<GameOption>.Instance.SetStage(SingletonMonoBehaviour<GameOption>.Instance.prevStage);
         SingletonMonoBehaviour<Main>.Instance.LoadingScene("ingame");
     }
 }

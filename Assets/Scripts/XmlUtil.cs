@@ -7,9 +7,7 @@ public static class XmlUtil
 {
     public static int IntParser(string str)
     {
-        int value = 0;
-        value = int.Parse(str, CultureInfo.InvariantCulture);
-        return value;
+        return int.Parse(str, CultureInfo.InvariantCulture);
     }
     public static Vector3 Vec3Parser(string str)
     {
@@ -51,7 +49,7 @@ public static class XmlUtil
         // ','를 기준으로 배열을 구성함
         string[] sArray = str.Split(',');
 
-        Vector3 result = new Vector2(
+        Vector2 result = new Vector2(
             float.Parse(sArray[0], CultureInfo.InvariantCulture),
             float.Parse(sArray[1], CultureInfo.InvariantCulture));
 
