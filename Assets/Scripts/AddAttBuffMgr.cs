@@ -45,14 +45,14 @@ public class AddAttBuffMgr : MonoBehaviour
 	public void Remove(BuffType type)
 	{
 		// Only the first entry of that type is removed.
-		AddAttBuff a = buffList.Find(delegate(AddAttBuff buff)
+		AddAttBuff found = buffList.Find(delegate(AddAttBuff buff)
 		                          {
 			return buff.type == type;
 		});
-		if (a != null)
+		if (found != null)
 		{
-			a.DeActive();
-			buffList.Remove(a);
+			found.DeActive();
+			buffList.Remove(found);
 		}
 	}
 	public void Clear()
@@ -71,7 +71,7 @@ public class AddAttBuffMgr : MonoBehaviour
 		bscript.time = time;
 		AddAttBuff buff = new AddAttBuff(bscript, owner);
 		//이미 적용중이면 시간을 갱신한다..
-		AddAttBuff a = buffList.Find(delegate(AddAttBuff _buff)
+		AddAttBuff found = buffList.Find(delegate(AddAttBuff _buff)
 		                  {
 			// A match needs the same index, value and time. A buff that differs in any of these is
 			// kept as a separate entry.
@@ -79,9 +79,9 @@ public class AddAttBuffMgr : MonoBehaviour
 			        _buff.script.value == buff.script.value
 			        && _buff.script.time == buff.script.time );
 		});
-		if (a != null)
+		if (found != null)
 		{
-			a.time = buff.script.time;
+			found.time = buff.script.time;
 		}
 		else
 		{
@@ -92,15 +92,15 @@ public class AddAttBuffMgr : MonoBehaviour
 	{
 		AddAttBuff buff = new AddAttBuff(script, owner);
 		//이미 적용중이면 시간을 갱신한다..
-		AddAttBuff a = buffList.Find(delegate(AddAttBuff _buff)
+		AddAttBuff found = buffList.Find(delegate(AddAttBuff _buff)
 		                         {
 			return (_buff.script.index == buff.script.index &&
 			        _buff.script.value == buff.script.value
 			        && _buff.script.time == buff.script.time );
 		});
-		if (a != null)
+		if (found != null)
 		{
-			a.time = buff.script.time;
+			found.time = buff.script.time;
 		}
 		else
 		{

@@ -26,13 +26,13 @@ public class ArrRandPosTimeEffect : MonoBehaviour
         {
             for (int i = 0; i < effects.Length; i++)
             {
-                GameObject move = effects[i];
-                move.SetActive(true);
+                GameObject effect = effects[i];
+                effect.SetActive(true);
                 Vector3 position = Vector3.zero;
                 position.x = Util.Rand(min.x, max.x);
                 position.y = Util.Rand(min.y, max.y);
                 position.z = Util.Rand(min.z, max.z);
-                move.transform.position = position;
+                effect.transform.position = position;
                 // Waits 0 to 0.3 s before the next effect, so the effects do not all appear on the
                 // same frame.
                 var wait = Util.Rand(0.0f, 0.3f);

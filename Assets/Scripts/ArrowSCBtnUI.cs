@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Rerolls a tier's special ability for gems. gold holds the gem price, fixed at 5.
+/// Rerolls a tier's special ability for gems. diaPrice holds the gem price, fixed at 5.
 /// </summary>
 public class ArrowSCBtnUI : MonoBehaviour
 {
@@ -16,7 +16,7 @@ public class ArrowSCBtnUI : MonoBehaviour
 
 	ArrowScript script;
 
-	int gold = 5;
+	int diaPrice = 5;
 
 	void Awake()
 	{
@@ -24,7 +24,7 @@ public class ArrowSCBtnUI : MonoBehaviour
 			OnClicked();
 		});
 
-		goldStr.text = gold.ToCalcValue();
+		goldStr.text = diaPrice.ToCalcValue();
 		LanguageMgr.OnChangeLanguage += ChangeLanguage;
 	}
 
@@ -72,12 +72,12 @@ public class ArrowSCBtnUI : MonoBehaviour
 	void OnClicked()
 	{
 		// dia is the gem balance. With too few gems the ability stays unchanged.
-		if(SingletonMonoBehaviour<GameOption>.Instance.dia < gold)
+		if(SingletonMonoBehaviour<GameOption>.Instance.dia < diaPrice)
 		{
 			return;
 		}
 
-		SingletonMonoBehaviour<GameOption>.Instance.AddDia(-gold);
+		SingletonMonoBehaviour<GameOption>.Instance.AddDia(-diaPrice);
 
 		SingletonMonoBehaviour<AudioMgr>.Instance.EffectPlay("itemGet");
 		SingletonMonoBehaviour<EffectMgr>.Instance.Launch(EffDefine.CONFETTI_BLAST, Vector3.zero);

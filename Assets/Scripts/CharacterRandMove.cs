@@ -9,7 +9,7 @@ public class CharacterRandMove : MonoBehaviour
 
 	private float time;
 
-	Quaternion v3Rotation;
+	Quaternion targetRotation;
 
 	Vector3 view = Vector3.forward;
 
@@ -31,7 +31,7 @@ public class CharacterRandMove : MonoBehaviour
 
 		// 방향 돌리기.
 		
-		transform.rotation = Quaternion.Lerp(transform.rotation, v3Rotation, 0.1f);
+		transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, 0.1f);
 	}
 
 	void Rotate()
@@ -39,11 +39,11 @@ public class CharacterRandMove : MonoBehaviour
 
 		// The rotation is about Y and the movement starts along forward, so this wanders in the XZ
 		// plane. Each frame the rotation moves 10% toward the target.
-		v3Rotation = Quaternion.Euler(0.0f, Util.Rand(0, 360), 0.0f);
+		targetRotation = Quaternion.Euler(0.0f, Util.Rand(0, 360), 0.0f);
 
 		Vector3 viewDir = Vector3.forward;
 
-		view =  v3Rotation * viewDir;
+		view =  targetRotation * viewDir;
 
 		
 	}

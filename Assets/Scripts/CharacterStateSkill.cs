@@ -15,30 +15,30 @@ public class CharacterStateSkill : State
 	/// </summary>
 	public override void Enter(object[] ar = null) {
 
-		SkillScript safe = ar[0] as SkillScript;
+		SkillScript skill = ar[0] as SkillScript;
 
 		owner.AttEnd();
 
 		// 코스튬 애니메이션 스킬 변경 없이 호출하는 오류 해결
-		owner.ChangeSkill(safe);
+		owner.ChangeSkill(skill);
 
 		// Camera.main must have a ShakePosition component when isShake is set.
-		if(safe.isShake == true)
+		if(skill.isShake == true)
 			Camera.main.GetComponent<ShakePosition>().Shake();
 
-		if (safe.projectile >= 0 && safe.directProj == true)
-			owner.LaunchProjectile(safe, safe.projectile);
+		if (skill.projectile >= 0 && skill.directProj == true)
+			owner.LaunchProjectile(skill, skill.projectile);
 
-		if (safe.buff >= 0)
-			owner.LaunchBuff(safe);
+		if (skill.buff >= 0)
+			owner.LaunchBuff(skill);
 
-		if (safe.effect >= 0)
-			SingletonMonoBehaviour<EffectMgr>.Instance.Launch(safe.effect, owner);
+		if (skill.effect >= 0)
+			SingletonMonoBehaviour<EffectMgr>.Instance.Launch(skill.effect, owner);
 
 		// With a duration of zero or less, time is zero and the first Update goes back to IDLE.
 		time = 0.0f;
-		if (safe.duration > 0.0f) {
-			time = safe.duration;
+		if (skill.duration > 0.0f) {
+			time = skill.duration;
 		}
 	}
 

@@ -27,8 +27,8 @@ public class DefenseGameMode : BaseGameMode
         string stageLan = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("단계");
         // Stage is zero-based but shown one-based; stage 0 shows the number 1, with no space
         // between the number and the step label.
-        string testStage = string.Format("{0} {1}{2}", defenseLan, stage + 1, stageLan);
-        SingletonMonoBehaviour<StageMgr>.Instance.SetStageName(testStage);
+        string stageName = string.Format("{0} {1}{2}", defenseLan, stage + 1, stageLan);
+        SingletonMonoBehaviour<StageMgr>.Instance.SetStageName(stageName);
         SingletonMonoBehaviour<BoxSpawnMgr>.Instance.Stop();
         SingletonMonoBehaviour<UImgr>.Instance.ActiveBossHpbar(false);
         SingletonMonoBehaviour<UImgr>.Instance.ActiveUserPanel(0);

@@ -113,7 +113,7 @@ public class Effect : MonoBehaviour
         {
             SingletonMonoBehaviour<EffectMgr>.Instance.RemoveOwnerEff(this);
         }
-        var effect = SingletonMonoBehaviour<ObjectPoolMgr>.Instance.effectList[script.index];
-        effect.ReleaseObject(gameObject);
+        var pool = SingletonMonoBehaviour<ObjectPoolMgr>.Instance.effectList[script.index];
+        pool.ReleaseObject(gameObject);
     }
 }

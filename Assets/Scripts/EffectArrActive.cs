@@ -27,15 +27,15 @@ public class EffectArrActive : MonoBehaviour
             // late.
             var wait = Util.Rand(0.0f, 0.3f);
             yield return new WaitForSeconds(wait);
-            GameObject move = effects[i];
+            GameObject effect = effects[i];
             if (isRandPos)
             {
                 var rand = UnityEngine.Random.insideUnitSphere * radius;
                 // Scatter stays in the local XY plane.
                 rand.z = 0.0f;
-                move.transform.localPosition = rand;
+                effect.transform.localPosition = rand;
             }
-            move.SetActive(true);
+            effect.SetActive(true);
         }
     }
 

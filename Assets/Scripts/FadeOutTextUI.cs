@@ -5,13 +5,13 @@ using UnityEngine.UI;
 
 public class FadeOutTextUI : MonoBehaviour
 {
-    Text image;
+    Text text;
     public float speed;
     bool isIng;
 
     void Awake()
     {
-        image = GetComponent<Text>();
+        text = GetComponent<Text>();
     }
 
     public void NotifyMsg(string str)
@@ -20,7 +20,7 @@ public class FadeOutTextUI : MonoBehaviour
         // While a fade runs, new messages are ignored and the current text keeps fading.
         if (!isIng)
         {
-            image.text = str;
+            text.text = str;
             StartCoroutine(StartFade());
         }
         isIng = true;
@@ -32,19 +32,19 @@ public class FadeOutTextUI : MonoBehaviour
     private void OnDisable()
     {
         isIng = false;
-        Color color = image.color;
+        Color color = text.color;
         color.a = 1;
-        image.color = color;
+        text.color = color;
     }
 
     IEnumerator StartFade()
     {
-        var color = image.color;
+        var color = text.color;
         while (true)
         {
             // Alpha drops by speed per second; speed 2 fades from 1 to 0 in half a second.
             color.a -= speed * Time.deltaTime;
-            image.color = color;
+            text.color = color;
             if (color.a <= 0)
             {
                 gameObject.SetActive(false);

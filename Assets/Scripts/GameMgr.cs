@@ -197,7 +197,7 @@ public class GameMgr : SingletonMonoBehaviour<GameMgr>
     /// <summary>
     /// Routes a death by uniqueId without removing the character from either list.
     /// </summary>
-    public void OnDie(BaseCharacter player)
+    public void OnDie(BaseCharacter character)
     {
         // Deaths arriving outside an active game, such as during a fade or after a clear, are
         // ignored.
@@ -205,14 +205,14 @@ public class GameMgr : SingletonMonoBehaviour<GameMgr>
         {
             return;
         }
-        var player_ = playerList.Find(n => n.uniqueId == player.uniqueId);
-        if (player_)
+        var listed = playerList.Find(n => n.uniqueId == character.uniqueId);
+        if (listed)
         {
-            StageMgr.Instance.PlayerDie(player);
+            StageMgr.Instance.PlayerDie(character);
         }
         else
         {
-            StageMgr.Instance.NpcDie(player);
+            StageMgr.Instance.NpcDie(character);
         }
     }
 

@@ -56,7 +56,7 @@ public class GameOption : SingletonMonoBehaviour<GameOption>
             // Blocks more Escape presses from stacking quit dialogs. It is cleared only when the
             // user declines.
             isEscape = true;
-            var dia = new DialogDataConfirm(
+            var dialog = new DialogDataConfirm(
                 SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("종료"),
                 SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("종료 하시겠습니까?"),
                 yn =>
@@ -70,7 +70,7 @@ public class GameOption : SingletonMonoBehaviour<GameOption>
                         isEscape = false;
                     }
                 });
-            DialogManager.Instance.Push(dia);
+            DialogManager.Instance.Push(dialog);
         }
     }
 

@@ -276,45 +276,45 @@ public class GoogleCloudSaveLoadMgr : Singleton<GoogleCloudSaveLoadMgr>
 
     public string Save()
     {
-        CloudValueClass clearInfo = new CloudValueClass();
-        clearInfo.Save();
+        CloudValueClass cloudValue = new CloudValueClass();
+        cloudValue.Save();
 
-        return JsonUtility.ToJson(clearInfo);
+        return JsonUtility.ToJson(cloudValue);
     }
 
     public void Test()
     {
-        CloudValueClass clearInfo = new CloudValueClass();
-        clearInfo.Save();
-        string temp = JsonUtility.ToJson(clearInfo);
-        byte[] temp1 = Encoding.UTF8.GetBytes(temp);
+        CloudValueClass cloudValue = new CloudValueClass();
+        cloudValue.Save();
+        string json = JsonUtility.ToJson(cloudValue);
+        byte[] utf8Bytes = Encoding.UTF8.GetBytes(json);
 
-        string temp2 = Encoding.Default.GetString(temp1);
-        Load(temp2);
+        string decoded = Encoding.Default.GetString(utf8Bytes);
+        Load(decoded);
     }
 
     public void Load(string receive)
     {
-        CloudValueClass tempClass = JsonUtility.FromJson<CloudValueClass>(receive);
+        CloudValueClass loaded = JsonUtility.FromJson<CloudValueClass>(receive);
 
         InvenMgr inven = Singleton<InvenMgr>.Instance;
-        inven = tempClass.inven;
+        inven = loaded.inven;
         inven.Load();
         RelicsMgr relics = Singleton<RelicsMgr>.Instance;
-        relics = tempClass.relics;
+        relics = loaded.relics;
         relics.Load();
         StatMgr stats = Singleton<StatMgr>.Instance;
-        stats = tempClass.stats;
+        stats = loaded.stats;
         stats.Load();
         QuestMgr quest = Singleton<QuestMgr>.Instance;
-        quest = tempClass.quest;
+        quest = loaded.quest;
         quest.Load();
         UpgradeMgr upgrade = Singleton<UpgradeMgr>.Instance;
-        upgrade = tempClass.upgrade;
+        upgrade = loaded.upgrade;
         upgrade.Load();
-        tempClass.option.Load();
-        tempClass.inapp.Load();
-        tempClass.etc.Load();
+        loaded.option.Load();
+        loaded.inapp.Load();
+        loaded.etc.Load();
 
         SingletonMonoBehaviour<Main>.Instance.LoadMain();
     }

@@ -118,18 +118,18 @@ public class InvenMgr : Singleton<InvenMgr>
 	/// </summary>
 	public bool IsVliadAddArrow()
 	{
-		int x = System.Convert.ToInt32(Singleton<UpgradeMgr>.Instance.GetValue(UpgradeType.INVEN_COUNT));
-		return CurrInven() < x;
+		int max = System.Convert.ToInt32(Singleton<UpgradeMgr>.Instance.GetValue(UpgradeType.INVEN_COUNT));
+		return CurrInven() < max;
 	}
 
 	public int CurrInven()
 	{
-		int x = 0;
+		int total = 0;
 		for (int i = 0; i < arrowList.Count; i++)
 		{
-			x += arrowList[i];
+			total += arrowList[i];
 		}
-		return x;
+		return total;
 	}
 
 	public ItemInfo GetInfo(ItemParts parts)

@@ -58,8 +58,8 @@ public class LockTimerUI : MonoBehaviour
     {
         // A non-empty stored date means a lock is active, so the button is disabled and the timer
         // shown.
-        string a = PlayerPrefs.GetString(str);
-        bool t = !string.IsNullOrEmpty(a);
+        string savedTime = PlayerPrefs.GetString(str);
+        bool isLocked = !string.IsNullOrEmpty(savedTime);
 
         // Init may run before Awake has cached the button.
         if (null == btn && connectBtn)
@@ -68,26 +68,26 @@ public class LockTimerUI : MonoBehaviour
         }
 
         
-        btn.enabled = !t;
-        timerObj.SetActive(t);
+        btn.enabled = !isLocked;
+        timerObj.SetActive(isLocked);
 
 
-        if (t)
+        if (isLocked)
         {
             // Parses with the current culture, the same one ToString used in Save.
-            lastDateTime = DateTime.Parse(a);
+            lastDateTime = DateTime.Parse(savedTime);
             timecheck = true;
         }
     }
 
     void CheckTime()
     {
-        TimeSpan temp = lastDateTime - DateTime.Now;
+        TimeSpan remain = lastDateTime - DateTime.Now;
         // Shows whole seconds with group separators. For example, 1234.6 seconds left shows 1,235.
-        time.text = temp.TotalSeconds.ToString("N0");
+        time.text = remain.TotalSeconds.ToString("N0");
         time.text += SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("초");
         // Once the moment passes, clears the key so later Check calls find no lock.
-        if (temp.TotalSeconds <= 0f)
+        if (remain.TotalSeconds <= 0f)
         {
             timerObj.SetActive(false);
             time.text = string.Empty;

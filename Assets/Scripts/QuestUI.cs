@@ -26,7 +26,7 @@ public class QuestUI : MonoBehaviour
     /// <summary>
     /// Reward multiplier; it stays 1 except while the ad-success callback runs.
     /// </summary>
-    private int adAddGold = 1;
+    private int rewardMultiplier = 1;
 
     public void Init(int _id, QuestScript _script)
     {
@@ -75,9 +75,9 @@ public class QuestUI : MonoBehaviour
     {
         SingletonMonoBehaviour<UnityAdsRewarded>.Instance.OnShowAds(() =>
         {
-            adAddGold = 2;
+            rewardMultiplier = 2;
             OnClicked();
-            adAddGold = 1;
+            rewardMultiplier = 1;
         },
         () =>
         {
@@ -108,10 +108,10 @@ public class QuestUI : MonoBehaviour
         switch (script.type)
         {
             case RewardType.GOLD:
-                SingletonMonoBehaviour<GameOption>.Instance.AddGold(script.reward * adAddGold * multi);
+                SingletonMonoBehaviour<GameOption>.Instance.AddGold(script.reward * rewardMultiplier * multi);
                 break;
             case RewardType.RUBY:
-                SingletonMonoBehaviour<GameOption>.Instance.AddRuby(script.reward * adAddGold * multi);
+                SingletonMonoBehaviour<GameOption>.Instance.AddRuby(script.reward * rewardMultiplier * multi);
                 break;
         }
 

@@ -33,8 +33,8 @@ public class RankingMgrUI : MonoBehaviour
 			return;
 		}
 		
-		// This local max shadows the field and counts shown rows, stopping at this.max (10).
-		int max = 0;
+		// Counts shown rows, stopping at this.max (10).
+		int shown = 0;
 
 		for (int i = 0; i < list.Count; i++)
 		{
@@ -54,16 +54,15 @@ public class RankingMgrUI : MonoBehaviour
 			string score = string.Format("{0} {1}", info.win, LanguageMgr.Instance.GetLanguage("승"));
 			uis[i].Init(info.id, score, i);
 
-			max += 1;
+			shown += 1;
 
-			if (max >= this.max)
+			if (shown >= this.max)
 			{
 				break;
 			}
 		}
 
-		string myname = string.Empty;
-		myname = GPGSLoginMgr.Instance.GetNameGPGS();
+		string myname = GPGSLoginMgr.Instance.GetNameGPGS();
 
 		// The player's own rank is searched across the whole list, not only the shown rows, by
 		// matching the GPGS name.

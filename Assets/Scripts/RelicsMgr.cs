@@ -83,8 +83,8 @@ public class RelicsMgr : Singleton<RelicsMgr>
             var listscript = script.list;
             for (int j = 0; j < listscript.Count; j++)
             {
-                var ss = listscript[j];
-                Singleton<ItemUpstateMgr>.Instance.UpState(charinfo, ss.type, ss.value , info.lv);
+                var ability = listscript[j];
+                Singleton<ItemUpstateMgr>.Instance.UpState(charinfo, ability.type, ability.value , info.lv);
             }
         }
     }
@@ -103,8 +103,8 @@ public class RelicsMgr : Singleton<RelicsMgr>
             var listscript = script.list;
             for (int j = 0; j < listscript.Count; j++)
             {
-                var ss = listscript[j];
-                Singleton<ItemUpstateMgr>.Instance.UpState(charinfo, ss.type, ss.value , info.lv);
+                var ability = listscript[j];
+                Singleton<ItemUpstateMgr>.Instance.UpState(charinfo, ability.type, ability.value , info.lv);
             }
         }
     }
@@ -122,15 +122,15 @@ public class RelicsMgr : Singleton<RelicsMgr>
         Player player = SingletonMonoBehaviour<GameMgr>.Instance.GetPlayer();
 
         RelicsInfo item = invens[index];
-        RelicsScript info = Singleton<ScriptMgr>.Instance.RelicsScript[item.index];
+        RelicsScript script = Singleton<ScriptMgr>.Instance.RelicsScript[item.index];
 
-        var listscript = info.list;
+        var listscript = script.list;
         for (int j = 0; j < listscript.Count; j++)
         {
-             var ss = listscript[j];
+             var ability = listscript[j];
              // Passing level 1 adds only this upgrade's increment; stats from earlier levels are
              // already applied.
-             Singleton<ItemUpstateMgr>.Instance.UpState(player, ss.type, ss.value , 1);
+             Singleton<ItemUpstateMgr>.Instance.UpState(player, ability.type, ability.value , 1);
         }
 
 

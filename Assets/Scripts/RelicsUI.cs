@@ -94,11 +94,9 @@ public class RelicsUI : MonoBehaviour
         {
             var item = script.list[i];
 
-            var n = Util.GetAbilityName(item.type);
-            var value = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(n);
+            var abilityName = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(Util.GetAbilityName(item.type));
             float newab = item.value + ((lv - 1) * item.value);
-            var s = Util.GetAbilitySuffix(item.type);
-            valueStr.text += (i > 0 ? "\n" : "") + string.Format("{0} : {1}{2}{3}", value, Util.GetAbilityPrefix(item.type), newab , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(s));
+            valueStr.text += (i > 0 ? "\n" : "") + string.Format("{0} : {1}{2}{3}", abilityName, Util.GetAbilityPrefix(item.type), newab , SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage(Util.GetAbilitySuffix(item.type)));
         }
 
         CheckMax();

@@ -57,17 +57,17 @@ public class XmlSerialize
         doc.XmlResolver = null;
         // Resources.Load returns null for a missing asset, and the .text access below then throws
         // NullReferenceException.
-        TextAsset PlayerData = (TextAsset)Resources.Load("Xml/" + addfolder + scriptName);
-        doc.LoadXml(PlayerData.text);
+        TextAsset table = (TextAsset)Resources.Load("Xml/" + addfolder + scriptName);
+        doc.LoadXml(table.text);
 
-        XmlNodeList mm = doc.SelectNodes("Root/info");
+        XmlNodeList rows = doc.SelectNodes("Root/info");
 
         // Children are matched to fields by position, not by name: child i sets field i in the
         // order GetFields returns them. Each info row needs one element per public field in that
         // order, and a row with more children than fields throws IndexOutOfRangeException.
         FieldInfo[] field = typeof(T).GetFields();
 
-        foreach (XmlNode node in mm)
+        foreach (XmlNode node in rows)
         {
             XmlNodeList childList = node.ChildNodes; // 이 스크립트의 각각의 정보
 
@@ -77,12 +77,12 @@ public class XmlSerialize
             {
                 // A comment or text child gives null here and the next line throws, so info rows
                 // must hold only elements.
-                XmlElement a = childList[i] as XmlElement;
+                XmlElement element = childList[i] as XmlElement;
 
                 // The value is read from an attribute named after its own element, e.g. <hp
                 // hp="1000"/>. GetAttribute returns an empty string when the attribute is absent,
                 // and int, float, bool and enum fields reject that.
-                string str = a.GetAttribute(a.Name);
+                string str = element.GetAttribute(element.Name);
 
                 if (str == null)
                 {
@@ -168,19 +168,19 @@ public class ScriptLoader
         doc.XmlResolver = null;
         XmlSerialize serialize = new XmlSerialize();
         FieldInfo[] field = typeof(RelicsScript).GetFields();
-        TextAsset PlayerData = (TextAsset)Resources.Load("Xml/RelicsScript");
-        doc.LoadXml(PlayerData.text);
+        TextAsset table = (TextAsset)Resources.Load("Xml/RelicsScript");
+        doc.LoadXml(table.text);
 
-        XmlNodeList mm = doc.SelectNodes("Root/RELICS");
+        XmlNodeList rows = doc.SelectNodes("Root/RELICS");
 
         // Each RELICS node yields one object, and all its info children write into that same
         // object. Scalar fields end with the last info's value, list entries accumulate, and a
         // node without info is added with only constructor defaults.
-        foreach (XmlNode node in mm)
+        foreach (XmlNode node in rows)
         {
             RelicsScript scrip = new RelicsScript();
-            XmlNodeList mm2 = node.SelectNodes("info");
-            foreach (XmlNode node2 in mm2)
+            XmlNodeList infos = node.SelectNodes("info");
+            foreach (XmlNode node2 in infos)
             {
                 foreach (FieldInfo eachField in field)
                 {
@@ -191,22 +191,22 @@ public class ScriptLoader
                         FieldInfo[] field2 = typeof(AbilityScript).GetFields();
                         // Each list child becomes one AbilityScript, with the same missing-element
                         // fallback applied to every ability field.
-                        XmlNodeList mm3 = node2.SelectNodes("list");
-                        foreach (XmlNode node3 in mm3)
+                        XmlNodeList abilities = node2.SelectNodes("list");
+                        foreach (XmlNode node3 in abilities)
                         {
                             AbilityScript script = new AbilityScript();
-                            foreach (FieldInfo field12 in field2)
+                            foreach (FieldInfo abilityField in field2)
                             {
-                                XmlNode node4 = node3.SelectSingleNode(field12.Name);
+                                XmlNode node4 = node3.SelectSingleNode(abilityField.Name);
                                 if (node4 == null)
                                 {
-                                    object value = field12.GetValue(script);
-                                    serialize.SetField(value.ToString(), field12, script);
+                                    object value = abilityField.GetValue(script);
+                                    serialize.SetField(value.ToString(), abilityField, script);
                                 }
                                 else
                                 {
                                     string text = node4.InnerText;
-                                    serialize.SetField(text, field12, script);
+                                    serialize.SetField(text, abilityField, script);
                                 }
                             }
                             scrip.list.Add(script);
@@ -237,38 +237,38 @@ public class ScriptLoader
         doc.XmlResolver = null;
         XmlSerialize serialize = new XmlSerialize();
         FieldInfo[] field = typeof(StatScript).GetFields();
-        TextAsset PlayerData = (TextAsset)Resources.Load("Xml/StatScript");
-        doc.LoadXml(PlayerData.text);
+        TextAsset table = (TextAsset)Resources.Load("Xml/StatScript");
+        doc.LoadXml(table.text);
 
-        XmlNodeList mm = doc.SelectNodes("Root/STAT");
+        XmlNodeList rows = doc.SelectNodes("Root/STAT");
 
-        foreach (XmlNode node in mm)
+        foreach (XmlNode node in rows)
         {
             StatScript scrip = new StatScript();
-            XmlNodeList mm2 = node.SelectNodes("info");
-            foreach (XmlNode node2 in mm2)
+            XmlNodeList infos = node.SelectNodes("info");
+            foreach (XmlNode node2 in infos)
             {
                 foreach (FieldInfo eachField in field)
                 {
                     if (eachField.FieldType.ToString() == "System.Collections.Generic.List`1[AbilityScript]")
                     {
                         FieldInfo[] field2 = typeof(AbilityScript).GetFields();
-                        XmlNodeList mm3 = node2.SelectNodes("list");
-                        foreach (XmlNode node3 in mm3)
+                        XmlNodeList abilities = node2.SelectNodes("list");
+                        foreach (XmlNode node3 in abilities)
                         {
                             AbilityScript script = new AbilityScript();
-                            foreach (FieldInfo field12 in field2)
+                            foreach (FieldInfo abilityField in field2)
                             {
-                                XmlNode node4 = node3.SelectSingleNode(field12.Name);
+                                XmlNode node4 = node3.SelectSingleNode(abilityField.Name);
                                 if (node4 == null)
                                 {
-                                    object value = field12.GetValue(script);
-                                    serialize.SetField(value.ToString(), field12, script);
+                                    object value = abilityField.GetValue(script);
+                                    serialize.SetField(value.ToString(), abilityField, script);
                                 }
                                 else
                                 {
                                     string text = node4.InnerText;
-                                    serialize.SetField(text, field12, script);
+                                    serialize.SetField(text, abilityField, script);
                                 }
                             }
                             scrip.list.Add(script);
@@ -299,20 +299,20 @@ public class ScriptLoader
         doc.XmlResolver = null;
         XmlSerialize serialize = new XmlSerialize();
         FieldInfo[] field = typeof(ItemScript).GetFields();
-        TextAsset PlayerData = (TextAsset)Resources.Load("Xml/itemScript");
-        doc.LoadXml(PlayerData.text);
+        TextAsset table = (TextAsset)Resources.Load("Xml/itemScript");
+        doc.LoadXml(table.text);
 
-        XmlNodeList mm = doc.SelectNodes("Root/ITEM");
+        XmlNodeList rows = doc.SelectNodes("Root/ITEM");
 
-        foreach (XmlNode node in mm)
+        foreach (XmlNode node in rows)
         {
             ItemSet set = new ItemSet();
             // Every ITEM node must have an index child, and its text becomes the set's ItemParts.
             // ItemScript.parts is read from each entry separately, not copied from this value.
             set.type = XmlUtil.EnumParser<ItemParts>(node.SelectSingleNode("index").InnerText);
 
-            XmlNodeList mm2 = node.SelectNodes("list");
-            foreach (XmlNode node2 in mm2)
+            XmlNodeList lists = node.SelectNodes("list");
+            foreach (XmlNode node2 in lists)
             {
                 ItemScript scrip = new ItemScript();
                 foreach (FieldInfo eachField in field)
@@ -322,22 +322,22 @@ public class ScriptLoader
                         FieldInfo[] field2 = typeof(AbilityScript).GetFields();
                         // Item abilities are read from children named abliityList, spelled this
                         // way, not abilityList.
-                        XmlNodeList mm3 = node2.SelectNodes("abliityList");
-                        foreach (XmlNode node3 in mm3)
+                        XmlNodeList abilities = node2.SelectNodes("abliityList");
+                        foreach (XmlNode node3 in abilities)
                         {
                             AbilityScript script = new AbilityScript();
-                            foreach (FieldInfo field12 in field2)
+                            foreach (FieldInfo abilityField in field2)
                             {
-                                XmlNode node4 = node3.SelectSingleNode(field12.Name);
+                                XmlNode node4 = node3.SelectSingleNode(abilityField.Name);
                                 if (node4 == null)
                                 {
-                                    object value = field12.GetValue(script);
-                                    serialize.SetField(value.ToString(), field12, script);
+                                    object value = abilityField.GetValue(script);
+                                    serialize.SetField(value.ToString(), abilityField, script);
                                 }
                                 else
                                 {
                                     string text = node4.InnerText;
-                                    serialize.SetField(text, field12, script);
+                                    serialize.SetField(text, abilityField, script);
                                 }
                             }
                             scrip.abilityList.Add(script);
@@ -370,38 +370,38 @@ public class ScriptLoader
         XmlSerialize serialize = new XmlSerialize();
         FieldInfo[] field = typeof(CharScript).GetFields();
         // scriptStr picks the Resources file, so several character tables can share this layout.
-        TextAsset PlayerData = (TextAsset)Resources.Load("Xml/" + scriptStr);
-        doc.LoadXml(PlayerData.text);
+        TextAsset table = (TextAsset)Resources.Load("Xml/" + scriptStr);
+        doc.LoadXml(table.text);
 
-        XmlNodeList mm = doc.SelectNodes("Root/CHARACTER");
+        XmlNodeList rows = doc.SelectNodes("Root/CHARACTER");
 
-        foreach (XmlNode node in mm)
+        foreach (XmlNode node in rows)
         {
             CharScript scrip = new CharScript();
-            XmlNodeList mm2 = node.SelectNodes("info");
-            foreach (XmlNode node2 in mm2)
+            XmlNodeList infos = node.SelectNodes("info");
+            foreach (XmlNode node2 in infos)
             {
                 foreach (FieldInfo eachField in field)
                 {
                     if (eachField.FieldType.ToString() == "System.Collections.Generic.List`1[AbilityScript]")
                     {
                         FieldInfo[] field2 = typeof(AbilityScript).GetFields();
-                        XmlNodeList mm3 = node2.SelectNodes("list");
-                        foreach (XmlNode node3 in mm3)
+                        XmlNodeList abilities = node2.SelectNodes("list");
+                        foreach (XmlNode node3 in abilities)
                         {
                             AbilityScript script = new AbilityScript();
-                            foreach (FieldInfo field12 in field2)
+                            foreach (FieldInfo abilityField in field2)
                             {
-                                XmlNode node4 = node3.SelectSingleNode(field12.Name);
+                                XmlNode node4 = node3.SelectSingleNode(abilityField.Name);
                                 if (node4 == null)
                                 {
-                                    object value = field12.GetValue(script);
-                                    serialize.SetField(value.ToString(), field12, script);
+                                    object value = abilityField.GetValue(script);
+                                    serialize.SetField(value.ToString(), abilityField, script);
                                 }
                                 else
                                 {
                                     string text = node4.InnerText;
-                                    serialize.SetField(text, field12, script);
+                                    serialize.SetField(text, abilityField, script);
                                 }
                             }
                             scrip.abilityList.Add(script);
@@ -432,19 +432,19 @@ public class ScriptLoader
         doc.XmlResolver = null;
         XmlSerialize serialize = new XmlSerialize();
         FieldInfo[] field = typeof(DropScript).GetFields();
-        TextAsset PlayerData = (TextAsset)Resources.Load("Xml/" + s);
-        doc.LoadXml(PlayerData.text);
+        TextAsset table = (TextAsset)Resources.Load("Xml/" + s);
+        doc.LoadXml(table.text);
 
-        XmlNodeList mm = doc.SelectNodes("Root/DROP");
+        XmlNodeList rows = doc.SelectNodes("Root/DROP");
 
-        foreach (XmlNode node in mm)
+        foreach (XmlNode node in rows)
         {
             DropSet set = new DropSet();
             // Each DROP node must have an index child; otherwise SelectSingleNode returns null and
             // InnerText throws.
             set.index = XmlUtil.IntParser(node.SelectSingleNode("index").InnerText);
-            XmlNodeList mm2 = node.SelectNodes("list");
-            foreach (XmlNode node2 in mm2)
+            XmlNodeList lists = node.SelectNodes("list");
+            foreach (XmlNode node2 in lists)
             {
                 DropScript scrip = new DropScript();
                 foreach (FieldInfo f in field)
@@ -474,12 +474,12 @@ public class ScriptLoader
         XmlSerialize serialize = new XmlSerialize();
         FieldInfo[] field = typeof(StageScript).GetFields();
         FieldInfo[] spawnInfo = typeof(SpawnScript).GetFields();
-        TextAsset PlayerData = (TextAsset)Resources.Load("Xml/" + scriptStr);
-        doc.LoadXml(PlayerData.text);
+        TextAsset table = (TextAsset)Resources.Load("Xml/" + scriptStr);
+        doc.LoadXml(table.text);
 
-        XmlNodeList mm = doc.SelectNodes("Root/STAGE");
+        XmlNodeList rows = doc.SelectNodes("Root/STAGE");
 
-        foreach (XmlNode node in mm)
+        foreach (XmlNode node in rows)
         {
             StageScript scrip = new StageScript();
             // Stage fields are read straight from the STAGE node, with no info wrapper.
@@ -489,8 +489,8 @@ public class ScriptLoader
                 // A second List field on StageScript would add every spawn to list again.
                 if (f.FieldType.Name == "List`1")
                 {
-                    XmlNodeList mm3 = node.SelectNodes("list");
-                    foreach (XmlNode node3 in mm3)
+                    XmlNodeList spawns = node.SelectNodes("list");
+                    foreach (XmlNode node3 in spawns)
                     {
                         SpawnScript script = new SpawnScript();
                         foreach (FieldInfo spawnEachField in spawnInfo)

@@ -267,8 +267,8 @@ public class ScriptMgr : Singleton<ScriptMgr> {
 	/// tables leave it empty.
 	/// </summary>
 	public void XmlLoad<T>(List<T> scripts, string scriptName, string addfolder = "") where T : new() {
-		XmlSerialize loader = new XmlSerialize();
-		loader.XmlLoad<T>(scripts, scriptName, addfolder);
+		XmlSerialize serializer = new XmlSerialize();
+		serializer.XmlLoad<T>(scripts, scriptName, addfolder);
 	}
 
 }

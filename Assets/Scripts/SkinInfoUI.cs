@@ -55,8 +55,8 @@ public class SkinInfoUI : MonoBehaviour
 		{
 			return;
 		}
-		bool l = lv >= Define.MAX_SKIN_LV;
-		if (l)
+		bool isMax = lv >= Define.MAX_SKIN_LV;
+		if (isMax)
 		{
 			return;
 		}
@@ -70,10 +70,10 @@ public class SkinInfoUI : MonoBehaviour
 
 		SetValue();
 
-		l = lv >= Define.MAX_SKIN_LV;
+		isMax = lv >= Define.MAX_SKIN_LV;
 
 		// At level 5 the upgrade button stays hidden.
-		this.upUI.gameObject.SetActive(!l);
+		this.upUI.gameObject.SetActive(!isMax);
 
 		AudioMgr.Instance.EffectPlay("itemGet");
 		SingletonMonoBehaviour<EffectMgr>.Instance.Launch(EffDefine.BTN_CLICKED, this.upUI.transform);
@@ -148,13 +148,13 @@ public class SkinInfoUI : MonoBehaviour
 		for (int i = 0; i < script.abilityList.Count; i++)
 		{
 			var item = script.abilityList[i];
-			string s0 = Util.GetAbilityName(item.type);
-			string s1 = LanguageMgr.Instance.GetLanguage(s0);
+			string nameKey = Util.GetAbilityName(item.type);
+			string abilityName = LanguageMgr.Instance.GetLanguage(nameKey);
 			// Stats scale linearly with level. For example, value 10, add 2 and lv 3 gives 16.
 			float f = item.value + lv * item.add;
 			string prefix = Util.GetAbilityPrefix(item.type);
-			string s2 = Util.GetAbilitySuffix(item.type);
-			sbValue.AppendLine(string.Format("{0} : {1}{2}{3}", s1, prefix, f, LanguageMgr.Instance.GetLanguage(s2)));
+			string suffix = Util.GetAbilitySuffix(item.type);
+			sbValue.AppendLine(string.Format("{0} : {1}{2}{3}", abilityName, prefix, f, LanguageMgr.Instance.GetLanguage(suffix)));
 		}
 
 		valueStr.text = sbValue.ToString();
@@ -177,9 +177,9 @@ public class SkinInfoUI : MonoBehaviour
 		lv = PlayerPrefs.GetInt("SKIN_LV" + this.script.index);
 		this.lvStr.text = string.Format("LV.{0}", lv);
 
-		bool b = lv >= Define.MAX_SKIN_LV;
+		bool isMax = lv >= Define.MAX_SKIN_LV;
 		// The upgrade button shows only when the skin is bought and below level 5.
-		this.upUI.gameObject.SetActive(isBuyed && !b);
+		this.upUI.gameObject.SetActive(isBuyed && !isMax);
 		this.upUI.Set(skinScript.reward, skinScript.gold, OnUpgrade);
 
 		SetValue();

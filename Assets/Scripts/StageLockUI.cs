@@ -15,8 +15,8 @@ public class StageLockUI : MonoBehaviour
 
 		// The stage stays locked while its number exceeds the cleared count. This is checked only
 		// once, at Awake.
-		bool b = GameOption.Instance.clear < stage;
-		btn.enabled = !b;
-		image.color = (b) ? Color.gray : Color.white;
+		bool isLocked = GameOption.Instance.clear < stage;
+		btn.enabled = !isLocked;
+		image.color = (isLocked) ? Color.gray : Color.white;
 	}
 }

@@ -8,21 +8,21 @@ using UnityEngine.UI;
 /// </summary>
 public class TextAlphaFade : SingletonMonoBehaviour<TextAlphaFade>
 {
-    Text image;
+    Text text;
     public float speed;
     public bool isAwake;
     public bool repeat;
     // Use this for initialization
     void Awake()
     {
-        image = GetComponent<Text>();
+        text = GetComponent<Text>();
     }
     private void OnEnable()
     {
         // Alpha is reset to full each time it is enabled, so the fade always starts from opaque.
-        Color color = image.color;
+        Color color = text.color;
         color.a = 1;
-        image.color = color;
+        text.color = color;
         if (isAwake)
         {
             StartCoroutine("StartFade");
@@ -39,7 +39,7 @@ public class TextAlphaFade : SingletonMonoBehaviour<TextAlphaFade>
         }
         else
         {
-            image.enabled = false;
+            text.enabled = false;
             FadeStop();
         }
     }
@@ -50,12 +50,12 @@ public class TextAlphaFade : SingletonMonoBehaviour<TextAlphaFade>
     IEnumerator StartFade()
     {
 
-        image.enabled = true;
-        Color color = image.color;
+        text.enabled = true;
+        Color color = text.color;
         while (true)
         {
             color.a = Mathf.Clamp01(color.a - speed * Time.deltaTime);
-            image.color = color;
+            text.color = color;
             // At either end the direction flips; alpha stops at 0 or 1 before turning back.
             if (color.a <= 0f || color.a >= 1f)
             {

@@ -6,17 +6,17 @@ using UnityEngine.UI;
 public class TimerTextUI : SingletonMonoBehaviour<TimerTextUI>
 {
     public Text time;
-    float maxTime;
+    float remainTime;
     public float GetRemainder()
     {
-        return maxTime;
+        return remainTime;
     }
     /// <summary>
     /// The argument is in minutes; 2 becomes 120 seconds.
     /// </summary>
     public void Set(float time)
     {
-        maxTime = time * 60f;
+        remainTime = time * 60f;
         // Starting by name again without Stop runs two countdowns that each subtract time.
         StartCoroutine("UpdateTime");
     }
@@ -28,16 +28,16 @@ public class TimerTextUI : SingletonMonoBehaviour<TimerTextUI>
     {
         while (true)
         {
-            maxTime -= Time.deltaTime;
-            if (maxTime <= 0)
-                maxTime = 0.0f;
+            remainTime -= Time.deltaTime;
+            if (remainTime <= 0)
+                remainTime = 0.0f;
             // Conversion rounds to nearest, so 119.6 seconds shows as 02:00.
-            int min = System.Convert.ToInt32(maxTime);
+            int min = System.Convert.ToInt32(remainTime);
             min /= 60;
-            time.text = string.Format("{0:00}:{1:00}", min, System.Convert.ToInt32(maxTime) % 60);
+            time.text = string.Format("{0:00}:{1:00}", min, System.Convert.ToInt32(remainTime) % 60);
             
             // The zero state is drawn once before the loop ends.
-            if (maxTime <= 0)
+            if (remainTime <= 0)
                 break;
             yield return null;
         }

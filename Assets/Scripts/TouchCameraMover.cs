@@ -54,7 +54,7 @@ public class TouchCameraMover : MonoBehaviour
 			{
 				if(Input.GetTouch(1).phase == TouchPhase.Moved)
 				{
-					float TDouch = 0;
+					float pinchDelta = 0;
 					Vector2 beginning = new Vector2(0,0);
 					Vector2 last = new Vector2(0,0);
 					last = Input.GetTouch(0).position - Input.GetTouch(1).position;
@@ -62,12 +62,12 @@ public class TouchCameraMover : MonoBehaviour
 					beginning = (Input.GetTouch(0).position - Input.GetTouch(0).deltaPosition) - (Input.GetTouch(1).position - Input.GetTouch(1).deltaPosition) ;
 					
 					// Positive when the fingers spread apart this frame, negative when they pinch.
-					TDouch = last.magnitude - beginning.magnitude;
+					pinchDelta = last.magnitude - beginning.magnitude;
 					
 					float mover = 0.0f;
 					
-					mover -= TDouch;
-					if(TDouch < 0.0f)
+					mover -= pinchDelta;
+					if(pinchDelta < 0.0f)
 					{
 						float zoomCheck = Camera.main.orthographicSize + mover;
 						

@@ -39,9 +39,9 @@ public class UpgradeUI : MonoBehaviour
         // Same value formula as UpgradeMgr.GetValue, shown with one decimal.
         float value = script.first + script.value * lv;
 
-        string data = Util.GetUpgradeSuffix((UpgradeType)script.index);
+        string suffix = Util.GetUpgradeSuffix((UpgradeType)script.index);
         valusStr.text = string.Format("{0}{1}",
-                    value.ToString("N1"), LanguageMgr.Instance.GetLanguage(data));
+                    value.ToString("N1"), LanguageMgr.Instance.GetLanguage(suffix));
     }
     public void Init(UpgradeScript _script)
     {
@@ -53,9 +53,9 @@ public class UpgradeUI : MonoBehaviour
         lvStr.text = string.Format("LV.{0}", lv);
         float value = script.first + script.value * lv;
 
-        string data = Util.GetUpgradeSuffix((UpgradeType)script.index);
+        string suffix = Util.GetUpgradeSuffix((UpgradeType)script.index);
         valusStr.text = string.Format("{0}{1}", 
-                    value.ToString("N1"), LanguageMgr.Instance.GetLanguage(data));
+                    value.ToString("N1"), LanguageMgr.Instance.GetLanguage(suffix));
 
         CheckMax();
         // Price grows linearly: gold 50, multi 1, lv 3 gives 200.
@@ -82,9 +82,9 @@ public class UpgradeUI : MonoBehaviour
 
         UpgradeMgr.Instance.Upgrade(script.index);
         float value = script.first + script.value * lv;
-        string data = Util.GetUpgradeSuffix((UpgradeType)script.index);
+        string suffix = Util.GetUpgradeSuffix((UpgradeType)script.index);
         valusStr.text = string.Format("{0}{1}",
-                    value.ToString("N1"), LanguageMgr.Instance.GetLanguage(data));
+                    value.ToString("N1"), LanguageMgr.Instance.GetLanguage(suffix));
 
         CheckMax();
         // The price is recomputed after the level rises, so the next click costs the new amount.

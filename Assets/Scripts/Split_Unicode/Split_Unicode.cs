@@ -212,7 +212,7 @@ namespace Split_Unicode
             int nJongsungIdx = nLetterIdx % UTF8.final_consonant_count;
             // Subtracting the final's offset leaves the syllable without its final, e.g. 간 becomes
             // 가.
-            char jongsung = (char)(origin_c - nJongsungIdx);
+            char withoutJongsung = (char)(origin_c - nJongsungIdx);
 
             // Returns typing stages: ㄱ, 가 for 가, and ㄱ, 가, 간 for 간.
             if (nJongsungIdx == 0)
@@ -220,7 +220,7 @@ namespace Split_Unicode
                 char[] splited_c_array = new char[2];
 
                 splited_c_array[0] = c;
-                splited_c_array[1] = jongsung;
+                splited_c_array[1] = withoutJongsung;
                 return splited_c_array;
             }
             else
@@ -228,7 +228,7 @@ namespace Split_Unicode
                 char[] splited_c_array = new char[3];
 
                 splited_c_array[0] = c;
-                splited_c_array[1] = jongsung;
+                splited_c_array[1] = withoutJongsung;
                 splited_c_array[2] = origin_c;
                 return splited_c_array;
             }
