@@ -57,7 +57,6 @@ public static class ExtensionMethod
             // because only one digit is kept and it is truncated, not rounded.
             BigInteger length = (aph + 1) * 3;
             var number = BigInteger.Zero;
-            bigValue = value;
 
             for (; length > 0; length--)
             {
@@ -121,7 +120,6 @@ public static class ExtensionMethod
 
             float length = (aph + 1) * 3;
             float number = 0;
-            floatValue = value;
 
             for (; length > 0; length--)
             {
@@ -184,7 +182,6 @@ public static class ExtensionMethod
 
             int length = (aph + 1) * 3;
             int number = 0;
-            intValue = value;
 
             for (; length > 0; length--)
             {

@@ -207,8 +207,6 @@ namespace Split_Unicode
 
             char c = UTF8.consonant_str[nConsonantSet];
             int nLetterIdx = origin_c - UTF8.consonant_begin_index[nConsonantSet];
-            int nJungsungIdx = nLetterIdx / UTF8.final_consonant_count;
-            _ = UTF8.vowel_str[nJungsungIdx];
             int nJongsungIdx = nLetterIdx % UTF8.final_consonant_count;
             // Subtracting the final's offset leaves the syllable without its final, e.g. 간 becomes
             // 가.
