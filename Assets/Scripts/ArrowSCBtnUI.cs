@@ -38,7 +38,7 @@ public class ArrowSCBtnUI : MonoBehaviour
 		nameStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguageArrow(script.name);
 		SpecificCapabilityInfo scInfo = Singleton<InvenMgr>.Instance.specificCapabilityInfoList[script.index];
 		// -1 means no ability has been rolled yet.
-		if (scInfo.index == -1)
+		if (scInfo.index == Define.INVALIID_INDEX)
 		{
 			valusStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("특수 능력 없음");
 		}
@@ -58,7 +58,7 @@ public class ArrowSCBtnUI : MonoBehaviour
 		nameStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguageArrow(script.name);
 
 		SpecificCapabilityInfo scInfo = Singleton<InvenMgr>.Instance.specificCapabilityInfoList[script.index];
-		if(scInfo.index == -1)
+		if(scInfo.index == Define.INVALIID_INDEX)
 		{
 			valusStr.text = SingletonMonoBehaviour<LanguageMgr>.Instance.GetLanguage("특수 능력 없음");
 		}

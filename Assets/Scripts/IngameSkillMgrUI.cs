@@ -20,7 +20,6 @@ public class IngameSkillMgrUI : SingletonMonoBehaviour<IngameSkillMgrUI>
         List<SkillScript> script = Singleton<ScriptMgr>.Instance.GetSkillScript(SkillParts.BASE);
         for (int i = 1; i < script.Count; i++)
         {
-            int level = PlayerPrefs.GetInt("SKILL_LV" + i);
             GameObject obj = SingletonMonoBehaviour<Resource>.Instance.Instantiate("UI/IngameSkillBtn");
             obj.transform.SetParent(transform, false);
 

@@ -14,7 +14,7 @@ public class SpecificCapabilityInfo
 
 	public SpecificCapabilityInfo()
 	{
-		index = -1;
+		index = Define.INVALIID_INDEX;
 	}
 }
 
@@ -27,7 +27,7 @@ public class ItemInfo
 
 	public ItemInfo()
 	{
-		index = -1;
+		index = Define.INVALIID_INDEX;
 	}
 }
 
@@ -80,7 +80,7 @@ public class InvenMgr : Singleton<InvenMgr>
 		for(int i=0; i<scs.Count; i++)
 		{
 			SpecificCapabilityInfo info = new SpecificCapabilityInfo();
-			info.index = PlayerPrefs.GetInt("ARROW_SC_INDEX" + i, -1);
+			info.index = PlayerPrefs.GetInt("ARROW_SC_INDEX" + i, Define.INVALIID_INDEX);
 			info.value = PlayerPrefs.GetFloat("ARROW_SC_VALUE" + i);
 			specificCapabilityInfoList.Add(info);
 		}
