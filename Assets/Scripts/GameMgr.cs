@@ -222,11 +222,11 @@ public class GameMgr : SingletonMonoBehaviour<GameMgr>
         {
             return;
         }
-        var player_ = playerList.Find(n => n.uniqueId == player.uniqueId);
-        if (player_)
+        var listed = playerList.Find(n => n.uniqueId == player.uniqueId);
+        if (listed)
         {
             // Removed here so the same player cannot be reported twice.
-            playerList.Remove(player_);
+            playerList.Remove(listed);
             StageMgr.Instance.PlayerDie(player);
         }
         else
@@ -241,10 +241,10 @@ public class GameMgr : SingletonMonoBehaviour<GameMgr>
         {
             return;
         }
-        var npc_ = npcList.Find(n => n.uniqueId == npc.uniqueId);
-        if (npc_)
+        var listed = npcList.Find(n => n.uniqueId == npc.uniqueId);
+        if (listed)
         {
-            npcList.Remove(npc_);
+            npcList.Remove(listed);
             StageMgr.Instance.NpcDie(npc);
         }
         else

@@ -170,8 +170,8 @@ public class SkinInfoUI : MonoBehaviour
 		// Buying and upgrading use the same reward type and cost.
 		this.goldUI.Set(skinScript.reward, skinScript.gold, Buy);
 
-		string bu = PlayerPrefs.GetString("SKIN_BUYED" + index);
-		isBuyed = !string.IsNullOrEmpty(bu);
+		string bought = PlayerPrefs.GetString("SKIN_BUYED" + index);
+		isBuyed = !string.IsNullOrEmpty(bought);
 		this.goldUI.gameObject.SetActive(!isBuyed);
 
 		lv = PlayerPrefs.GetInt("SKIN_LV" + this.script.index);
