@@ -18,8 +18,7 @@ public class GetRankReward : SingletonMonoBehaviour<GetRankReward>
     IEnumerator StartGetReward()
     {
         WWWForm form = new WWWForm();
-        string id = string.Empty;
-        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
+        string id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         WWW sendData = new WWW(url, form);
         yield return sendData;

@@ -11,8 +11,7 @@ public class IdAccountUI : SingletonMonoBehaviour<IdAccountUI>
     IEnumerator StartAccountDB()
     {
         WWWForm form = new WWWForm();
-        string id = string.Empty;
-        id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
+        string id = SingletonMonoBehaviour<GPGSLoginMgr>.Instance.GetNameGPGS();
         form.AddField("id", id);
         WWW sendData = new WWW(url, form);
         yield return sendData;
