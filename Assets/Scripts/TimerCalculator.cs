@@ -89,19 +89,9 @@ public class TimerCalculator : Singleton<TimerCalculator>
             currTime = Time.time;
             second2 = 0;
             second++;
-            if (second > 59.0f)
-            {
-                second = 0;
-                minute++;
-                if (minute > 59f)
-                {
-                    minute = 0f;
-                    hour++;
-                }
-            }
         }
 
-        // Catches seconds restored above 59 and also rolls minutes into hours.
+        // Rolls seconds over at 60, also when a value above 59 was restored, and minutes into hours.
         if (second > 59.0f)
         {
             currTime = Time.time;

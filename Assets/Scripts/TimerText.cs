@@ -49,21 +49,10 @@ public class TimerText : SingletonMonoBehaviour<TimerText>
             currTime = Time.time;
             second2 = 0;
             second++;
-            // Seconds roll over at 60, and minutes roll over into hours the same way.
-            if (second > 59.0f)
-            {
-                second = 0;
-                minute++;
-                if (minute > 59f)
-                {
-                    minute = 0f;
-                    hour++;
-                }
-            }
         }
 
-        // Reached only with a value restored above 59; otherwise the check above has already reset
-        // it.
+        // Seconds roll over at 60, also when a value above 59 was restored, and minutes roll over
+        // into hours the same way.
         if (second > 59.0f)
         {
             currTime = Time.time;

@@ -32,9 +32,8 @@ public class TimerTextUI : SingletonMonoBehaviour<TimerTextUI>
             if (remainTime <= 0)
                 remainTime = 0.0f;
             // Conversion rounds to nearest, so 119.6 seconds shows as 02:00.
-            int min = System.Convert.ToInt32(remainTime);
-            min /= 60;
-            time.text = string.Format("{0:00}:{1:00}", min, System.Convert.ToInt32(remainTime) % 60);
+            int seconds = System.Convert.ToInt32(remainTime);
+            time.text = string.Format("{0:00}:{1:00}", seconds / 60, seconds % 60);
             
             // The zero state is drawn once before the loop ends.
             if (remainTime <= 0)
